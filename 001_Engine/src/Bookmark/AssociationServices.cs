@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using Engine.Operations;
+using Engine.DataItems;
+
+namespace Engine.Bookmark
+{
+	public static class AssociationServices
+	{
+		/// <summary>
+		/// Gets all registered bookmarks of the AssociationFolder matching to the passed item.
+		/// </summary>
+		public static AssociationFolder GetMyAssociationsFor(IZenItem item)
+		{
+			IBookmarkService service = Services.Get<IBookmarkService>();
+			AssociationsRootFolder root = (service.GetBookmark("associations") as AssociationsRootFolder);
+
+			if (root != null)
+			{
+				List<AssociationItem> itemRes = new List<AssociationItem>();
+				List<AssociationFolder> folderRes = new List<AssociationFolder>();
+
+				AssociationItem assoc;
+				AssociationFolder folder;
+				foreach (var singleChild in root.GetChildren())
+				{
+					assoc = singleChild as AssociationItem;
+					if (assoc != null && assoc.RespondsTo(item)) itemRes.Add(assoc);
+					folder = singleChild as AssociationFolder;
+					if (folder != null && folder.RespondsTo(item)) folderRes.Add(folder);
+				}
+
+				if (folderRes.Count > 0 || itemRes.Count > 0)
+				{
+					// Matching folders are added before items. Add moves each one out of the
+					// associations root, because the old parent is detached.
+					AssociationFolder ret = new AssociationFolder();
+					foreach (var single in folderRes) ret.Add(single);
+					foreach (var single in itemRes) ret.Add(single);
+					return ret;
+				}
+			}
+
+			return null;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Engine.Bookmark
+{
+	public class BookmarkItem : BookmarkItemBase
+	{
+		//instance construction
+		public BookmarkItem()
+		{
+		}
+	}
+}

@@ -1,0 +1,30 @@
+namespace Engine.Bookmark
+{
+	/// <summary>
+	/// This class represents a hold information about a selected item.
+	/// This will be used for historic post processing.
+	/// </summary>
+	public class SelectionCacheItem : BookmarkItemBase
+	{
+		/// <summary>
+		/// Setting Target also sets the title, so the bookmark is shown under its target.
+		/// </summary>
+		private string target;
+
+		/// <summary>
+		/// Gets or sets the Target of the SelectionCacheItem.
+		/// </summary>
+		public string Target
+		{
+			get
+			{
+				return this.target;
+			}
+			set
+			{
+				this.target = value;
+				this.title = value;
+			}
+		}
+	}
+}

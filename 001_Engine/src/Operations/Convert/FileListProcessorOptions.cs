@@ -1,0 +1,67 @@
+using System;
+using Engine.Operations.Convert;
+using Tools.Win32;
+using Engine.Options;
+using Engine.Plugin;
+using Engine.FilterExpression;
+using Engine.Operations.Migrate;
+using Engine.Configuration;
+using Tools;
+
+using System.Resources;
+using Engine.Properties;
+
+namespace Engine.Operations.Convert
+{
+    public class FileListProcessorOptions
+    {
+        #region Public member
+
+        /// <summary>
+        /// Tags, die dem Standardergebnis beigefügt werden sollen.
+        /// </summary>
+        public Tag[] ResultTags
+        { 
+            get
+            {
+                return resultTags;
+            }
+
+            set
+            {
+                resultTags = value;
+            }
+        }
+
+        /// <summary>
+        /// Es kann gewählt werden, ob die Gruppierung von Ergebnissen ausgepackt werden soll
+        /// </summary>
+        public GroupHandling GroupHandling
+        {
+            get
+            {
+                return groupHandling;
+            }
+            
+            set
+            {
+                groupHandling = value;
+            }
+        }
+        #endregion
+
+        #region Private member
+
+        /// <summary>
+        /// Null means no extra tags; readers of ResultTags must handle null as well as an empty
+        /// array.
+        /// </summary>
+        private Tag[] resultTags = null;
+        /// <summary>
+        /// By default results are not grouped.
+        /// </summary>
+        private GroupHandling groupHandling = GroupHandling.DontUseGrouping;
+
+        #endregion
+    }
+}
