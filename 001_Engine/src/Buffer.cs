@@ -374,11 +374,11 @@ namespace Engine
         }
 
         /// <summary>
-        /// With tryMerge and a task, the item is joined into the item registered just before it for
+        /// With ownerFinished and an owner task, the item is joined into the item registered just before it for
         /// that task and is then dropped, without going back to the free list. Otherwise its lock
         /// is simply released.
         /// </summary>
-        public void UnlockItem(IBufferItem item, bool tryMerge = false, TaskBase task = null)
+        public void UnlockItem(IBufferItem item, bool ownerFinished = false, TaskBase owner = null)
         {
             BufferItem buffer = item as BufferItem;
             List<BufferItem> bufferItemList;
@@ -387,14 +387,14 @@ namespace Engine
 
             if (buffer != null)
             {
-                if (tryMerge && task != null)
+                if (ownerFinished && owner != null)
                 {
                     lock (taskDictSync)
                     {
                         bufferItemList = null;
-                        // This runs without a null check, so tryMerge with a task assumes
+                        // This runs without a null check, so ownerFinished with an owner assumes
                         // RegisterBufferItem has been called before.
-                        if (taskRelation.TryGetValue(task, out bufferItemList))
+                        if (taskRelation.TryGetValue(owner, out bufferItemList))
                         {
                             preBufferIndex = bufferItemList.IndexOf(buffer) - 1;
                             if (preBufferIndex >= 0)

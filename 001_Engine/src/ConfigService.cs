@@ -389,7 +389,7 @@ namespace Engine
             if (inPath.StartsWith(registerID) && specialFolders.ContainsKey(id))
             {
                 string mod = inPath.Remove(0, registerID.Length);
-                mod = mod.TrimStart(CSeparator);
+                mod = mod.TrimStart(CSeparator, Path.DirectorySeparatorChar);
                 string final = Path.Combine(specialFolders[id], mod);
                 return final;
             }
@@ -411,7 +411,7 @@ namespace Engine
             if (inPath.StartsWith(spath))
             {
                 string setting = inPath.Remove(0, spath.Length);
-                setting = setting.TrimStart(CSeparator);
+                setting = setting.TrimStart(CSeparator, Path.DirectorySeparatorChar);
                 setting = registerID + CSeparator + setting;
                 return setting;
             }

@@ -54,6 +54,7 @@ namespace Engine
             RegisterTaskHandlers();
             RegisterConfigSerializers();
             AddDefaultOperationOptions();
+            AddConvertOperationProcessors();
 
             // Bookmark setup comes last because it adds its own serializers to the config
             // serializer service and resolves the lazily created bookmark service.

@@ -37,6 +37,12 @@ namespace Engine.ApplicationUpdate
 		/// </summary>
 		[Serializable(SerializableAttribute.Serialize.Never)]
 		InstallUpdateManner installUpdateManner = InstallUpdateManner.InstallAtExit;
+		/// <summary>
+		/// Sets or gets the base address of the update server (ws.php and download.php lie below it).
+		/// </summary>
+		[Serializable(SerializableAttribute.Serialize.WhenNotDefault, Name = "UpdateServer")]
+		[DefaultValue("http://updates.example")]
+		string updateServer = "http://updates.example";
 
 		internal ApplicationUpdateSection()
 		{
@@ -85,6 +91,22 @@ namespace Engine.ApplicationUpdate
 			set
 			{
 				installUpdateManner = value;
+			}
+		}
+
+		/// <summary>
+		/// Sets or gets the base address of the update server (ws.php and download.php lie below it).
+		/// </summary>
+		public string UpdateServer
+		{
+			get { return updateServer; }
+			set
+			{
+				if(updateServer != value)
+				{
+					updateServer = value;
+					SetDirty();
+				}
 			}
 		}
 

@@ -1,5 +1,3 @@
-using Engine.Application;
-
 namespace Engine.ApplicationUpdate
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Engine.Application;
 
 namespace Engine.ApplicationUpdate
 {

@@ -45,7 +45,7 @@ namespace Engine.ApplicationUpdate
 					value = CInstallAutomatically;
 					break;
 			}
-			return false;
+			return value != null;
 		}
 
 		/// <summary>

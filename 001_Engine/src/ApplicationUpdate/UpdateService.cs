@@ -125,7 +125,7 @@ namespace Engine.ApplicationUpdate {
 
 			IConfigService configService = Services.Get<IConfigService>();
 			ApplicationUpdateSection section = configService.FindSection<ApplicationUpdateSection>("ApplicationUpdate");
-			if (section == null || section.UpdateManner <= UpdateManner.Inform) {
+			if (section == null || section.UpdateManner <= UpdateManner.WarnOnly) {
 				isReady = true;
 				return;
 			}

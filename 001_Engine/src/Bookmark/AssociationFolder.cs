@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using Engine.DataItems;
 
 namespace Engine.Bookmark
 {
@@ -9,6 +11,17 @@ namespace Engine.Bookmark
 	public class AssociationFolder : BookmarkFolderBase
 	{
 		private const string CTitleKey = "association.folder.title";
+
+		/// <summary>
+		/// The name given at construction; it stays when the title is changed, so the special
+		/// folders are found again after a load.
+		/// </summary>
+		private readonly string id;
+
+		public string ID
+		{
+			get { return this.id; }
+		}
 
 		public AssociationFolder()
 			: base(null)
@@ -21,6 +34,7 @@ namespace Engine.Bookmark
 			: base(null)
 		{
 			this.title = name;
+			this.id = name;
 		}
 
 		protected override void AddCore(BookmarkItemBase item)
@@ -51,9 +65,60 @@ namespace Engine.Bookmark
 
 		public override BookmarkItemBase Clone()
 		{
-			AssociationFolder clone = new AssociationFolder();
+			AssociationFolder clone = new AssociationFolder(this.id);
             clone.CloneDataFrom(this);
 			return clone;
+		}
+
+		/// <summary>
+		/// Gets the items of this folder (and, with <paramref name="includeSubFolders"/>, of the folders
+		/// in it) that can handle <paramref name="item"/>, the lowest order for that item first.
+		/// </summary>
+		public AssociationItem[] GetHandlers(IZenItem item, bool includeSubFolders)
+		{
+			List<AssociationItem> result = new List<AssociationItem>();
+			CollectHandlers(item, includeSubFolders, result);
+			// OrderBy is stable, so handlers with equal orders keep the folder order.
+			return result.OrderBy(h => h.GetOrder(item)).ToArray();
+		}
+
+		/// <summary>
+		/// Gets the handler with the lowest order for <paramref name="item"/>, or null when no item
+		/// of this folder or its sub folders can handle it.
+		/// </summary>
+		public AssociationItem GetHandler(IZenItem item)
+		{
+			AssociationItem[] handlers = GetHandlers(item, true);
+			return handlers.Length > 0 ? handlers[0] : null;
+		}
+
+		/// <summary>
+		/// Gets the first association item of the folder, whatever it handles.
+		/// </summary>
+		public AssociationItem GetDefaultHandler()
+		{
+			foreach (var singleItem in this.GetChildren())
+			{
+				AssociationItem ret = singleItem as AssociationItem;
+				if (ret != null) return ret;
+			}
+			return null;
+		}
+
+		private void CollectHandlers(IZenItem item, bool includeSubFolders, List<AssociationItem> result)
+		{
+			foreach (var singleItem in this.GetChildren())
+			{
+				AssociationItem assoc = singleItem as AssociationItem;
+				if (assoc != null)
+				{
+					if (assoc.CanHandle(item)) result.Add(assoc);
+					continue;
+				}
+				AssociationFolder folder = singleItem as AssociationFolder;
+				if (folder != null && includeSubFolders)
+					folder.CollectHandlers(item, true, result);
+			}
 		}
 
 		private AssociationItem FindByItemPath(string itemPath)

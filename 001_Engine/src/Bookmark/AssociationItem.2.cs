@@ -64,6 +64,12 @@ namespace Engine.Bookmark
             }
         }
         private Dictionary<string, ushort> patternOrder = new Dictionary<string, ushort>();
+
+        /// <summary>
+        /// Gets or sets the Order of the AssociationItem. Is only important
+        /// when using a folder to carry around association items. Otherwise this value will have no influence.
+        /// </summary>
+        public virtual ushort Order { get; set; }
         #endregion
 
         #region Constructor(s)

@@ -24,9 +24,9 @@ namespace Engine.Bookmark
 				foreach (var singleChild in root.GetChildren())
 				{
 					assoc = singleChild as AssociationItem;
-					if (assoc != null && assoc.RespondsTo(item)) itemRes.Add(assoc);
+					if (assoc != null && assoc.CanHandle(item)) itemRes.Add(assoc);
 					folder = singleChild as AssociationFolder;
-					if (folder != null && folder.RespondsTo(item)) folderRes.Add(folder);
+					if (folder != null && folder.GetHandler(item) != null) folderRes.Add(folder);
 				}
 
 				if (folderRes.Count > 0 || itemRes.Count > 0)

@@ -169,6 +169,35 @@ namespace Engine.Bookmark
 		}
 
 		/// <inheritdoc/>
+		public BookmarkItemBase GetBookmark(string id)
+		{
+			if (RootFolder == null || string.IsNullOrEmpty(id))
+				return null;
+
+			return FindBookmarkByID(RootFolder, id);
+		}
+
+		/// <summary>
+		/// Depth-first, in child order; the first bookmark carrying the ID wins.
+		/// </summary>
+		private static BookmarkItemBase FindBookmarkByID(BookmarkFolderBase folder, string id)
+		{
+			foreach (BookmarkItemBase child in folder.GetChildren())
+			{
+				AssociationFolder association = child as AssociationFolder;
+				ToolStripBookmarkFolder toolStrip = child as ToolStripBookmarkFolder;
+				if ((association != null && association.ID == id) || (toolStrip != null && toolStrip.ID == id))
+					return child;
+
+				BookmarkFolderBase subFolder = child as BookmarkFolderBase;
+				BookmarkItemBase found = subFolder == null ? null : FindBookmarkByID(subFolder, id);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <inheritdoc/>
 		public bool RegisterBehavior(BookmarkBehaviorBase behavior)
 		{
 			if (behavior == null)

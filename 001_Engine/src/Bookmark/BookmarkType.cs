@@ -6,6 +6,11 @@ namespace Engine.Bookmark
 	public enum BookmarkType : uint
 	{
 		/// <summary>
+		/// No type chosen (an editor that shows no bookmark).
+		/// </summary>
+		Undefined = 0,
+
+		/// <summary>
 		/// Opens a folder as current folder.
 		/// </summary>
 		OpenFolder = 1,

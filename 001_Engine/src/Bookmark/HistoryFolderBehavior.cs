@@ -1,8 +1,6 @@
 using System;
 
-using Engine.ComponentModel;
 using Engine.DataItems;
-using Engine.TextTable;
 using Engine.Configuration;
 
 namespace Engine.Bookmark

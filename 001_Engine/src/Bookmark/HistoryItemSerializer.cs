@@ -1,7 +1,6 @@
 using System.Xml;
 
 using Engine.Configuration;
-using Engine.Application;
 
 
 namespace Engine.Bookmark

@@ -21,6 +21,12 @@ namespace Engine.Bookmark
 		T Get<T>() where T : BookmarkFolderBase;
 
 		/// <summary>
+		/// Gets the bookmark with the specified ID (association and toolstrip folders carry one)
+		/// anywhere in the tree, or null.
+		/// </summary>
+		BookmarkItemBase GetBookmark(string id);
+
+		/// <summary>
 		/// Determines whether a new item defined by its parent folder and an instance of the new item
 		/// can be added to the <paramref name="parent"/> folder of the <paramref name="child"/> item.
 		/// </summary>

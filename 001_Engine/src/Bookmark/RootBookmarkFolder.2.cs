@@ -3,7 +3,7 @@ namespace Engine.Bookmark
 	/// <summary>
 	/// Contains the root bookmark folder for the bookmark host.
 	/// </summary>
-	public sealed class RootBookmarkFolder : BookmarkFolderBase
+	public sealed partial class RootBookmarkFolder : BookmarkFolderBase
 	{
 		const string CPanelDefaultTitle = "Root Folder";
 

@@ -5,7 +5,7 @@ namespace Engine.Bookmark
 	/// All navigation steps will start with the DefaultRoot and end in
 	/// the CurrentRoot.
 	/// </summary>
-	public class RootBookmarkFolder : BookmarkFolderBase
+	public partial class RootBookmarkFolder : BookmarkFolderBase
 	{
 		/// <summary>
 		/// Accepts any item, detaching it from its old parent first. Adding to children directly
@@ -17,13 +17,6 @@ namespace Engine.Bookmark
 			this.children.Add(item); //do not use this.Add(); This is not for notification
 			item.Parent = this;
 			NotifyRoot(item, BookmarkChangedType.BookmarkAdded);
-		}
-
-		public override BookmarkItemBase Clone()
-		{
-			RootBookmarkFolder folder = new RootBookmarkFolder();
-			folder.CloneDataFrom(this);
-			return folder;
 		}
 	}
 }

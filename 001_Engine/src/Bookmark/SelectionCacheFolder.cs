@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using Engine.Configuration;
-using Tools;
 
 namespace Engine.Bookmark
 {

@@ -11,6 +11,18 @@ namespace Engine.Bookmark
 		/// </summary>
 		private string target;
 
+		public SelectionCacheItem()
+		{
+		}
+
+		/// <summary>
+		/// Creates an entry for the item at <paramref name="target"/>, titled with the same path.
+		/// </summary>
+		public SelectionCacheItem(string target)
+		{
+			this.Target = target;
+		}
+
 		/// <summary>
 		/// Gets or sets the Target of the SelectionCacheItem.
 		/// </summary>

@@ -12,7 +12,7 @@ namespace Engine.Bookmark
     {
         #region Public Properties
 
-        public virtual ushort Order
+        public override ushort Order
         {
             get
             {

@@ -363,7 +363,7 @@ namespace Engine.Configuration
 				// Readonly, const and static fields are skipped unless their flag is at or above
 				// IgnoreConstraint. Loading never writes such fields back, whatever their flag.
 				if ((fieldInfo.IsInitOnly || fieldInfo.IsLiteral || fieldInfo.IsStatic) &&
-					(ushort)saveFlag < (ushort)SerializableAttribute.Serialize.IgnoreConstraint) continue;
+					(ushort)saveFlag < (ushort)SerializableAttribute.Serialize.Always) continue;
 				// check whether user wants to save this field
 				if (saveFlag== SerializableAttribute.Serialize.AskInstance && !QuerySaveMember(name)) continue;
 
@@ -411,7 +411,7 @@ namespace Engine.Configuration
 				var saveFlag = serializable == null ? SerializableAttribute.Serialize.Never : serializable.SerializableType;
 				// Unmarked properties get Never here, whereas unmarked fields get WhenNotDefault.
 				// A property is therefore written only when it carries an explicit marker.
-				if (saveFlag <= SerializableAttribute.Serialize.NONE) continue;
+				if (saveFlag <= SerializableAttribute.Serialize.Never) continue;
 				// check whether user wants to save this field
 				if (saveFlag == SerializableAttribute.Serialize.AskInstance && !QuerySaveMember(name)) continue;
 

@@ -2,7 +2,6 @@ using Engine.Operations;
 
 using System;
 using System.Xml;
-using Tools;
 
 namespace Engine.Configuration
 {

@@ -2,8 +2,6 @@ namespace Engine.Configuration
 {
 	using System;
 
-	using Engine.Resources;
-
 	/// <summary>
 	/// A service that encapsulates central access to various
 	/// configuration files.

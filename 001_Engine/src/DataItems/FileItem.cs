@@ -251,7 +251,7 @@ namespace Engine.DataItems
 			bool result = false;
 			if (!IsExisting())
 			{
-				problem = new ProblemDescription(OfficialProblemType.ItemNotExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ItemNotExists, task) { RelatedItem = this };
 				return false;
 			}
 
@@ -262,7 +262,7 @@ namespace Engine.DataItems
 				var attr = File.GetAttributes(this.FullPath);
 				if ((attr & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
 				{
-					problem = new ProblemDescription(OfficialProblemType.ItemReadOnly, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
+					problem = new ProblemDescription(ProblemTypes.ItemReadOnly, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
 					return false;
 				}
 			}
@@ -276,11 +276,11 @@ namespace Engine.DataItems
 				}
 				catch (IOException)
 				{
-					problem = new ProblemDescription(OfficialProblemType.UnableToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
+					problem = new ProblemDescription(ProblemTypes.UnableToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
 				}
 				catch (UnauthorizedAccessException)
 				{
-					problem = new ProblemDescription(OfficialProblemType.NoPermissionToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
+					problem = new ProblemDescription(ProblemTypes.NoPermissionToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
 				}
 				catch (Exception ex)
 				{
@@ -299,11 +299,11 @@ namespace Engine.DataItems
 							result = true;
 							break;
 						case WinAPI.FileOperation_ResultFlag.DE_ACCESSDENIEDSRC:
-							problem = new ProblemDescription(OfficialProblemType.NoPermissionToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
+							problem = new ProblemDescription(ProblemTypes.NoPermissionToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
 							break;
 						// Any other shell result code is reported as a general delete failure.
 						default:
-							problem = new ProblemDescription(OfficialProblemType.UnableToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
+							problem = new ProblemDescription(ProblemTypes.UnableToDelete, task) { RelatedItem = this, TreeAffect = TreeAffect.Parent };
 							break;
 					}
 				}
@@ -320,7 +320,7 @@ namespace Engine.DataItems
 			problem = null;
 			if (!IsExisting())
 			{
-				problem = new ProblemDescription(OfficialProblemType.ItemNotExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ItemNotExists, task) { RelatedItem = this };
 				return false;
 			}
 
@@ -333,28 +333,28 @@ namespace Engine.DataItems
 			}
 			catch (DirectoryNotFoundException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.ParentNotExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ParentNotExists, task) { RelatedItem = this };
 			}
 			catch (UnauthorizedAccessException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.NoPermissionToRename, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.NoPermissionToRename, task) { RelatedItem = this };
 			}
 			catch (PathTooLongException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task) { RelatedItem = this };
 			}
 			catch (IOException)
 			{
 				// If the source is still there, the failure is taken to mean the new name is in
 				// use. Otherwise the source vanished.
 				if (File.Exists(FullPath))
-					problem = new ProblemDescription(OfficialProblemType.ItemAlreadyExists, task) { RelatedItem = this };
+					problem = new ProblemDescription(ProblemTypes.ItemAlreadyExists, task) { RelatedItem = this };
 				else
-					problem = new ProblemDescription(OfficialProblemType.ItemNotExists, task) { RelatedItem = this };
+					problem = new ProblemDescription(ProblemTypes.ItemNotExists, task) { RelatedItem = this };
 			}
 			catch (ArgumentException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task) { RelatedItem = this };
 			}
 			catch (Exception ex)
 			{
@@ -384,7 +384,7 @@ namespace Engine.DataItems
 
 			if (!IsExisting())
 			{
-				problem = new ProblemDescription(OfficialProblemType.ItemNotExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ItemNotExists, task) { RelatedItem = this };
 				return false;
 			}
 			
@@ -396,26 +396,26 @@ namespace Engine.DataItems
 			}
 			catch (DirectoryNotFoundException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.ParentNotExists, task);
+				problem = new ProblemDescription(ProblemTypes.ParentNotExists, task);
 			}
 			catch (UnauthorizedAccessException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.NoPermissionToRename, task);
+				problem = new ProblemDescription(ProblemTypes.NoPermissionToRename, task);
 			}
 			catch (PathTooLongException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task);
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task);
 			}
 			catch (IOException)
 			{
 				if (File.Exists(FullPath))
-					problem = new ProblemDescription(OfficialProblemType.ItemAlreadyExists, task);
+					problem = new ProblemDescription(ProblemTypes.ItemAlreadyExists, task);
 				else
-					problem = new ProblemDescription(OfficialProblemType.ItemNotExists, task);
+					problem = new ProblemDescription(ProblemTypes.ItemNotExists, task);
 			}
 			catch (ArgumentException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task);
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task);
 			}
 			catch (Exception ex)
 			{
@@ -437,7 +437,7 @@ namespace Engine.DataItems
 			bool result = false;
 			if (IsExisting())
 			{
-				problem = new ProblemDescription(OfficialProblemType.ItemAlreadyExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ItemAlreadyExists, task) { RelatedItem = this };
 				return false;
 			}
 			
@@ -454,23 +454,23 @@ namespace Engine.DataItems
 			}
 			catch (UnauthorizedAccessException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.NoPermissionToCreate, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.NoPermissionToCreate, task) { RelatedItem = this };
 			}
 			catch (DirectoryNotFoundException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.ParentNotExists, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ParentNotExists, task) { RelatedItem = this };
 			}
 			catch (PathTooLongException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task) { RelatedItem = this };
 			}
 			catch (IOException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.UnableToCreate, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.UnableToCreate, task) { RelatedItem = this };
 			}
 			catch (NotSupportedException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, task) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, task) { RelatedItem = this };
 			}
 			catch (Exception ex)
 			{
@@ -498,7 +498,7 @@ namespace Engine.DataItems
 				if (openType == StreamOpenType.CreateForWrite || 
 					(openType == StreamOpenType.OpenForWrite && writeType == WriteType.NewItem))
 				{
-					problem = new ProblemDescription(OfficialProblemType.ItemAlreadyExists, relatedTask) { RelatedItem = this };
+					problem = new ProblemDescription(ProblemTypes.ItemAlreadyExists, relatedTask) { RelatedItem = this };
 					return null;
 				}
 			}
@@ -508,7 +508,7 @@ namespace Engine.DataItems
 				// on.
 				if (isReadMode || openType == StreamOpenType.OpenForWrite)
 				{
-					problem = new ProblemDescription(OfficialProblemType.ItemNotExists, relatedTask) { RelatedItem = this };
+					problem = new ProblemDescription(ProblemTypes.ItemNotExists, relatedTask) { RelatedItem = this };
 					return null;
 				}
 			}
@@ -548,11 +548,11 @@ namespace Engine.DataItems
 			}
 			catch (UnauthorizedAccessException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.NoPermissionToCreate, relatedTask) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.NoPermissionToCreate, relatedTask) { RelatedItem = this };
 			}
 			catch (DirectoryNotFoundException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.ParentNotExists, relatedTask) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.ParentNotExists, relatedTask) { RelatedItem = this };
 			}
 			catch (IOException ex)
 			{
@@ -563,20 +563,20 @@ namespace Engine.DataItems
 					switch (openType)
 					{
 						case StreamOpenType.OpenForRead:
-							problem = new ProblemDescription(OfficialProblemType.UnableToOpenForRead, relatedTask) { RelatedItem = this };
+							problem = new ProblemDescription(ProblemTypes.UnableToOpenForRead, relatedTask) { RelatedItem = this };
 							break;
 						case StreamOpenType.OpenForWrite:
-							problem = new ProblemDescription(OfficialProblemType.UnableToOpenForWrite, relatedTask) { RelatedItem = this };
+							problem = new ProblemDescription(ProblemTypes.UnableToOpenForWrite, relatedTask) { RelatedItem = this };
 							break;
 						case StreamOpenType.CreateForWrite:
-							problem = new ProblemDescription(OfficialProblemType.UnableToCreate, relatedTask) { RelatedItem = this };
+							problem = new ProblemDescription(ProblemTypes.UnableToCreate, relatedTask) { RelatedItem = this };
 							break;
 					}
 				}
 			}
 			catch (NotSupportedException)
 			{
-				problem = new ProblemDescription(OfficialProblemType.BadNameGiven, relatedTask) { RelatedItem = this };
+				problem = new ProblemDescription(ProblemTypes.BadNameGiven, relatedTask) { RelatedItem = this };
 			}
 			catch (Exception ex)
 			{

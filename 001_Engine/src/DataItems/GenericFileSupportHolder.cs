@@ -1,4 +1,3 @@
-using Engine.FeatureManagement;
 
 namespace Engine.DataItems
 {

@@ -1,10 +1,7 @@
 using System;
 using System.IO;
 using System.Drawing;
-using Engine.Events;
-using Engine.Utility;
 
-using PelreRix.Utility;
 
 namespace Engine.DataItems
 {

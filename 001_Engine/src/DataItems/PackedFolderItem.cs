@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using NORRETO.Common;
 
 namespace Engine.DataItems {
     public class PackedFolderItem : IZenItem {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using AM;
-using AM.IO;
 using Engine.DomainSystem;
 using Engine.Operations;
 using Engine.WindowsChangeSource;

@@ -336,8 +336,8 @@ namespace Engine.DomainSystem
             if (item is DataItems.CurrentItem)
             {
                 const DomainItemCapabilities currentDiFlags = DomainItemCapabilities.Container
-                    | DomainItemCapabilities.Copy
-                    | DomainItemCapabilities.Writeable;
+                    | DomainItemCapabilities.CopySource
+                    | DomainItemCapabilities.CopyTarget | DomainItemCapabilities.Create;
 
                 // Every requested flag must be present; one missing flag gives false.
                 return (currentDiFlags & action) == action;

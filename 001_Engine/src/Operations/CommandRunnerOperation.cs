@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
-using Engine.Application;
-using Engine.LanguageSystem;
 using Engine.Tasks.Problems;
 
 namespace Engine.Operations

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Engine.DataItems;
+using Engine.Tasks;
+using Engine.Tasks.Problems;
 
 namespace Engine.Operations
 {
@@ -26,8 +28,16 @@ namespace Engine.Operations
                 this.owner = owner;
             }
 
+            /// <summary>
+            /// An item counts as done in the operation's list once a finished, successful task
+            /// stands for it; without that the operation would hand it to the processor again.
+            /// </summary>
             public void AddToDoneItems(IZenItem item)
             {
+                FunctionTask done = new FunctionTask((object arg, out ProblemDescription problem) => { problem = null; return true; });
+                ProblemDescription doneProblem;
+                done.TryDo(out doneProblem);
+                owner.Items.SetItemTask(item, done);
             }
             /// <summary>
             /// Each call overwrites all four reading fields, so a call with no arguments resets
@@ -222,7 +232,7 @@ namespace Engine.Operations
                 else
                 {
                     IZenItem item = Items.DefaultEnumeration.CurrentItem;
-                    State = Problems.HasUnsolvedProblem() ? OperationState.Conflicted : OperationState.Running;
+                    State = Problems.HasUnsolvedProblem() ? OperationState.WaitingForUser : OperationState.Working;
 
                     bool convertResult = false;
 

@@ -5,7 +5,6 @@ using Engine.DataItems;
 using Engine.Tasks;
 using Engine.Tasks.Problems;
 using Engine.Tasks.TaskHandlers;
-using Engine.Utilities;
 
 namespace Engine.Operations
 {

@@ -1,7 +1,6 @@
 using System;
 
 
-using Engine.Properties;
 
 namespace Engine.Operations
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using Engine.Tasks.Problems;
-using Engine.Exceptions;
-using Engine.Settings;
 using Engine.Operations;
 
 namespace Engine.Operations

@@ -37,7 +37,7 @@ namespace Engine.Plugins
 
 			// Plugins in these states have no registered data folder, so the default installation
 			// folder is checked first and then each probing path.
-			if(pluginRI.InstallationStatus == PluginInstallationStatus.NotRegistered
+			if(pluginRI.InstallationStatus == PluginInstallationStatus.Installed
 				|| pluginRI.InstallationStatus == PluginInstallationStatus.Uninstalling
 				|| pluginRI.InstallationStatus == PluginInstallationStatus.Uninstalled
 				|| pluginRI.InstallationStatus == PluginInstallationStatus.Upgraded)

@@ -137,7 +137,7 @@ namespace Engine.Plugins
 				// Paths saved relative to the plugin folder start with ".\" and are turned back
 				// into absolute paths. For example ".\data\x.bin" becomes
 				// "<pluginFolder>\data\x.bin".
-				if (fullPath.StartsWith(".\\"))
+				if (fullPath.StartsWith("." + Path.DirectorySeparatorChar))
 					fullPath = Path.Combine(pluginFolder, fullPath.Remove(0, 2));
 
 				// A File node without a Type attribute counts as a cache file.

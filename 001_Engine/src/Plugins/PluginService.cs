@@ -101,7 +101,7 @@ namespace Engine.Plugins
             if (configService == null)
                 InitializeService();
 
-            IReadOnlyList<PluginRuntimeInfo> plugins = pluginsSettings.InstalledPlugins;
+            Engine.IReadOnlyList<PluginRuntimeInfo> plugins = pluginsSettings.InstalledPlugins;
 
             // If the section has no installed list, nothing is loaded and the plugin list stays
             // empty.

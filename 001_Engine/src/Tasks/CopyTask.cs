@@ -6,7 +6,6 @@ using Engine.Operations;
 using Engine.Tasks.Problems;
 using Engine.Tasks.TaskHandlers;
 using System.Runtime.InteropServices;
-using Engine.Filesystem;
 
 namespace Engine.Tasks
 {
@@ -154,7 +153,7 @@ namespace Engine.Tasks
                 return false;
             if ((targetItem is IStreamSource) && (sourceItem is IStreamSource))
                 return true;
-            problem = new ProblemDescription(OfficialProblemType.ItemNotSupportsThisAction, this) { RelatedItem = sourceItem };
+            problem = new ProblemDescription(ProblemTypes.ItemNotSupportsThisAction, this) { RelatedItem = sourceItem };
             return false;
         }
 
@@ -254,9 +253,9 @@ namespace Engine.Tasks
             // With no problem, or a problem nobody has answered yet, there is nothing to apply.
             if (problem == null || problem.AnswerAction == AnswerActions.None)
                 return ProblemHandlingResult.Continue;
-            if (problem.ProblemType == OfficialProblemType.ItemNotExists)
+            if (problem.ProblemType == ProblemTypes.ItemNotExists)
                 return CheckAnswer_SourceItemNotExists(context);
-            if (problem.ProblemType == OfficialProblemType.ItemAlreadyExists)
+            if (problem.ProblemType == ProblemTypes.ItemAlreadyExists)
                 return CheckAnswer_TargetItemAlreadyExists(context);
             // Any other problem type only supports Ignore, which skips the item, and Retry, which
             // tries again. Every other answer stops the pass.
@@ -320,19 +319,19 @@ namespace Engine.Tasks
             }
             switch (problem.AnswerAction.ID)
             {
-                case OfficialAnswerAction.Ignore:
+                case AnswerActions.IgnoreID:
                     if (setBackAnswer)
                         problem.SetSolved();
                     SetSkipped();
                     UpdateStatisticsItemSkipped(sourceItem, context);
                     return ProblemHandlingResult.Return;
-                case OfficialAnswerAction.AppendToTarget:
+                case AnswerActions.AppendToTargetID:
                     writeType = WriteType.Append;
                     return ProblemHandlingResult.Continue;
-                case OfficialAnswerAction.ForceAction:
+                case AnswerActions.ForceActionID:
                     writeType = WriteType.OverWrite;
                     return ProblemHandlingResult.Continue;
-                case OfficialAnswerAction.ForceActionForOlder:
+                case AnswerActions.ForceActionForOlderID:
                     var sourceItemHasDate = sourceItem as IHasModifiedDate;
                     var targetItemHasDate = targetItem as IHasModifiedDate;
                     if (sourceItemHasDate == null || targetItemHasDate == null)
@@ -355,7 +354,7 @@ namespace Engine.Tasks
                     }
                     writeType = WriteType.OverWrite;
                     return ProblemHandlingResult.Continue;
-                case OfficialAnswerAction.ForceActionForDifferentSize:
+                case AnswerActions.ForceActionForDifferentSizeID:
                     var sourceItemHasSize = sourceItem as IHasSize;
                     var targetItemHasSize = targetItem as IHasSize;
                     if (sourceItemHasSize == null || targetItemHasSize == null)
@@ -378,7 +377,7 @@ namespace Engine.Tasks
                     }
                     writeType = WriteType.OverWrite;
                     return ProblemHandlingResult.Continue;
-                case OfficialAnswerAction.RenameTarget:
+                case AnswerActions.RenameTargetID:
                     var data = problem.AnswerAction as AnswerActionWithData<string>;
                     if (data == null)
                     {
@@ -389,7 +388,7 @@ namespace Engine.Tasks
                     // copy is retried after the existing target has been moved out of the way.
                     AddSubTask(new RenameTask() { Item = targetItem, NewName = data.Data, OriginatedProblem = problem }, TaskParentRelation.BeforeParent);
                     return ProblemHandlingResult.Return;
-                case OfficialAnswerAction.UseNewName:
+                case AnswerActions.UseNewNameID:
                     var data2 = problem.AnswerAction as AnswerActionWithData<string>;
                     if (data2 == null)
                     {
@@ -401,7 +400,7 @@ namespace Engine.Tasks
                     // updated here.
                     targetItem = DomainService.SetNewName(targetItem, data2.Data);
                     return ProblemHandlingResult.Continue;
-                case OfficialAnswerAction.ContinueTarget:
+                case AnswerActions.ContinueTargetID:
                     writeType = WriteType.ContinueItem;
                     return ProblemHandlingResult.Continue;
                 default:
@@ -421,7 +420,7 @@ namespace Engine.Tasks
             var problem = p as DataMoveProblemDescription;
             if (problem != null)
             {
-                if (problem.ProblemType != OfficialProblemType.ItemAlreadyExists)
+                if (problem.ProblemType != ProblemTypes.ItemAlreadyExists)
                     problem = null;
                 else
                 {
@@ -433,7 +432,7 @@ namespace Engine.Tasks
                 }
             }
             if (problem == null)
-                problem = new DataMoveProblemDescription(OfficialProblemType.ItemAlreadyExists, this, DataMoveProblemDescription.ErrorInEnum.TargetItem) { RelatedItem = targetItem };
+                problem = new DataMoveProblemDescription(ProblemTypes.ItemAlreadyExists, this, DataMoveProblemDescription.ErrorInEnum.TargetItem) { RelatedItem = targetItem };
             
             var opOptions = context.Operation.Options.Get<DataMoveOperationOptions>();
             // Resuming is offered only when the operation options ask for it. A resume happens
@@ -723,7 +722,7 @@ namespace Engine.Tasks
         /// </summary>
         public void ProcessWrite(TaskProcessContext context)
         {
-            StreamOpenType openType = DomainService.IsExist(targetItem, false) ? StreamOpenType.OpenForWrite : StreamOpenType.OpenForCreate;
+            StreamOpenType openType = DomainService.IsExist(targetItem, false) ? StreamOpenType.OpenForWrite : StreamOpenType.CreateForWrite;
             Stream targetStream = GetStreamForItem(context, targetItem as IStreamSource, openType);
             if (targetStream == null)
                 return;
@@ -881,7 +880,7 @@ namespace Engine.Tasks
             Stream sourceStream = GetStreamForItem(context, sourceItem as IStreamSource, StreamOpenType.OpenForRead);
             if (sourceStream == null)
                 return;
-            StreamOpenType openType = DomainService.IsExist(targetItem, false) ? StreamOpenType.OpenForWrite : StreamOpenType.OpenForCreate;
+            StreamOpenType openType = DomainService.IsExist(targetItem, false) ? StreamOpenType.OpenForWrite : StreamOpenType.CreateForWrite;
             Stream targetStream = GetStreamForItem(context, targetItem as IStreamSource, openType);
             if (targetStream == null)
                 return;
@@ -1159,11 +1158,11 @@ namespace Engine.Tasks
             switch (hr)
             {
                 case HResultDiskFull: // "There is not enough space on the disk."
-                    retVal = new DataMoveProblemDescription(OfficialProblemType.NotEnoughSpace, this, DataMoveProblemDescription.ErrorInEnum.TargetItem) { RelatedItem = relatedItem };
+                    retVal = new DataMoveProblemDescription(ProblemTypes.NotEnoughSpace, this, DataMoveProblemDescription.ErrorInEnum.TargetItem) { RelatedItem = relatedItem };
                     break;
                 case HResultSharingViolation: // "The process cannot access the file because it is being used by another process."
                     // A sharing violation is reported as a failure to open the source item.
-                    retVal = new DataMoveProblemDescription(OfficialProblemType.UnableToOpenForRead, this, DataMoveProblemDescription.ErrorInEnum.SourceItem) { RelatedItem = relatedItem };
+                    retVal = new DataMoveProblemDescription(ProblemTypes.UnableToOpenForRead, this, DataMoveProblemDescription.ErrorInEnum.SourceItem) { RelatedItem = relatedItem };
                     break;
                 default:
                     retVal = new ExceptionProblemDescription(exc, this) { RelatedItem = relatedItem };

@@ -37,6 +37,18 @@ namespace Engine.ApplicationUpdate.WebAccess {
 
 
         /// <summary>
+        /// Puts the update server's base address set in the <see cref="ApplicationUpdateSection"/> in place of <c>CZenUri</c>
+        /// </summary>
+        /// <param name="uri">One of the website's addresses</param>
+        /// <returns>The same address at the configured update server</returns>
+        private static string GetServerUri(string uri) {
+            ApplicationUpdateSection _updateSection = Services.Get<IConfigService>().FindSection<ApplicationUpdateSection>("ApplicationUpdate");
+            if (_updateSection == null || string.IsNullOrEmpty(_updateSection.UpdateServer))
+                return uri;
+            return _updateSection.UpdateServer.TrimEnd('/') + uri.Substring(CZenUri.Length);
+        }
+
+        /// <summary>
         /// Communicates with EvteVia.NET website through web service
         /// </summary>
         /// <param name="method">Name of the method to call</param>
@@ -61,7 +73,7 @@ namespace Engine.ApplicationUpdate.WebAccess {
 
             try {
                 // create the webrequest
-                HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(CZenWebServiceUri);
+                HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(GetServerUri(CZenWebServiceUri));
                 _request.AllowAutoRedirect = true;
                 _request.UserAgent = string.Format(CUserAgentFormat, _identity.Version.ToString(2), Environment.GetEnvironmentVariable("OS").Replace('_', ' '), Environment.OSVersion.Version.Major, Environment.OSVersion.Version.Minor);
                 _request.ContentType = CContentType;
@@ -128,7 +140,7 @@ namespace Engine.ApplicationUpdate.WebAccess {
             // create the webrequest
             Stream _buffer = updateItem.DownloadedItem;
             try {
-                HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(string.Format(CZenDownloadUriWithID, updateItem.DownloadItem.ID));
+                HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(GetServerUri(string.Format(CZenDownloadUriWithID, updateItem.DownloadItem.ID)));
                 _request.AllowAutoRedirect = true;
                 _request.UserAgent = string.Format(CUserAgentFormat, _identity.Version.ToString(2), Environment.GetEnvironmentVariable("OS").Replace('_', ' '), Environment.OSVersion.Version.Major, Environment.OSVersion.Version.Minor);
                 _request.ContentType = CContentType;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using Engine.DataItems;
 using Engine.Tasks;
@@ -37,4 +38,167 @@ namespace Engine.Operations
     /// </summary>
     public delegate void ConvertOperationProcessorChanged(
         ConvertOperationProcessorBase sender, ConvertOperationProcessorChangedEventArgs args);
+
+    /// <summary>
+    /// Base of the processors a <see cref="ConvertOperation"/> hands its items to. The operation
+    /// calls Prepare once, then Convert for each item (or ConvertAll with the initial items when the
+    /// processor works in parallel), and Finalize at the end.
+    /// </summary>
+    public abstract class ConvertOperationProcessorBase
+    {
+        #region Fields
+
+        private string defaultFileName = string.Empty;
+        private string defaultExtension = string.Empty;
+        private OutputItemNameType outputItemNameType = OutputItemNameType.NeedsNothing;
+        private Parallelism parallelismType = Parallelism.Sequential;
+        private ConvertOperation.StatisticsHandler statistics = null;
+
+        /// <summary>
+        /// The item the processor is writing for the current source item.
+        /// </summary>
+        protected IZenItem currentTargetItem = null;
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// Raised when one of the settings the start form shows changes.
+        /// </summary>
+        public event ConvertOperationProcessorChanged Changed;
+
+        protected void OnChanged(ConvertOperationProcessorChangeType changeType)
+        {
+            ConvertOperationProcessorChanged handler = Changed;
+            if (handler != null)
+                handler(this, new ConvertOperationProcessorChangedEventArgs(changeType));
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The operation this processor was created for.
+        /// </summary>
+        public ConvertOperation Owner { get; internal set; }
+
+        /// <summary>
+        /// File name (without extension) offered for the output.
+        /// </summary>
+        public string DefaultFileName
+        {
+            get { return defaultFileName; }
+            protected set
+            {
+                if (defaultFileName != value)
+                {
+                    defaultFileName = value;
+                    OnChanged(ConvertOperationProcessorChangeType.DefaultFilenameChanged);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Extension, with its dot, offered for the output.
+        /// </summary>
+        public string DefaultExtension
+        {
+            get { return defaultExtension; }
+            protected set
+            {
+                if (defaultExtension != value)
+                {
+                    defaultExtension = value;
+                    OnChanged(ConvertOperationProcessorChangeType.DefaultExtensionChanged);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Tells what target the processor needs: nothing, a folder, a file name format or one file.
+        /// </summary>
+        public OutputItemNameType OutputItemNameType
+        {
+            get { return outputItemNameType; }
+            protected set
+            {
+                if (outputItemNameType != value)
+                {
+                    outputItemNameType = value;
+                    OnChanged(ConvertOperationProcessorChangeType.OutputNameTypeChanged);
+                }
+            }
+        }
+
+        public Parallelism ParallelismType
+        {
+            get { return parallelismType; }
+            protected set
+            {
+                if (parallelismType != value)
+                {
+                    parallelismType = value;
+                    OnChanged(ConvertOperationProcessorChangeType.ParallelismTypeChanged);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Progress reporting into the owner's statistics; null while no operation uses the processor.
+        /// </summary>
+        protected ConvertOperation.StatisticsHandler Statistics
+        {
+            get { return statistics; }
+        }
+
+        #endregion
+
+        #region Processing
+
+        internal void SetStatisticsHandler(ConvertOperation.StatisticsHandler handler)
+        {
+            statistics = handler;
+        }
+
+        /// <summary>
+        /// Called once before the first item; returning false stops the operation.
+        /// </summary>
+        public virtual bool Prepare()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Converts one source item; a converted item is counted as done.
+        /// </summary>
+        public bool Convert(IZenItem item)
+        {
+            bool result = ConvertCore(item);
+            if (result && statistics != null)
+                statistics.AddToDoneItems(item);
+            return result;
+        }
+
+        /// <summary>
+        /// Converts all the items at once; by default one after the other.
+        /// </summary>
+        public virtual void ConvertAll(IEnumerable<IZenItem> items)
+        {
+            foreach (IZenItem item in items)
+                Convert(item);
+        }
+
+        /// <summary>
+        /// Called once after the last item.
+        /// </summary>
+        public virtual void Finalize()
+        {
+        }
+
+        protected abstract bool ConvertCore(IZenItem sourceItem);
+
+        #endregion
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 
 using Engine.Configuration;
-using PelreRix.Utility;
 
 namespace Engine.Operations.Convert
 {

@@ -1,15 +1,8 @@
 using System;
 using Engine.Operations.Convert;
-using Tools.Win32;
-using Engine.Options;
-using Engine.Plugin;
-using Engine.FilterExpression;
-using Engine.Operations.Migrate;
 using Engine.Configuration;
-using Tools;
 
 using System.Resources;
-using Engine.Properties;
 
 namespace Engine.Operations.Convert
 {

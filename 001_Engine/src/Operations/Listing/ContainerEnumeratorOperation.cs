@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AM.IO;
 using Engine.DataItems;
 using Engine.DomainSystem;
 

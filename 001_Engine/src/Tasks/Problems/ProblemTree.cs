@@ -200,6 +200,9 @@ namespace Engine.Tasks.Problems
 		/// <returns></returns>
 		private Engine.DataItems.IZenItem GetCachedItem(Engine.DataItems.IZenItem item)
 		{
+			// A folder no domain can convert (such as the empty folder of a drive) has no item.
+			if (item == null)
+				return null;
 			System.String fullPath = item.FullPath;
 			// if already item - get existing and drop provided
 			lock (lockObject)

@@ -1,0 +1,9 @@
+namespace Engine.DataItems
+{
+	/// <summary>
+	/// Describes one track of an optical medium.
+	/// </summary>
+	public class TrackInfo
+	{
+	}
+}
