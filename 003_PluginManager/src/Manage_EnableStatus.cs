@@ -1,7 +1,6 @@
 using System;
 
 using Engine;
-using Engine.Commands;
 using Engine.Configuration;
 using Engine.Plugins;
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using Engine;
 using Engine.Plugins;
 using Engine.Plugins.Attributes;
-using Engine.Plugins.Configuration;
 
 namespace PluginManager
 {

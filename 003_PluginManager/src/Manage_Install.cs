@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Engine;
 using Engine.Configuration;
 using Engine.Plugins;
-using Engine.Commands;
 
 namespace PluginManager
 {
@@ -74,7 +73,14 @@ namespace PluginManager
       
       List<LogItem> loadingLogs = new List<LogItem>();
       // Any error logs from the service are copied into the Result and mark the run as failed.
-      pluginService.InstallPlugin(targetFilePath, loadingLogs);
+      try
+      {
+        pluginService.InstallPlugin(targetFilePath, loadingLogs);
+      }
+      catch (Exception error)
+      {
+        loadingLogs.Add(new LogItem(LogItemType.Error, "The plugin package cannot be installed. Error message:\n{0}", error.Message));
+      }
       
       result.AddMessages(loadingLogs);
     }

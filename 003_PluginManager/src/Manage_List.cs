@@ -34,7 +34,7 @@ namespace PluginManager
       Console.WriteLine("Listing the installed plugins in the config file:\n{0}\n",
         options.TargetConfigPath);
 
-      IReadOnlyList<PluginRuntimeInfo> installedPluginInfos = PluginXML.PluginConfig.InstalledPlugins;
+      Engine.IReadOnlyList<PluginRuntimeInfo> installedPluginInfos = PluginXML.PluginConfig.InstalledPlugins;
       // A missing list and an empty list are both reported as no installed plugins.
       if (installedPluginInfos == null || installedPluginInfos.Count < 1)
       {
@@ -96,6 +96,9 @@ namespace PluginManager
 
       string targetPluginFolder = 
         PluginHelper.GetPluginFolder(pluginRT, PluginXML.PluginConfig.DefaultInstallationPath);
+      // No folder holding a PluginInfo.xml was found (e.g. a bare assembly registered on its own).
+      if (targetPluginFolder == null)
+        return null;
 
       string targetInfoPath = Path.Combine(targetPluginFolder, "PluginInfo.xml");
       if (!File.Exists(targetInfoPath))
@@ -128,7 +131,7 @@ namespace PluginManager
           return "Registered";
         case PluginInstallationStatus.Uninstalling:
           return "Uninstalling";
-        case PluginInstallationStatus.Upgrading:
+        case PluginInstallationStatus.Upgraded:
           return "Upgrading";
         // Unknown statuses print as an empty column rather than failing the listing.
         default:

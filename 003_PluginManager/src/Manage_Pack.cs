@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Collections.Generic;
 
 using Engine;
-using Engine.Commands;
 using Engine.Configuration;
 using Engine.Plugins;
 
@@ -101,7 +100,7 @@ namespace PluginManager
         // Entry names are made relative to the source folder, skipping the separator: for "C:\p"
         // the length is 5, so "C:\p\a\b.dll" becomes "a\b.dll"; for "C:\p\" the length is also 5.
         int lengthOfSourceFolder = 
-          sourceFolderPath.EndsWith("\\") ? sourceFolderPath.Length : sourceFolderPath.Length + 1;
+          sourceFolderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sourceFolderPath.Length : sourceFolderPath.Length + 1;
         foreach (string filepath in GetFileList(sourceFolderPath))
         {
           string filenameInZipFile = null;

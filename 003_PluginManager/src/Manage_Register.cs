@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 
 using Engine;
-using Engine.Commands;
 using Engine.Configuration;
 using Engine.Plugins;
 

@@ -4,10 +4,6 @@ using System.Diagnostics;
 using System.Threading;
 
 using Engine;
-using Engine.CommonOperation;
-using Engine.Plugin;
-using Engine.Compression;
-using Engine.GlobalSettings;
 
 namespace PluginManager
 {
@@ -217,7 +213,7 @@ namespace PluginManager
         foreach(string message in messages)
           Console.WriteLine("WARNING: {0}", message);
 
-        messages = result.GetMessages(Engine.LogItemType.Info);
+        messages = result.GetMessages(Engine.LogItemType.Information);
         foreach(string message in messages)
           Console.WriteLine("INFO: {0}", message);
 
@@ -335,7 +331,7 @@ namespace PluginManager
       {
         string item = args[n];
 
-        if(item.StartsWith("/") || item.StartsWith("-"))
+        if((item.StartsWith("/") && !IsUnixPath(item)) || item.StartsWith("-"))
         {
           // Removes only the first character, so "--help" is parsed as "-help" and falls into the
           // unknown-switch branch.
@@ -472,12 +468,25 @@ namespace PluginManager
 
       // Arguments starting with '/' or '-' are sent to ParseSwitch, so this guard holds only if
       // ParseOther is called from somewhere else.
-      if(arg.StartsWith("/") || arg.StartsWith("-"))
+      if((arg.StartsWith("/") && !IsUnixPath(arg)) || arg.StartsWith("-"))
         return;
 
       // Positional parameters are kept in command-line order; the per-action checks read them by
       // position.
       options.CmdLineArgs.Add(arg);
+    }
+
+    /// <summary>
+    /// Under Mono on Unix an absolute path starts with '/' as well: an argument whose next '/'
+    /// comes before any '=' is a path (a parameter), not a switch; "/config=/a/b" stays a switch.
+    /// </summary>
+    static private bool IsUnixPath(string arg)
+    {
+      if(System.IO.Path.DirectorySeparatorChar != '/' || !arg.StartsWith("/")) return false;
+
+      int slash = arg.IndexOf('/', 1);
+      int equals = arg.IndexOf('=');
+      return slash > 0 && (equals < 0 || slash < equals);
     }
 
     /// <summary>
@@ -616,7 +625,7 @@ namespace PluginManager
         {
           // A cancel is recorded as Info, not Error, so it does not by itself change the final
           // result.
-          result.AddMessage(LogItemType.Info, "Operation cancelled by user.");
+          result.AddMessage(LogItemType.Information, "Operation cancelled by user.");
           return false;
         }
       }
@@ -661,8 +670,39 @@ namespace PluginManager
     {
       // GetProcessesByName matches the process name without the ".exe" extension, so the constant
       // holds the bare name.
-      Process[] procs = Process.GetProcessesByName(CEvteViaProcessName);
+      Process[] procs = GetProcessesByName(CEvteViaProcessName);
       return procs.Length > 0;
+    }
+
+    /// <summary>
+    /// Process.GetProcessesByName. Under Mono every other program that Mono runs is named after
+    /// Mono itself, so there a process also counts when the first .exe on its command line
+    /// (/proc/id/cmdline) is the named program.
+    /// </summary>
+    static private Process[] GetProcessesByName(string name)
+    {
+      List<Process> found = new List<Process>(Process.GetProcessesByName(name));
+      foreach(Process proc in Process.GetProcesses())
+      {
+        try
+        {
+          if(!proc.ProcessName.StartsWith("mono")) continue;
+
+          foreach(string arg in System.IO.File.ReadAllText("/proc/" + proc.Id + "/cmdline").Split('\0'))
+          {
+            if(!arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) continue;
+
+            if(string.Equals(System.IO.Path.GetFileNameWithoutExtension(arg), name, StringComparison.OrdinalIgnoreCase))
+              found.Add(proc);
+            break;
+          }
+        }
+        catch(Exception)
+        {
+          // The process ended meanwhile, or its command line cannot be read.
+        }
+      }
+      return found.ToArray();
     }
 
     /// <summary>
@@ -675,7 +715,7 @@ namespace PluginManager
       int curPID = process.Id;
       // Matches by this executable's own process name, so a renamed copy of the tool is not
       // counted as another manager.
-      Process[] processes = Process.GetProcessesByName(process.ProcessName);
+      Process[] processes = GetProcessesByName(process.ProcessName);
       foreach(Process proc in processes)
       {
         if(proc.Id != curPID)

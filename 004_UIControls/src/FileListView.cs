@@ -12,7 +12,6 @@ using Engine;
 using Engine.DataItems;
 using Engine.DomainSystem;
 using Engine.Operations;
-using Engine.Settings;
 using Engine.Tasks.Problems;
 using Engine.Tools;
 
@@ -150,7 +149,7 @@ namespace UIControls
         /// <summary>
         /// Gets the item list
         /// </summary>
-        public IReadOnlyList<IZenItem> Items
+        public Engine.IReadOnlyList<IZenItem> Items
         {
             get { return items; }
         }
@@ -171,7 +170,7 @@ namespace UIControls
         /// <summary>
         /// Gets the list of selected items
         /// </summary>
-        public IReadOnlyList<IZenItem> SelectedItems
+        public Engine.IReadOnlyList<IZenItem> SelectedItems
         {
             get { return selectedItems; }
         }
@@ -586,11 +585,11 @@ namespace UIControls
                     itemRenderData.ItemToRender = item;
                     itemRenderData.Position = new Point(0, y);
                     itemRenderData.Options =
-                          (activeItem == item ? RenderingOptions.IsActive : RenderingOptions.None)
-                        | (selectedItems.Contains(item) ? RenderingOptions.IsSelected : RenderingOptions.None)
-                        | (draggedItems.Contains(item) ? RenderingOptions.IsDragged : RenderingOptions.None)
-                        | (evaluatedItems.Contains(orderedIndex) ? RenderingOptions.IsSpecial : RenderingOptions.None)
-                        | (dragOverItem == item && domainService.CanItemDo(item, DomainItemCapabilities.ItemInformationStorage) ? RenderingOptions.IsDragTarget : RenderingOptions.None)
+                          (activeItem == item ? RenderingOptions.Active : RenderingOptions.None)
+                        | (selectedItems.Contains(item) ? RenderingOptions.Selected : RenderingOptions.None)
+                        | (draggedItems.Contains(item) ? RenderingOptions.Dragged : RenderingOptions.None)
+                        | (evaluatedItems.Contains(orderedIndex) ? RenderingOptions.Highlighted : RenderingOptions.None)
+                        | (dragOverItem == item && domainService.CanItemDo(item, DomainItemCapabilities.Container) ? RenderingOptions.DraggedOver : RenderingOptions.None)
                         ;
 
                     itemRenderData.Extensions = (itemExtensions.ContainsKey(item) ? itemExtensions[item] : null);
@@ -2815,7 +2814,7 @@ namespace UIControls
             IDataItemAppearanceService appearanceService = Services.Get<IDataItemAppearanceService>();
             Dictionary<IZenItem, bool> state = new Dictionary<IZenItem, bool>();
             // Rows below 36 px use small images, taller rows use large ones.
-            ImageSize imageSize = ItemHeight < 36 ? ImageSize.Small : ImageSize.Large;
+            ImageSize imageSize = ItemHeight < 36 ? ImageSize.Image16 : ImageSize.Image32;
 
             for (int i = 0; i < myitems.Length; i++)
             {
@@ -2944,7 +2943,7 @@ namespace UIControls
         public void Finished(OperationBase operation, OperationResultEventArgs state)
         {
             // Ignored once the control is disposed or the application has finished shutting down.
-            if (this.IsDisposed || Life.Instance.State == Life.StateEnum.NormalFinishRan) return;
+            if (this.IsDisposed || Life.Instance.State == Life.StateEnum.Shutdown) return;
 
             // Operation callbacks can arrive on worker threads; the whole handling runs on the UI
             // thread.
@@ -2963,7 +2962,7 @@ namespace UIControls
                 if (operation is ListOperationBase)
                 {
                     ListOperationBase listOperation = (ListOperationBase)operation;
-                    if (state.Result != OperationResult.Success)
+                    if (state.Result != OperationResult.Successful)
                     {
                         // A failed load that leaves the list empty navigates to the target's
                         // parent folder.
@@ -3045,14 +3044,14 @@ namespace UIControls
                 }
                 if (operation is RenameOperation)
                 {
-                    if (operation.Result == OperationResult.Success)
+                    if (operation.Result == OperationResult.Successful)
                     {
                         RefreshContent();
                     }
                 }
                 else if (operation is FolderSizeCalculatorOperation)
                 {
-                    if (operation.Result == OperationResult.Success)
+                    if (operation.Result == OperationResult.Successful)
                     {
                         IZenItem item = ((FolderSizeCalculatorOperation)operation).TargetItem;
                         FireStatisticsChangedEvent(item, StatisticsChangeType.SelectionSizeChanged,
@@ -3064,7 +3063,7 @@ namespace UIControls
                 {
                     SingleItemOperationBase opBase = (SingleItemOperationBase)operation;
                     IZenItem item = opBase.TargetItem;
-                    if (item != null && operation.Result == OperationResult.Success)
+                    if (item != null && operation.Result == OperationResult.Successful)
                         InvalidateItem(item);
                 }
 
@@ -3404,7 +3403,7 @@ namespace UIControls
         protected void ShowTooltipForExtensionDelayed(FilePanelItemExtension extension)
         {
             if (extension == null) return;
-            if (this.IsDisposed || Life.Instance.State == Life.StateEnum.NormalFinishRan) return;
+            if (this.IsDisposed || Life.Instance.State == Life.StateEnum.Shutdown) return;
             showExtensionDelayed.Add(extension);
             // The timer must start on the UI thread; the queue itself is filled on the calling
             // thread.
@@ -3589,7 +3588,7 @@ namespace UIControls
         /// never both be held. Which statistics event fires (added/removed or selected/deselected)
         /// depends on whether this instance is the panel's item list or its selection list.
         /// </summary>
-        private class ItemList: IReadOnlyList<IZenItem>
+        private class ItemList: Engine.IReadOnlyList<IZenItem>
         {
             private FileListView panel;
             private Dictionary<string, IZenItem> innerDict = new Dictionary<string, IZenItem>();
@@ -3639,7 +3638,7 @@ namespace UIControls
                 {
                     // The same class serves both lists; comparing against panel.items picks the
                     // event kind.
-                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemAdded : StatisticsChangeType.ItemSelected);
+                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemAdded : StatisticsChangeType.SelectionAdded);
                     panel.SafeInvalidate(true);
                 }
             }
@@ -3652,7 +3651,7 @@ namespace UIControls
                 if (suspendEvents) flagChangedDuringSuspension = true;
                 else
                 {
-                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemRemoved : StatisticsChangeType.ItemDeselected);
+                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemRemoved : StatisticsChangeType.SelectionRemoved);
                     panel.SafeInvalidate(true);
                 }
             }
@@ -3687,7 +3686,7 @@ namespace UIControls
                 else
                 {
                     panel.SafeInvalidate(true);
-                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemAdded : StatisticsChangeType.ItemSelected);
+                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemAdded : StatisticsChangeType.SelectionAdded);
                 }
             }
             public void AddRange(IEnumerable<IZenItem> items)
@@ -3707,7 +3706,7 @@ namespace UIControls
                 else
                 {
                     panel.SafeInvalidate(true);
-                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ListRearranged : StatisticsChangeType.SelectionRearranged);
+                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ItemListFullChange : StatisticsChangeType.SelectionListFullChange);
                 }
             }
             public void Clear()
@@ -3723,7 +3722,7 @@ namespace UIControls
                 else
                 {
                     panel.SafeInvalidate(true);
-                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ListRearranged : StatisticsChangeType.SelectionRearranged);
+                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ItemListFullChange : StatisticsChangeType.SelectionListFullChange);
                 }
             }
 
@@ -3767,7 +3766,7 @@ namespace UIControls
                 else
                 {
                     panel.SafeInvalidate(true);
-                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemRemoved : StatisticsChangeType.ItemDeselected);
+                    panel.FireStatisticsChangedEvent(item, this == panel.items ? StatisticsChangeType.ItemRemoved : StatisticsChangeType.SelectionRemoved);
                     return removed;
                 }
             }
@@ -3809,7 +3808,7 @@ namespace UIControls
                 {
                     flagChangedDuringSuspension = false;
                     panel.SafeInvalidate(true);
-                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ListRearranged : StatisticsChangeType.SelectionRearranged);
+                    panel.FireStatisticsChangedEvent(null, this == panel.items ? StatisticsChangeType.ItemListFullChange : StatisticsChangeType.SelectionListFullChange);
                 }
             }
             #endregion

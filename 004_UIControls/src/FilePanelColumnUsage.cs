@@ -3,7 +3,6 @@ using Engine;
 using System.Windows.Forms;
 
 using Engine.DataItems;
-using Engine.DataItems.FileInfo;
 
 using Resources;
 

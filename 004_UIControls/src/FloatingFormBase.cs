@@ -894,7 +894,7 @@ namespace UIControls
                 if (allowResize && MouseOnFrame(e.Location))
                     this.Cursor = GetResizeCursor(e.Location);
                 else
-                    this.Cursor = Cursors.Arrow;
+                    this.Cursor = System.Windows.Forms.Cursors.Arrow;
                 // Only the hover state is tracked here; OnClick later acts on the button that the
                 // last hover update marked.
                 if (controlButtons.CheckMouseOnButton(e.Location))
@@ -997,21 +997,21 @@ namespace UIControls
         {
             if (mousePos.X < CResizeBorderWidth) 
             {
-                if (mousePos.Y < CResizeBorderWidth) return Cursors.SizeNWSE;
-                if (mousePos.Y > this.Height - CResizeBorderWidth) return Cursors.SizeNESW;
-                return Cursors.SizeWE;
+                if (mousePos.Y < CResizeBorderWidth) return System.Windows.Forms.Cursors.SizeNWSE;
+                if (mousePos.Y > this.Height - CResizeBorderWidth) return System.Windows.Forms.Cursors.SizeNESW;
+                return System.Windows.Forms.Cursors.SizeWE;
             }
             if (mousePos.X > this.Width - CResizeBorderWidth)
             {
-                if (mousePos.Y < CResizeBorderWidth) return Cursors.SizeNESW;
-                if (mousePos.Y > this.Height - CResizeBorderWidth) return Cursors.SizeNWSE;
-                return Cursors.SizeWE;
+                if (mousePos.Y < CResizeBorderWidth) return System.Windows.Forms.Cursors.SizeNESW;
+                if (mousePos.Y > this.Height - CResizeBorderWidth) return System.Windows.Forms.Cursors.SizeNWSE;
+                return System.Windows.Forms.Cursors.SizeWE;
             }
             // The bottom-right grip uses the diagonal cursor and matches GetGrabbedSide forcing
             // Right | Bottom there.
-            if (mousePos.X > this.Width - 15 && mousePos.Y > this.Height - 15) return Cursors.SizeNWSE;
+            if (mousePos.X > this.Width - 15 && mousePos.Y > this.Height - 15) return System.Windows.Forms.Cursors.SizeNWSE;
 
-            return Cursors.SizeNS; 
+            return System.Windows.Forms.Cursors.SizeNS; 
         }
 
         /// <summary>

@@ -206,7 +206,7 @@ namespace UIControls
 
             switch (operation.State)
             {
-                case OperationState.New:
+                case OperationState.NotStarted:
                     return null;
 
                 case OperationState.Paused:
@@ -214,20 +214,20 @@ namespace UIControls
 
                 // Completed operations map by result. Any result not listed falls through to no
                 // image.
-                case OperationState.Completed:
-                    if (operation.Result == OperationResult.Success)
+                case OperationState.Finished:
+                    if (operation.Result == OperationResult.Successful)
                         return Resources.Images.SignSuccess_20;
 
-                    if (operation.Result == OperationResult.Cancelled)
+                    if (operation.Result == OperationResult.Canceled)
                         return Resources.Images.SignCancel_20;
 
-                    if (operation.Result == OperationResult.CompletedWithWarning)
+                    if (operation.Result == OperationResult.Warning)
                         return Resources.Images.SignWarning_20;
 
-                    if (operation.Result == OperationResult.CompletedWithQuestion)
+                    if (operation.Result == OperationResult.Question)
                         return Resources.Images.SignQuestion_20;
 
-                    if (operation.Result == OperationResult.Failed || operation.Result == OperationResult.CompletedWithError)
+                    if (operation.Result == OperationResult.Failed || operation.Result == OperationResult.Error)
                         return Resources.Images.SignError_20;
 
                     return null;

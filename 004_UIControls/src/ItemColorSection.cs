@@ -6,7 +6,6 @@ using System.Drawing;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
-using Engine.DataStore;
 using Resources;
 
 namespace UIControls

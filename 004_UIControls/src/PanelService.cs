@@ -348,7 +348,7 @@ namespace UIControls
         private void operation_Finished(OperationBase operation, OperationResultEventArgs arg)
         {
             // 文件夹开始更新类型的操作不刷新界面
-            if (operation.Mode == OperationMode.Start || operation.Mode == OperationMode.Update)
+            if (operation.Mode == OperationMode.Read)
             {
                 return;
             }

@@ -78,6 +78,7 @@ namespace UIControls
             RegisterEvaluators();
             RegisterWellKnownExtensionSources();
             RegisterOperationReactionInfoSources();
+            RegisterConvertOperationStuff();
             RegisterScrollBarRenderers();
         }
 
@@ -162,6 +163,8 @@ namespace UIControls
             Engine.Services.RegisterService<UIControls.Operation.
                                   ProblemHandling.ITaskProblemReActionInfoService>(
                 new UIControls.Operation.ProblemHandling.TaskProblemReActionInfoService());
+            Engine.Services.RegisterService<UIControls.Operation.IConvertProcessUIService>(
+                new UIControls.Operation.ConvertProcessUIService());
             Engine.Services.RegisterLazyService<UIControls.DataItem.
                                      IDataItemAppearanceService>(
                 () => new DataItem.DataItemAppearanceService());

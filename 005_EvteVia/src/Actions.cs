@@ -6,7 +6,6 @@ using Engine.DomainSystem;
 using System.Windows.Forms;
 using Engine.Operations;
 using System.IO;
-using Engine.TaskExecution;
 using EvteVia.UI;
 using UIControls;
 using UIControls.ToolStrips;
@@ -162,17 +161,17 @@ namespace EvteVia
             IDomainService domainSvc = Services.Get<IDomainService>();
             switch (item.Type)
             {
-                case Engine.Bookmark.BookmarkType.Path:
+                case Engine.Bookmark.BookmarkType.OpenFolder:
                     ctx.Target.NavigateTo(item.Target);
                     break;
-                case Engine.Bookmark.BookmarkType.FolderItem:
+                case Engine.Bookmark.BookmarkType.ActivateItem:
                     //Navigate and select item
                     if (ctx.Target is IFolderViewWithActiveItem)
                     {
                         ((IFolderViewWithActiveItem)ctx.Target).SetActiveItem(domainSvc.Convert(item.Target));
                     }
                     break;
-                case Engine.Bookmark.BookmarkType.File:
+                case Engine.Bookmark.BookmarkType.StartItem:
                     //Runs default program for file
                     if (File.Exists(item.Target))
                     {
@@ -181,7 +180,7 @@ namespace EvteVia
                         op.StartOperation(execCmdLine);
                     }
                     break;
-                case Engine.Bookmark.BookmarkType.Items:
+                case Engine.Bookmark.BookmarkType.SelectItem:
                     //Navigate, and select items
                     if (ctx.Target is IMultiSelectView && ctx.Target != null && ctx.Target is IPostOperationTaskHandler)
                     {

@@ -388,17 +388,17 @@ namespace EvteVia
 				{
 					IZenItem newItem = fileListView.ActiveItem;
 					if (newItem == null) return;
-					if (!newItem.CanDoAction(ItemActionType.Open)) return;
+					if (!newItem.CanDoAction(ItemActionType.Select)) return;
 					// Both the item's own action check and the domain capability must allow Open
 					// before the item is added.
-					if(!domains.CanItemDo(newItem, DomainItemCapabilities.Open)) return;
+					if(!domains.CanItemDo(newItem, DomainItemCapabilities.CopySource)) return;
 					fileListView.SelectionAdd(newItem);
 				}
 
 				// Items whose domain lacks the Open capability are dropped; if none remain, no
 				// dialog is shown and the key stays unhandled.
 				List<IZenItem> items = domains.GetItemsWhithActionFlags(
-					fileListView.SelectedItems, DomainItemCapabilities.Open);
+					fileListView.SelectedItems, DomainItemCapabilities.CopySource);
 				if (items == null || items.Count < 1) return;
 
 				CopyOperation operation = new CopyOperation(fileListView.CurrentFolder,
@@ -446,13 +446,13 @@ namespace EvteVia
 				{
 					IZenItem newItem = fileListView.ActiveItem;
 					if (newItem == null) return;
-					if (!newItem.CanDoAction(ItemActionType.Open)) return;
-					if(!domains.CanItemDo(newItem, DomainItemCapabilities.Open)) return;
+					if (!newItem.CanDoAction(ItemActionType.Select)) return;
+					if(!domains.CanItemDo(newItem, DomainItemCapabilities.Move)) return;
 					fileListView.SelectionAdd(newItem);
 				}
 
 				List<IZenItem> items = domains.GetItemsWhithActionFlags(
-					fileListView.SelectedItems, DomainItemCapabilities.Open);
+					fileListView.SelectedItems, DomainItemCapabilities.Move);
 				if (items == null || items.Count < 1) return;
 
 				MoveOperation operation = new MoveOperation(fileListView.CurrentFolder,
@@ -575,7 +575,7 @@ namespace EvteVia
 				if (newItem == null) return;
 				// Unlike the capability check below, the item-level check still uses the Open
 				// action, not Delete.
-				if (!newItem.CanDoAction(ItemActionType.Open)) return;
+				if (!newItem.CanDoAction(ItemActionType.Select)) return;
 				if(!domains.CanItemDo(newItem, DomainItemCapabilities.Delete)) return;
 				fileListView.SelectionAdd(newItem);
 			}
@@ -620,7 +620,7 @@ namespace EvteVia
 			{
 				IZenItem newItem = fileListView.ActiveItem;
 				if (newItem == null) return;
-				if (!newItem.CanDoAction(ItemActionType.Open)) return;
+				if (!newItem.CanDoAction(ItemActionType.Select)) return;
 				if(!domains.CanItemDo(newItem, DomainItemCapabilities.Delete)) return;
 				fileListView.SelectionAdd(newItem);
 			}
@@ -668,7 +668,7 @@ namespace EvteVia
 				if (fileListView.SelectedItems.Count < 1)
 				{
 					if (fileListView.ActiveItem == null) return;
-					if (!fileListView.ActiveItem.CanDoAction(ItemActionType.Open)) return;
+					if (!fileListView.ActiveItem.CanDoAction(ItemActionType.Select)) return;
 					fileListView.SelectionAdd(fileListView.ActiveItem);
 				}
 
@@ -942,7 +942,7 @@ namespace EvteVia
 
 			IPanelService panels = Services.Get<IPanelService>();
 			ToolStripDropDownButton bookmarkButton = panels.GetAttachment(
-				fileListView.FilePanel, PanelAttachmentType.BookmarkButton)
+				fileListView.FilePanel, PanelAttachmentType.BookmarksDropDown)
 				as ToolStripDropDownButton;
 			// An empty drop-down is not opened, and the key is then left unhandled.
 			if (bookmarkButton == null || !bookmarkButton.HasDropDownItems) return;
@@ -970,7 +970,7 @@ namespace EvteVia
 			IPanelService panels = Services.Get<IPanelService>();
 			// History panel
 			ToolStripDropDownButton historyButton = panels.GetAttachment(
-				fileListView.FilePanel, PanelAttachmentType.HistoryButton)
+				fileListView.FilePanel, PanelAttachmentType.HistoryDropDown)
 				as ToolStripDropDownButton;
 			if (historyButton == null || !historyButton.HasDropDownItems) return;
 			historyButton.ShowDropDown();
@@ -994,7 +994,7 @@ namespace EvteVia
 
 			IPanelService panels = Services.Get<IPanelService>();
 			ToolStripFilterDropDownButton filterButton = panels.GetAttachment(
-				fileListView.FilePanel, PanelAttachmentType.FilterButton)
+				fileListView.FilePanel, PanelAttachmentType.FilterDropDown)
 				as ToolStripFilterDropDownButton;
 			if (filterButton == null) return;
 
@@ -1020,7 +1020,7 @@ namespace EvteVia
 
 			IPanelService panels = Services.Get<IPanelService>();
 			SpecTabPanel tabPanel = panels.GetAttachment(
-				fileListView.FilePanel, PanelAttachmentType.BottomPanel)
+				fileListView.FilePanel, PanelAttachmentType.SpecialTabPanel)
 				as SpecTabPanel;
 			if(tabPanel == null) return;
 
@@ -1288,7 +1288,7 @@ namespace EvteVia
 			// The dialog shows the program's own associations and the system associations for the
 			// same item side by side.
 			dialog.WinAssociationFolder = WinAssociations.GetAllForItem(item,
-				AssociationVerbType.View);
+				AssociationVerbType.Open);
 			dialog.StartPosition = FormStartPosition.CenterParent;
 			dialog.OwnerControl = fileListView;
 			dialog.Show(mainForm);

@@ -99,7 +99,7 @@ namespace EvteVia
 
             // Over the Dots helper the target is the panel's current folder, whatever item lies
             // under the pointer.
-            if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.Dots))
+            if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.CurrentFolder))
                 targetFolder = targetPanel.CurrentFolder;
 
             // If target folder not available, no D&D allowed
@@ -122,7 +122,7 @@ namespace EvteVia
 
                 // Check whether all items are directories that can be deleted
                 foreach (IZenItem item in items)
-                    if (!ds.CanItemDo(item, DomainItemCapabilities.ExecuteDelete))
+                    if (!ds.CanItemDo(item, DomainItemCapabilities.Delete))
                         return;
             }
             else
@@ -181,7 +181,7 @@ namespace EvteVia
             IZenItem targetItem = targetPanel.GetItemAtPosition(targetPoint);
             string targetFolder = GetTargetFolder(targetPanel, targetItem);
 
-            if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.Dots))
+            if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.CurrentFolder))
                 targetFolder = targetPanel.CurrentFolder;
 
             // If target folder not available, no D&D allowed
@@ -198,7 +198,7 @@ namespace EvteVia
                 // Check whether all items are directories that can be deleted; if not, we can't do
                 // anything really, so early dropout
                 foreach (IZenItem item in items)
-                    if (!ds.CanItemDo(item, DomainItemCapabilities.ExecuteDelete))
+                    if (!ds.CanItemDo(item, DomainItemCapabilities.Delete))
                         return;
 
                 // KeyState bit 4 is Shift, which selects the shell delete; otherwise the plain

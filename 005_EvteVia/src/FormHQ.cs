@@ -3,7 +3,6 @@ using System.Text;
 using EvteVia.UI;
 using System.Windows.Forms;
 using UIControls.ToolStrips;
-using UIControls.ToolStrips.ToolbarsContainer;
 using Engine;
 using UIControls;
 using UIControls.Tooltip;
@@ -11,7 +10,6 @@ using Engine.Operations;
 using UIControls.ToolStrips.CommandBar;
 using Engine.ApplicationUpdate.Operations;
 using UIControls.Operation.Options;
-using EvteVia.UI.MenuActions;
 using System.Drawing;
 using UIControls.ToolStrips.HelpButtonBar;
 
@@ -128,7 +126,7 @@ namespace EvteVia
                 {
                     IPanelService pnlSrv = Services.Get<IPanelService>();
                     UIControls.SpecialPanel.SpecTabPanel tabPanel = pnlSrv.GetAttachment(
-                        pnlSrv.ActivePanel, PanelAttachmentType.LeftOfPresenters) as UIControls.SpecialPanel.SpecTabPanel;
+                        pnlSrv.ActivePanel, PanelAttachmentType.SpecialTabPanel) as UIControls.SpecialPanel.SpecTabPanel;
 
                     // No tab panel attached left of the presenters means there is nothing to
                     // switch to, so the button is hidden.
@@ -141,7 +139,7 @@ namespace EvteVia
             {
                 IPanelService pnlSrv = Services.Get<IPanelService>();
                 UIControls.SpecialPanel.SpecTabPanel tabPanel = pnlSrv.GetAttachment(
-                    pnlSrv.ActivePanel, PanelAttachmentType.LeftOfPresenters) as UIControls.SpecialPanel.SpecTabPanel;
+                    pnlSrv.ActivePanel, PanelAttachmentType.SpecialTabPanel) as UIControls.SpecialPanel.SpecTabPanel;
 
                 if (tabPanel == null) return false;
                 // Hidden while the find/filter tab is already the selected one.

@@ -15,11 +15,11 @@ namespace EvteVia
         {
             // Each State value marks the phase in progress, so other code can tell how far
             // start-up has reached.
-            Engine.Life.Instance.State = Engine.Life.StateEnum.ResourceHQStarted;
+            Engine.Life.Instance.State = Engine.Life.StateEnum.Startup;
             ResourceHQ.Initialize();
             EngineHQ.Initialize();
 
-            Engine.Life.Instance.State = Engine.Life.StateEnum.InitializingPluginModel;
+            Engine.Life.Instance.State = Engine.Life.StateEnum.PluginInitialize;
             IConfigService configService = Engine.Services.Get<IConfigService>();
             // Plugin settings must be loaded before plugins are loaded and constructed.
             configService.Plugins.Load();
@@ -28,7 +28,7 @@ namespace EvteVia
             pluginService.ConstructPlugins();
             EngineHQ.InitializeAfterPluginLoad();
 
-            Engine.Life.Instance.State = Engine.Life.StateEnum.InitializingUI;
+            Engine.Life.Instance.State = Engine.Life.StateEnum.UIInitialize;
             UIHQ.Initialize();
             FormHQ.Initialize();
             pluginService.Initialize();

@@ -442,7 +442,7 @@ namespace EvteVia
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Disposing is set before the window is unregistered and the helpers are cleaned up.
-            Life.Instance.State = Life.StateEnum.Disposing;
+            Life.Instance.State = Life.StateEnum.Shutdown;
             var winService = Services.Get<IWindowService>();
             winService.RemoveWindow(this);
 

@@ -105,7 +105,8 @@ namespace Engine.Configuration
 		/// Adds a section to the file; a second section with the same ID is refused, adding the
 		/// same instance again counts as success. A section added after the file was read is not
 		/// in the file yet, so the file becomes dirty; sections added before the first load do not
-		/// make it dirty, so a file that was never read is not overwritten by default values.
+		/// make it dirty, so a file that was never read (e.g. the main settings in the plugin
+		/// manager, which loads only the plugin settings) is not overwritten by default values.
 		/// </summary>
 		/// <returns>True: the section belongs to this file.</returns>
 		public bool AddConfigSection(ConfigSectionBase section)
@@ -169,14 +170,20 @@ namespace Engine.Configuration
 		/// Reads the file into its sections. A section of the file that is not in this file yet
 		/// is created when its TypeID is registered with
 		/// <see cref="IConfigService.RegisterConfigSectionType"/>, otherwise it is skipped. A
-		/// missing or unreadable file leaves the sections as they are.
+		/// missing or unreadable file leaves the sections as they are; a missing one makes the file
+		/// dirty, so that it is created by the next save.
 		/// </summary>
 		public void Load()
 		{
 			string path = GetFilePath();
 			if (path == null) return;
 			isRead = true;
-			if (!File.Exists(path)) return;
+			// A file that does not exist yet is written by the next Save.
+			if (!File.Exists(path))
+			{
+				SetDirty();
+				return;
+			}
 
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;

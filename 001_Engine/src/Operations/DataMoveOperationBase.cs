@@ -11,9 +11,9 @@ namespace Engine.Operations
 {
 	/// <summary>
 	/// Base class of the operations that carry items from their source folder into a target
-	/// folder (copy and move). The items are processed one after the other in the normal pass;
-	/// each source item is mapped to a target item below <see cref="TargetFolder"/> by its path
-	/// relative to the source base folder.
+	/// folder (copy and move). The items are read on the operation's thread and written on a
+	/// second one through the shared transfer buffer; each source item is mapped to a target item
+	/// below <see cref="TargetFolder"/> by its path relative to the source base folder.
 	/// </summary>
 	public abstract class DataMoveOperationBase : MultiTargetOperationBase
 	{

@@ -61,19 +61,23 @@ namespace Engine.Operations
             if (IsCancelled)
                 return;
 
-            // Folders are listed before their content, so the list read backwards gives the
-            // deepest folders first. A folder still holding a skipped item stays.
+            // Only folders made at the target are removed, the deepest (longest path) first, and
+            // a folder still holding a skipped item stays.
             List<IZenItem> folders = new List<IZenItem>();
             for (int i = 0; i < Items.Count; i++)
-                if (Items[i] is FolderItem && !folders.Contains(Items[i]))
-                    folders.Add(Items[i]);
-            for (int i = folders.Count - 1; i >= 0; i--)
             {
-                string path = folders[i].FullPath;
+                TaskBase task = Items.GetItemTask(Items[i]);
+                if (Items[i] is FolderItem && task != null && task.IsSuccessful && !folders.Contains(Items[i]))
+                    folders.Add(Items[i]);
+            }
+            folders.Sort((a, b) => b.FullPath.Length.CompareTo(a.FullPath.Length));
+            foreach (IZenItem folder in folders)
+            {
+                string path = folder.FullPath;
                 if (!Directory.Exists(path) || Directory.GetFileSystemEntries(path).Length > 0)
                     continue;
                 ProblemDescription problem;
-                new DeleteTask(folders[i]) { IsPermanentDelete = true }.TryDo(out problem);
+                new DeleteTask(folder) { IsPermanentDelete = true }.TryDo(out problem);
             }
         }
     }

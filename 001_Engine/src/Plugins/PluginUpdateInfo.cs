@@ -15,7 +15,8 @@ namespace Engine.Plugins
 			Downloading,
 			Downloaded,
 			Installing,
-			Installed
+			Installed,
+			UpdateFail
 		}
 
 		#endregion

@@ -42,7 +42,7 @@ namespace UIControls.Animation
             this.SetNextValue();
             
             // eredményt átad:
-            control.BackColor = Engine.Helper.GetCloserColor(this.initValue, this.targetValue, currentValue);
+            control.BackColor = UIControls.Helper.GetCloserColor(this.initValue, this.targetValue, currentValue);
         }
 
         // csak állításjelleg, nem végzünk érdemdi cselekvést ebben.

@@ -1,4 +1,3 @@
-using Engine.Animation;
 
 using System.Windows.Forms;
 

@@ -88,7 +88,7 @@ namespace ColorPicker
             base.OnMouseDown(e);
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
             {
-                Cursor = Cursors.Cross;
+                Cursor = System.Windows.Forms.Cursors.Cross;
                 iscapturing = true;
                 Invalidate();
             }
@@ -104,7 +104,7 @@ namespace ColorPicker
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            Cursor = Cursors.Arrow;
+            Cursor = System.Windows.Forms.Cursors.Arrow;
             iscapturing = false;
             Invalidate();
         }

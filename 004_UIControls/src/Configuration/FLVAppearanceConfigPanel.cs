@@ -15,10 +15,9 @@ using Engine.DomainSystem;
 using UIControls.Operation.Options;
 using UIControls.Tooltip;
 using UIControls.Configuration.Controls;
-using UIControls.Configuration.BackgroundImage;
 using UIControls.FilePanelControl.Settings;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration
 {
@@ -497,8 +496,8 @@ namespace UIControls.Configuration
 
             // A failure to create the folder fails the copy. The function task that repoints the
             // setting runs only when the copy succeeds.
-            copyTask.AddSubTask(createTask, TaskParentRelation.FailOnError);
-            copyTask.AddSubTask(funcTask, TaskParentRelation.Success);
+            copyTask.AddSubTask(createTask, TaskParentRelation.BeforeParent);
+            copyTask.AddSubTask(funcTask, TaskParentRelation.AfterParent);
 
             op.AddTask(copyTask);
 

@@ -224,11 +224,11 @@ namespace UIControls.Configuration
 
         private UIControls.Configuration.Controls.ColumnHeaderBorderStyleComboBox bscbColumnBorderStyle;
         private System.Windows.Forms.Label labelHeader;
-        private ColorPicker cpColumnBackColor;
+        private BelbeFen.ColorPicker cpColumnBackColor;
         private System.Windows.Forms.Label labelColumn;
-        private ColorPicker cpColumnTextColor;
-        private ColorPicker cpColumnBorder;
-        private ColorPicker cpHeaderBackColor;
+        private BelbeFen.ColorPicker cpColumnTextColor;
+        private BelbeFen.ColorPicker cpColumnBorder;
+        private BelbeFen.ColorPicker cpHeaderBackColor;
         private System.Windows.Forms.Label labelBorderType;
         private System.Windows.Forms.Label labelBorder;
         private System.Windows.Forms.Label labelBackground;

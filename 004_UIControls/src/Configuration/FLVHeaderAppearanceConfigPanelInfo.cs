@@ -1,4 +1,4 @@
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Engine;
-using Resources.Strings;
+using static Resources.Strings;
 using UIControls.Configuration.Controls;
 using UIControls.Controls;
 

@@ -75,7 +75,7 @@ namespace UIControls.Configuration
       this.comboUpdateFrequency.ImageWidth = 0;
       this.comboUpdateFrequency.Location = new System.Drawing.Point(117, 163);
       this.comboUpdateFrequency.Name = "comboUpdateFrequency";
-      this.comboUpdateFrequency.SelectedItem = Engine.ApplicationUpdate.UpdateFrequency.Daily;
+      this.comboUpdateFrequency.SelectedItem = Engine.ApplicationUpdate.UpdateFrequency.OnceADay;
       this.comboUpdateFrequency.Size = new System.Drawing.Size(320, 21);
       this.comboUpdateFrequency.TabIndex = 17;
       this.comboUpdateFrequency.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectionChange);
@@ -101,7 +101,7 @@ namespace UIControls.Configuration
       this.comboUpdateManner.ImageWidth = 0;
       this.comboUpdateManner.Location = new System.Drawing.Point(117, 133);
       this.comboUpdateManner.Name = "comboUpdateManner";
-      this.comboUpdateManner.SelectedItem = Engine.ApplicationUpdate.UpdateManner.NotifyOnly;
+      this.comboUpdateManner.SelectedItem = Engine.ApplicationUpdate.UpdateManner.WarnOnly;
       this.comboUpdateManner.Size = new System.Drawing.Size(320, 21);
       this.comboUpdateManner.TabIndex = 15;
       this.comboUpdateManner.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectionChange);

@@ -4,7 +4,7 @@ using Engine;
 using Engine.ApplicationUpdate;
 using Engine.Configuration;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration
 {
@@ -229,10 +229,10 @@ namespace UIControls.Configuration
 
         switch (updateService.Status)
         {
-          case UpdateStatus.NotYet:
+          case UpdateStatus.None:
             statusText = GlobalConfiguration.StatusLabel_NotYet;
             break;
-          case UpdateStatus.NoNewerVersion:
+          case UpdateStatus.NoNewVersion:
             break;
           case UpdateStatus.Checking:
             statusText = GlobalConfiguration.StatusLabel_Checking;
@@ -240,7 +240,7 @@ namespace UIControls.Configuration
             // nothing in those states.
             enabled = false;
             break;
-          case UpdateStatus.NewerVersionFound:
+          case UpdateStatus.HasNewVersion:
             statusText = GlobalConfiguration.StatusLabel_NewVersionFound;
             btnText = GlobalConfiguration.UpdateButton_DownloadNow;
             break;
@@ -272,15 +272,15 @@ namespace UIControls.Configuration
       switch (updateService.Status)
       {
         // After an error the button retries the check rather than the step that failed.
-        case UpdateStatus.NotYet:
-        case UpdateStatus.NoNewerVersion:
+        case UpdateStatus.None:
+        case UpdateStatus.NoNewVersion:
         case UpdateStatus.Error:
           updateService.CheckNewVersionAvailable();
           break;
         case UpdateStatus.Checking:
         case UpdateStatus.Downloading:
           break;
-        case UpdateStatus.NewerVersionFound:
+        case UpdateStatus.HasNewVersion:
           updateService.DownloadNewVersion();
           break;
         case UpdateStatus.Downloaded:

@@ -10,6 +10,6 @@ namespace UIControls.Configuration
         /// <summary>
         /// This returns a read-only list, so callers cannot reorder editors through it.
         /// </summary>
-        IReadOnlyList<FontEditorBase> GetEditorsSorted();
+        Engine.IReadOnlyList<FontEditorBase> GetEditorsSorted();
     }
 }

@@ -1,6 +1,6 @@
 using Engine;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration
 {

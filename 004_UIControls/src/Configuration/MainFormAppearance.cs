@@ -119,7 +119,7 @@ namespace UIControls.Configuration
 		#endregion
 		public const string OwnTypeID = "MainFormAppearance";
 
-		[Serializable(SerializableType = Serialize.InMainSettings)]
+		[Serializable(SerializableType = Serialize.Never)]
 		private Dictionary<Size, FormBoundsForResolution> mainFormBounds = new Dictionary<Size, FormBoundsForResolution>();
 
 		[DefaultValue(true)]
@@ -143,7 +143,7 @@ namespace UIControls.Configuration
 		/// <summary>
 		/// Bounds of Main form
 		/// </summary>
-		[Serializable(Serialize.InMainSettings)]
+		[Serializable(Serialize.Never)]
 		public Rectangle MainFormBounds
 		{
 			get

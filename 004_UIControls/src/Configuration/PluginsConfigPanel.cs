@@ -3,7 +3,7 @@ using Engine;
 using Engine.Configuration;
 using Engine.Plugins;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration
 {

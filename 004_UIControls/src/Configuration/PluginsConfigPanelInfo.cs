@@ -1,5 +1,5 @@
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration
 {

@@ -179,7 +179,7 @@ namespace UIControls.Configuration
           selectedTheme = Path.Combine(samplePath, sampleFile + "." + exts[i]);
           if (File.Exists(selectedTheme))
           {
-            img = Helper.LoadImage(selectedTheme);
+            img = UIControls.Helper.LoadImage(selectedTheme);
             if (img != null)
             {
               break;

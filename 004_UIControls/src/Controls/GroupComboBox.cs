@@ -8,7 +8,6 @@ using System.Windows.Forms.VisualStyles;
 namespace UIControls.Controls {
 	using Engine;
 	
-	using ComboModes = Controls.ComboModes;
 	using Resources;
 
 	/// <summary>
@@ -565,7 +564,7 @@ namespace UIControls.Controls {
 			get {
 				// Cached on first use, so reparenting the control to another form afterwards is
 				// not reflected.
-				if (ownerFormCache == null) ownerFormCache = Helper.GetOwnerForm(this);
+				if (ownerFormCache == null) ownerFormCache = UIControls.Helper.GetOwnerForm(this);
 				return ownerFormCache;
 			}
 		}

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using Engine;
-using Engine.Math;
 using Engine.Tasks.Problems;
 using Resources;
 using UIControls.Operation.ProblemHandling;

@@ -5,7 +5,7 @@ using Engine;
 using Engine.Bookmark;
 using Engine.DataItems;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Controls
 {

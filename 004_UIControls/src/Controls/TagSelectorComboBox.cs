@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.ComponentModel;
-using Melnetia;
 using Engine.Operations.Convert;
 using Resources;
 using UIControls.Controls;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Engine;
-using Engine.DriveSystem;
 using Engine.Configuration;
 using Resources;
 using UIControls.Controls;
@@ -279,7 +278,7 @@ namespace UIControls.FilePanelControl
             if (actionSource != null)
             {
                 IActionService actionS = Services.Get<IActionService>();
-                actionS.CallItemAction(actionSource, new ZenItemActionContext(e.Item, ActionType.Enter));
+                actionS.CallItemAction(actionSource, new ZenItemActionContext(e.Item, ActionType.EnterItem));
             }
         }
 
@@ -292,7 +291,7 @@ namespace UIControls.FilePanelControl
             if (actionSource != null)
             {
                 IActionService actionS = Services.Get<IActionService>();
-                actionS.CallItemAction(actionSource, new ZenItemActionContext(e.Item, ActionType.RightClick));
+                actionS.CallItemAction(actionSource, new ZenItemActionContext(e.Item, ActionType.LongRightClick));
             }
         }
 

@@ -431,7 +431,7 @@ namespace UIControls.FloatingForm
         /// The cache is static, so every instance shares one Font object. It is excluded from
         /// serialization because the name, size and style fields already describe it.
         /// </summary>
-        [Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.No)]
+        [Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.Never)]
         private static Font captionFontCache = null;
         public Font CaptionFont
         {

@@ -69,7 +69,7 @@ namespace UIControls.Operation
             this.cbGrouping.IntegralHeight = false;
             this.cbGrouping.Location = new System.Drawing.Point(144, 58);
             this.cbGrouping.Name = "cbGrouping";
-            this.cbGrouping.SelectedItem = Engine.Operations.Convert.GroupHandling.Counter;
+            this.cbGrouping.SelectedItem = Engine.Operations.Convert.GroupHandling.DontUseGrouping;
             this.cbGrouping.Size = new System.Drawing.Size(257, 21);
             this.cbGrouping.TabIndex = 11;
             this.cbGrouping.SelectedIndexChanged += new System.EventHandler(this.cbGrouping_SelectedIndexChanged);

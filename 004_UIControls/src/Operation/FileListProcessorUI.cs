@@ -5,10 +5,7 @@ using Engine.Operations.Convert;
 
 using System.Collections.Generic;
 using Engine;
-using Resources.Icons;
 using UIControls.Operations.Controls;
-using UIControls.Operation.Convert;
-using UIControls.Binds.Action;
 
 namespace UIControls.Operation
 {

@@ -1,6 +1,6 @@
 using System;
 
-using UIControls.Resources;
+using Resources;
 
 namespace UIControls.Operation
 {
@@ -26,7 +26,7 @@ namespace UIControls.Operation
       {
          base.Translate();
 
-         Text = UIControls.Resources.Strings.FileListProcessor.Text;
+         Text = Resources.Strings.FileListProcessor.Text;
       }
    }
 }

@@ -45,10 +45,10 @@ namespace UIControls.Operation
 
 		public ImageProcessor()
 		{
-			OutputItemNameType = OutputItemNameType.EqualToInputItemName;
+			OutputItemNameType = OutputItemNameType.NeedsFolder;
 			// Items are converted in parallel, so ConvertCore must not depend on shared mutable
 			// state beyond what each call sets.
-			ParallelismType = Parallelism.AllItemsInParallel;
+			ParallelismType = Parallelism.Parallel;
 		}
 
 		protected override bool ConvertCore(IZenItem sourceItem)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Engine.ImageTransform;
 
 namespace UIControls.Operation
 {

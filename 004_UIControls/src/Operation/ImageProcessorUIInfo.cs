@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Engine.Operations;
-using Engine.Data;
 
 namespace UIControls.Operation
 {

@@ -12,7 +12,7 @@ namespace UIControls.OperationUI
 	/// pause/resume button, then a countdown animation for TimeOutLength after the operation
 	/// finishes.
 	/// </summary>
-	public class ToolStripOperationItem2 : ToolStripItem
+	public class ToolStripOperationItem : ToolStripItem
 	{
 		private readonly OperationAppearanceBase operationAppearance;
 		private readonly OperationBase operation;
@@ -32,7 +32,7 @@ namespace UIControls.OperationUI
 			get
 			{
 				if (operation == null)
-					return OperationResult.Undefined;
+					return OperationResult.Unknown;
 				else
 					return operation.Result;
 			}
@@ -64,7 +64,7 @@ namespace UIControls.OperationUI
 			}
 		}
 
-		public ToolStripOperationItem2()
+		public ToolStripOperationItem()
 		{
 			this.AutoSize = false;
 			this.Size = new Size(150, 30);
@@ -78,7 +78,7 @@ namespace UIControls.OperationUI
 		/// The appearance comes from the operation's options; if it is null the Image and timeout
 		/// length keep their defaults.
 		/// </summary>
-		public ToolStripOperationItem2(OperationBase operation)
+		public ToolStripOperationItem(OperationBase operation)
 			: this()
 		{
 			this.operation = operation;

@@ -188,8 +188,8 @@ namespace UIControls.SpecialPanel
             string val = string.Empty;
             switch (driveItem.DriveType)
             {
-                case DriveType.Fixed:
-                case DriveType.Removable:
+                case DriveType.HDDSystem: case DriveType.HDD: case DriveType.HDDonUSB:
+                case DriveType.USBDrive: case DriveType.MemoryCard: case DriveType.Floppy35: case DriveType.Floppy525:
                     // The free share is a percentage of the total; for example, 25 GB free of 100
                     // GB gives 25. A TotalSize of zero makes the double division yield NaN or
                     // infinity instead of throwing.
@@ -199,12 +199,12 @@ namespace UIControls.SpecialPanel
                                         ((double)driveItem.FreeSize / (double)driveItem.TotalSize * 100));
                     break;
 
-                case DriveType.Remote:
+                case DriveType.HDDonLAN_Online:
                     key = Strings.SpecPanel.Details_Connection;
                     val = Strings.SpecPanel.Details_Connection_Online;
                     break;
 
-                case DriveType.Remote_No_Connection:
+                case DriveType.HDDonLAN_Offline:
                     key = Strings.SpecPanel.Details_Connection;
                     val = Strings.SpecPanel.Details_Connection_Offline;
                     break;
@@ -407,9 +407,9 @@ namespace UIControls.SpecialPanel
             DriveItem driveItem = item as DriveItem;
             if (driveItem == (DriveItem)null) return false;
 
-            if (driveItem.DriveType == DriveType.CdRom ||
-                driveItem.DriveType == DriveType.DvdRam ||
-                driveItem.DriveType == DriveType.DvdRom)
+            if (driveItem.DriveType == DriveType.CD ||
+                driveItem.DriveType == DriveType.DVD ||
+                driveItem.DriveType == DriveType.BR)
             {
                 return true;
             }
@@ -421,9 +421,9 @@ namespace UIControls.SpecialPanel
             DriveItem driveItem = item as DriveItem;
             if (driveItem == (DriveItem)null) return;
 
-            if (driveItem.DriveType == DriveType.CdRom ||
-                driveItem.DriveType == DriveType.DvdRam ||
-                driveItem.DriveType == DriveType.DvdRom)
+            if (driveItem.DriveType == DriveType.CD ||
+                driveItem.DriveType == DriveType.DVD ||
+                driveItem.DriveType == DriveType.BR)
             {
                 MediaInfo media = driveItem.MediaType;
                 if (media != null)
@@ -463,24 +463,24 @@ namespace UIControls.SpecialPanel
         {
             switch (mediaType)
             {
-                case MediaType.CdRom: return "CD-ROM";
-                case MediaType.CdR: return "CD-R";
-                case MediaType.CdRw: return "CD-RW";
-                case MediaType.DvdRom: return "DVD-ROM";
-                case MediaType.DvdRam: return "DVD-RAM";
-                case MediaType.DvdPlusR: return "DVD+R";
-                case MediaType.DvdPlusR_DualLayer: return "DVD+R DL";
-                case MediaType.DvdPlusRw: return "DVD+RW";
-                case MediaType.DvdPlusRW_DualLayer: return "DVD+RW DL";
-                case MediaType.DvdDashR: return "DVD-R";
-                case MediaType.DvdDashR_DualLayer: return "DVD-R DL";
-                case MediaType.DvdDashRw: return "DVD-RW";
-                case MediaType.HdDvdRom: return "HDDVD-ROM";
-                case MediaType.HdDvdRam: return "HDDVD-RAM";
-                case MediaType.HdDvdR: return "HDDVD-R";
+                case MediaType.CDRom: return "CD-ROM";
+                case MediaType.CDR: return "CD-R";
+                case MediaType.CDRW: return "CD-RW";
+                case MediaType.DVDRom: return "DVD-ROM";
+                case MediaType.DVDRam: return "DVD-RAM";
+                case MediaType.DVDPlusR: return "DVD+R";
+                case MediaType.DVDPlusR_DL: return "DVD+R DL";
+                case MediaType.DVDPlusRW: return "DVD+RW";
+                case MediaType.DVDPlusRW_DL: return "DVD+RW DL";
+                case MediaType.DVDMinusR: return "DVD-R";
+                case MediaType.DVDMinusR_DL: return "DVD-R DL";
+                case MediaType.DVDMinusRW: return "DVD-RW";
+                case MediaType.HDDVDRom: return "HDDVD-ROM";
+                case MediaType.HDDVDRam: return "HDDVD-RAM";
+                case MediaType.HDDVDR: return "HDDVD-R";
                 case MediaType.BluRayRom: return "BluRay-ROM";
                 case MediaType.BluRayR: return "BluRay-R";
-                case MediaType.BluRayRw: return "BluRay-RW";
+                case MediaType.BluRayRE: return "BluRay-RW";
             }
             return "Unknown media";
         }
@@ -494,9 +494,9 @@ namespace UIControls.SpecialPanel
         {
             // Any media type that is not one of these four read-only kinds counts as writable,
             // including types this class does not know about.
-            if (media == MediaType.CdRom) return false;
-            if (media == MediaType.DvdRom) return false;
-            if (media == MediaType.HdDvdRom) return false;
+            if (media == MediaType.CDRom) return false;
+            if (media == MediaType.DVDRom) return false;
+            if (media == MediaType.HDDVDRom) return false;
             if (media == MediaType.BluRayRom) return false;
             return true;
         }

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using system = System;
 using System.Drawing;
-using Engine.ImageRepository;
-using Engine.Maps;
-using Engine.MathUtils;
 using Engine.Bookmark;
 using System.Threading;
 
@@ -182,7 +179,7 @@ namespace UIControls.SpecialPanel
 
 					// Keys present in other replace the same keys here, and keys found only here
 					// are kept.
-					foreach( KeyValuePair<string, string> item in other.textInfo )
+					foreach( System.Collections.Generic.KeyValuePair<string, string> item in other.textInfo )
 						textInfo[item.Key] = item.Value;
 				}
 			}

@@ -300,8 +300,8 @@ namespace UIControls.SpecialPanel
 				flvFiles.EvaluateItems();
 
 			flvFiles.DisplayMode = siFilter.Checked ?
-				FileListView.DisplayModes.Filter :
-				FileListView.DisplayModes.Highlight;
+				FileListView.DisplayModes.Filtered :
+				FileListView.DisplayModes.Highlighted;
 		}
 
 		/// <summary>

@@ -323,7 +323,7 @@ namespace UIControls.SpecialPanel
          // The first entry has no name and so acts as the bold title.
          items.Add(new Data {Value = ownInfo.Name});
 
-         foreach (KeyValuePair<string, string> kvp in ownInfo.TextInfo)
+         foreach (System.Collections.Generic.KeyValuePair<string, string> kvp in ownInfo.TextInfo)
             items.Add(new Data {Name = kvp.Key, Value = kvp.Value});
 
          Invalidate();

@@ -93,8 +93,8 @@ namespace UIControls.ToolStrips
         private void UpdateBookmarkToolStrips(BookmarkChangedType changedType, BookmarkItemBase item)
         {
             var tsService = Services.Get<IToolStripService>();
-            if (changedType == BookmarkChangedType.RootFolderSpecialFoldersDetected
-                || changedType == BookmarkChangedType.FolderRecreated)
+            if (changedType == BookmarkChangedType.BookmarksLoaded
+                || changedType == BookmarkChangedType.BookmarkRootSet)
             {
                 var bService = Services.Get<IBookmarkService>();
 

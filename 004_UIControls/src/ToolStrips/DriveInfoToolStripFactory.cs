@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using Engine;
-using Engine.Applications.Opening;
 using Engine.Operations;
 using Engine.DomainSystem;
 
@@ -272,10 +271,10 @@ namespace UIControls.ToolStrips
         private void Operation_EventHandler(OperationBase operation, OperationResultEventArgs arg)
         {
             // the application is closing we skip the events - already we refresh history ....
-            if (Life.Instance.State == Life.StateEnum.Unloading) return;
+            if (Life.Instance.State == Life.StateEnum.Shutdown) return;
 
             //We don't care about these operation
-            if (operation.Mode == OperationMode.ProcessDisplay || operation.Mode == OperationMode.Locking) return;
+            if (operation.Mode == OperationMode.Read) return;
 
             //Refreshing the toolstrip label items attached to the file panels
             var ps = Services.Get<IPanelService>();
@@ -307,7 +306,7 @@ namespace UIControls.ToolStrips
             if (item == null) return;
             // Checked again here because this method is also reached from the folder change
             // handler, which does not check the unloading state.
-            if (Life.Instance.State == Life.StateEnum.Unloading) return;
+            if (Life.Instance.State == Life.StateEnum.Shutdown) return;
 
             var handle = item as ToolStripItem;
             if (handle == null) return;

@@ -87,7 +87,7 @@ namespace UIControls.ToolStrips
 				if (!appearance.GetShowInOperationList(operation))
 					return;
 
-				ToolStripOperationItem2 toolItem = new ToolStripOperationItem2(operation);
+				ToolStripOperationItem toolItem = new ToolStripOperationItem(operation);
 				if (overrideTimeout)
 					toolItem.TimeOutLength = ownTimeout;
 				Items.Add(toolItem);
@@ -110,7 +110,7 @@ namespace UIControls.ToolStrips
 			}
 			else
 			{
-				ToolStripOperationItem2 uiItem = GetItemByOperation(operation);
+				ToolStripOperationItem uiItem = GetItemByOperation(operation);
 				if (uiItem != null)
 					uiItem.Invalidate();
 			}
@@ -130,7 +130,7 @@ namespace UIControls.ToolStrips
 			{
 				if (!Visible)
 					return;
-				ToolStripOperationItem2 uiItem = GetItemByOperation(operation);
+				ToolStripOperationItem uiItem = GetItemByOperation(operation);
 				if (uiItem != null)
 					uiItem.Invalidate();
 			}
@@ -147,7 +147,7 @@ namespace UIControls.ToolStrips
 			int i, j;
 			for (i = 0, j = 0; i < Items.Count; )
 			{
-				ToolStripOperationItem2 item = Items[i] as ToolStripOperationItem2;
+				ToolStripOperationItem item = Items[i] as ToolStripOperationItem;
 				if (item == null)
 				{
 					i++;
@@ -172,14 +172,14 @@ namespace UIControls.ToolStrips
 				operationStateRefreshTimer.Stop();
 		}
 
-		ToolStripOperationItem2 GetItemByOperation(OperationBase operation)
+		ToolStripOperationItem GetItemByOperation(OperationBase operation)
 		{
 			if (operation == null)
 				return null;
 
 			foreach (ToolStripItem item in Items)
 			{
-				ToolStripOperationItem2 foundItem = item as ToolStripOperationItem2;
+				ToolStripOperationItem foundItem = item as ToolStripOperationItem;
 				if (foundItem == null)
 					continue;
 				if (foundItem.Operation == operation)
@@ -227,9 +227,9 @@ namespace UIControls.ToolStrips
 		{
 			foreach (ToolStripItem item in Items)
 			{
-				if (!(item is ToolStripOperationItem2))
+				if (!(item is ToolStripOperationItem))
 					continue;
-				ToolStripOperationItem2 toolItem = (ToolStripOperationItem2)item;
+				ToolStripOperationItem toolItem = (ToolStripOperationItem)item;
 				toolItem.Operation.SetPause(pause);
 			}
 		}
@@ -250,7 +250,7 @@ namespace UIControls.ToolStrips
 					continue;
 				if (!appearance.GetShowInOperationList(operation))
 					continue;
-				ToolStripOperationItem2 toolItem = new ToolStripOperationItem2(operation);
+				ToolStripOperationItem toolItem = new ToolStripOperationItem(operation);
 				if (overrideTimeout)
 					toolItem.TimeOutLength = ownTimeout;
 				Items.Add(toolItem);
@@ -264,7 +264,7 @@ namespace UIControls.ToolStrips
 		{
 			foreach (ToolStripItem item in Items)
 			{
-				ToolStripOperationItem2 toolItem = item as ToolStripOperationItem2;
+				ToolStripOperationItem toolItem = item as ToolStripOperationItem;
 				if (toolItem == null)
 					continue;
 

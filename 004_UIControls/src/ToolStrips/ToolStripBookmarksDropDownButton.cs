@@ -20,7 +20,7 @@ namespace UIControls.ToolStrips
 		/// the bookmark object as their tag instead.
 		/// </summary>
 		private const String CDontDeleteString = "{B41D1738-A121-4F86-B001-058F490F6D87}";
-		public const String ManageBookmarksActionID = "OpenManageBookmarksFormAction";
+		public const String ManageBookmarksActionID = MainButtonBar.MainToolStripButtonIDs.ManageBookmarks;
 		/// <summary>
 		/// The per-instance id is appended to these prefixes so that each button registers and
 		/// unregisters its own notification callbacks.
@@ -313,7 +313,7 @@ namespace UIControls.ToolStrips
 
 			String bookmarkPath = folderView.CurrentFolder;
 			
-			if ((bookmarkType == BookmarkType.File) || (bookmarkType == BookmarkType.FileStart))
+			if ((bookmarkType == BookmarkType.ActivateItem) || (bookmarkType == BookmarkType.StartItem))
 			{
 				IFolderViewWithActiveItem folderViewWithActiveItem = folderView as IFolderViewWithActiveItem;
 
@@ -425,7 +425,7 @@ namespace UIControls.ToolStrips
 					tsmi.Checked = true;
 			}
 
-			CreateNewBookmark(BookmarkType.Folder);
+			CreateNewBookmark(BookmarkType.OpenFolder);
 
 			CloseIfDDOpen(sender);
 		}
@@ -443,7 +443,7 @@ namespace UIControls.ToolStrips
 					tsmi.Checked = true;
 			}
 
-			CreateNewBookmark(BookmarkType.File);
+			CreateNewBookmark(BookmarkType.ActivateItem);
 
 			CloseIfDDOpen(sender);
 		}
@@ -461,7 +461,7 @@ namespace UIControls.ToolStrips
 					tsmi.Checked = true;
 			}
 
-			CreateNewBookmark(BookmarkType.FileStart);
+			CreateNewBookmark(BookmarkType.StartItem);
 
 			CloseIfDDOpen(sender);
 		}
@@ -507,7 +507,7 @@ namespace UIControls.ToolStrips
 		{
 			BookmarkEventArgs bookmarkArgs = args.Data as BookmarkEventArgs;
 
-			if (bookmarkArgs.ChangeType != BookmarkChangedType.Unknown)
+			if (bookmarkArgs.ChangeType != BookmarkChangedType.None)
 				RefreshContent();
 		}
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Engine;
 using Engine.DataItems;
-using Engine.DataItems.Meta;
 using Engine.DomainSystem;
 using Resources;
 

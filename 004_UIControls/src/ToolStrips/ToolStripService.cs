@@ -350,7 +350,7 @@ namespace UIControls.ToolStrips
                 settings.ContextMenuItem.Checked = show;
 
             if (this.ItemsChanged != null)
-                this.ItemsChanged(new ToolStripServiceChangedArgs(settings, (show ? ToolStripServiceChangedType.Showed : ToolStripServiceChangedType.Hidden)));
+                this.ItemsChanged(new ToolStripServiceChangedArgs(settings, (show ? ToolStripServiceChangedType.Shown : ToolStripServiceChangedType.Hidden)));
         }
 
         /// <summary>

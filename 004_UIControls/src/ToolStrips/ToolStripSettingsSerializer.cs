@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Drawing;
-using Engine.Utils;
 using Engine.Configuration;
 
 namespace UIControls.ToolStrips

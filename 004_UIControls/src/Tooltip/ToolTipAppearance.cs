@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using Engine;
 using Engine.Configuration;
-using Engine.Theming;
 
 namespace UIControls.Tooltip
 {
@@ -394,10 +393,10 @@ namespace UIControls.Tooltip
 		/// The caches are excluded from serialization. Only the name, size and style fields are
 		/// saved.
 		/// </summary>
-		[Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.No)]
+		[Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.Never)]
 		private static Font normalFontCache = null;
 
-		[Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.No)]
+		[Engine.Configuration.Serializable(Engine.Configuration.SerializableAttribute.Serialize.Never)]
 		private static Font linkFontCache = null;
 		#endregion Static fields
 	}

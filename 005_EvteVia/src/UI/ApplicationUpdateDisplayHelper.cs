@@ -18,7 +18,7 @@ namespace EvteVia.UI
     {
         private readonly ToolStripStatusLabel tsNewVersionLabel;
 
-        private UpdateStatus lastStatus = UpdateStatus.Undefined;
+        private UpdateStatus lastStatus = UpdateStatus.None;
         private UpdateItemInfo lastUpdateItem = null;
         
         public ApplicationUpdateDisplayHelper(ToolStripStatusLabel tsNewVersionLabel)
@@ -59,10 +59,10 @@ namespace EvteVia.UI
             {
                 // For these states there is nothing to offer, so the label is hidden and
                 // lastUpdateItem stays null.
-                case UpdateStatus.NothingToDo:
-                case UpdateStatus.UpdateAlreadyLoaded:
-                case UpdateStatus.UpdateChecking:
-                case UpdateStatus.UpdateCheckFailed:
+                case UpdateStatus.NoNewVersion:
+                case UpdateStatus.None:
+                case UpdateStatus.Checking:
+                case UpdateStatus.Error:
                     HideNotification();
                     break;
 
@@ -94,7 +94,7 @@ namespace EvteVia.UI
             MainForm mainForm = windowService.GetWindow<MainForm>();
             // Skipped when the form is gone, disposed or being fast-quit, so Invoke is never
             // attempted on a window that is closing.
-            if (mainForm == null || mainForm.IsDisposed || Engine.Life.Instance.State == Engine.Life.StateEnum.FastQuitStarted)
+            if (mainForm == null || mainForm.IsDisposed || Engine.Life.Instance.State == Engine.Life.StateEnum.Shutdown)
                 return;
 
             if (mainForm.InvokeRequired)
@@ -126,7 +126,7 @@ namespace EvteVia.UI
             // strip coordinates.
             TooltipSettings tParams = new TooltipSettings((Control) tsNewVersionLabel.Owner,
                                                           new Rectangle(GetLabelLocationX(), 0, tsNewVersionLabel.Width, tsNewVersionLabel.Height));
-            tParams.HidingType = HidingType.SynchronizedWithMouseMove;
+            tParams.HidingType = HidingType.MouseOff;
             tParams.AutoSize = true;
             TextTooltipItem ttItem = new TextTooltipItem();
             ttItem.TextMargin = new Padding(3);
@@ -134,21 +134,21 @@ namespace EvteVia.UI
             // that set lastUpdateItem.
             switch (lastStatus)
             {
-                case UpdateStatus.UpdateAvailable:
+                case UpdateStatus.HasNewVersion:
                     ttItem.Text = string.Format(Strings.MainForm.UpdateNotification_NewFound,
                                                 lastUpdateItem.DownloadItem.Version,
                                                 lastUpdateItem.DownloadItem.Date);
                     ttItem.Image = Images.SignInfo_20;
                     break;
 
-                case UpdateStatus.UpdateDownloading:
+                case UpdateStatus.Downloading:
                     ttItem.Text = string.Format(Strings.MainForm.UpdateNotification_Downloading,
                                                 lastUpdateItem.DownloadItem.Version,
                                                 lastUpdateItem.DownloadItem.Date);
                     ttItem.Image = Images.DownloadUpdate_20;
                     break;
 
-                case UpdateStatus.UpdateDownloaded:
+                case UpdateStatus.Downloaded:
                     ttItem.Text = string.Format(Strings.MainForm.UpdateNotification_Downloaded,
                                                 lastUpdateItem.DownloadItem.Version,
                                                 lastUpdateItem.DownloadItem.Date);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using EvteVia.Resources;
+using Resources;
 using UIControls;
 using Engine.DataItems;
 using Engine.Bookmark;
@@ -263,7 +263,7 @@ namespace EvteVia.UI
         protected override void SetupControlButtons()
         {
             SetControlButtonVisibility(ControlButtonType.Minimize, false);
-            SetControlButtonVisibility(ControlButtonType.Maximize, false);
+            SetControlButtonVisibility(ControlButtonType.Minimize, false);
         }
         #region Events
         private void AssociationPicBox_Click(object sender, EventArgs e)

@@ -41,7 +41,7 @@ namespace EvteVia.UI
 
         protected override void SetupControlButtons()
         {
-            base.SetControlButtonVisibility(ControlButtonType.Settings, false);
+            base.SetControlButtonVisibility(ControlButtonType.Help, false);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

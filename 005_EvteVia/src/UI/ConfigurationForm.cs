@@ -7,7 +7,7 @@ using UIControls;
 using UIControls.Configuration;
 using Engine;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace EvteVia.UI {
 	/// <summary>
@@ -93,7 +93,7 @@ namespace EvteVia.UI {
 			base.OnLoad( e );
 			IWindowService wndService = Services.Get<IWindowService>();
 			wndService.AddWindow( this );
-			Helper.SetMainButtonCheckedState( "MainForm.Settings", true );
+			UIControls.Helper.SetMainButtonCheckedState( "MainForm.Settings", true );
 
 			IConfigPanelService panelSrv = Services.Get<IConfigPanelService>();
 
@@ -118,11 +118,11 @@ namespace EvteVia.UI {
 
 			IWindowService wndService = Services.Get<IWindowService>();
 			wndService.RemoveWindow( this );
-			Helper.SetMainButtonCheckedState( "MainForm.Settings", false );
+			UIControls.Helper.SetMainButtonCheckedState( "MainForm.Settings", false );
 		}
 
 		protected override void SetupControlButtons() {
-			SetControlButtonVisibility( ControlButtonType.MaximizeRestore, false );
+			SetControlButtonVisibility( ControlButtonType.Minimize, false );
 		}
 
 		public override Color BackColor1 { get { return IsMinimized ? base.BackColor1 : ( IsActive ? Appearance.AlternativeMainBackColor1 : Appearance.AlternativeInactiveMainBackColor1 ); } }

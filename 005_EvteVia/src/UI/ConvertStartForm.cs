@@ -710,14 +710,14 @@ namespace EvteVia.UI
 
             switch (args.ChangeType)
             {
-                case ConvertOperationProcessorChangeType.NameType:
+                case ConvertOperationProcessorChangeType.OutputNameTypeChanged:
                     SetTarget();
                     break;
-                case ConvertOperationProcessorChangeType.FileName:
+                case ConvertOperationProcessorChangeType.DefaultFilenameChanged:
                     targetFileName = sender.DefaultFileName;
                     SetTarget();
                     break;
-                case ConvertOperationProcessorChangeType.FileExtension:
+                case ConvertOperationProcessorChangeType.DefaultExtensionChanged:
                     targetFileExtension = sender.DefaultExtension;
                     SetTarget();
                     break;
@@ -738,20 +738,20 @@ namespace EvteVia.UI
             // would then throw. For FolderName, the extension and file name are ignored.
             switch (processor.OutputItemNameType)
             {
-                case OutputItemNameType.FolderName:
+                case OutputItemNameType.NeedsFolder:
                     target = targetFolder;
                     break;
-                case OutputItemNameType.SpecificName:
+                case OutputItemNameType.NeedsOneFile:
                     target = Path.Combine(targetFolder, targetFileName + targetFileExtension);
                     label = CFG.TargetFile;
                     break;
-                case OutputItemNameType.CustomName:
+                case OutputItemNameType.NeedsFileFormat:
                     target = Path.Combine(targetFolder, targetFileName + targetFileExtension);
                     label = CFG.TargetFileFormat;
                     break;
                 // No output path is needed. The box is disabled and shows an explanation text
                 // instead, and OK still copies that text to TargetFilePath.
-                case OutputItemNameType.None:
+                case OutputItemNameType.NeedsNothing:
                     enable = false;
                     target = CFG.NoNeedTargetFile;
                     break;

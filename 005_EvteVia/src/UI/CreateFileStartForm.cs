@@ -107,7 +107,7 @@ namespace EvteVia.UI
             operation.Options.Get<ItemCreatorOperationOptions>().OpenNewItem = cbOpenNewFile.Checked;
 
             // After the creation move the new item into the active position of the items (the active item should be the new file).
-            var task = new FilePanelControl.SetActiveItemFromSingleOperationTask()
+            var task = new UIControls.FilePanelControl.SetActiveItemFromSingleOperationTask()
             {
                 ActivateOperationType = typeof(ListOperationBase),
                 Operation = operation

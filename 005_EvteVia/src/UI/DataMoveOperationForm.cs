@@ -223,7 +223,7 @@ namespace EvteVia.UI
          lCurrentlyReadingFile.Text = GetItemWithState( operation.ItemReading );
          lCurrentlyWritingFile.Text = GetItemWithState( operation.ItemWriting );
 
-         lETA.Text = Helper.GetFormattedTimeSpan( operation.EstimatedTime );
+         lETA.Text = UIControls.Helper.GetFormattedTimeSpan( operation.EstimatedTime );
       }
 
       protected override void SetFinalResult()
@@ -323,13 +323,13 @@ namespace EvteVia.UI
                result = valid ? Strings.ItemNotStartedFormat : Strings.ItemNotStarted;
                break;
 
-            case OperationState.W4Machine: 
+            case OperationState.WaitingForMachine: 
                result = valid ? Strings.ItemW4MachineFormat : Strings.ItemW4Machine;
                break;
 
             case OperationState.Working:
-            case OperationState.Pausing:
-            case OperationState.Finishing:
+            case OperationState.Paused:
+            case OperationState.WorkingButHasIssues:
                result = Strings.ItemWorkingFormat;
                break;
 
@@ -337,11 +337,11 @@ namespace EvteVia.UI
                result = valid ? Strings.ItemFinishedFormat : Strings.ItemFinished;
                break;
 
-            case OperationState.W4Work: 
+            case OperationState.WaitingForWork: 
                result = valid ? Strings.ItemW4WorkFormat : Strings.ItemW4Work;
                break;
 
-            case OperationState.W4User: 
+            case OperationState.WaitingForUser: 
                result = valid ? Strings.ItemW4UserFormat : Strings.ItemW4User;
                break;
          }

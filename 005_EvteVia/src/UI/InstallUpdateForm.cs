@@ -121,7 +121,7 @@ namespace EvteVia.UI
             // FindSection is assumed to return a section; a null result would throw on the next
             // line.
             ApplicationUpdateSection section = cs.FindSection<ApplicationUpdateSection>("ApplicationUpdate");
-            section.InstallUpdateManner = InstallUpdateManner.AtExit;
+            section.InstallUpdateManner = InstallUpdateManner.InstallAtExit;
 
             Close();
         }
@@ -130,7 +130,7 @@ namespace EvteVia.UI
         {
             IConfigService cs = Engine.Services.Get<IConfigService>();
             ApplicationUpdateSection section = cs.FindSection<ApplicationUpdateSection>("ApplicationUpdate");
-            section.InstallUpdateManner = InstallUpdateManner.Later;
+            section.InstallUpdateManner = InstallUpdateManner.DontInstall;
 
             Close();
         }

@@ -4,13 +4,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EvteVia.Engine;
-using EvteVia.Engine.Bookmark;
-using EvteVia.Resources;
-using EvteVia.UIControls;
-using EvteVia.UIControls.Bookmarks;
-using EvteVia.UIControls.Bookmarks.Editors;
-using EvteVia.UIControls.Bookmarks.Appearances;
+using Engine;
+using Engine.Bookmark;
+using Resources;
+using UIControls;
+using UIControls.Bookmarks;
+using UIControls.Bookmarks.Editors;
+using UIControls.Bookmarks.Appearances;
 
 namespace EvteVia.UI
 {
@@ -122,7 +122,7 @@ namespace EvteVia.UI
 			IWindowService wservice = Services.Get<IWindowService>();
 			wservice.AddWindow(this);
 
-			Helper.SetMainButtonCheckedState("MainForm.ManageBookmarks", true);
+			UIControls.Helper.SetMainButtonCheckedState("MainForm.ManageBookmarks", true);
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
@@ -140,13 +140,13 @@ namespace EvteVia.UI
 			IWindowService wservice = Services.Get<IWindowService>();
 			wservice.RemoveWindow(this);
 
-			Helper.SetMainButtonCheckedState("MainForm.ManageBookmarks", false);
+			UIControls.Helper.SetMainButtonCheckedState("MainForm.ManageBookmarks", false);
 		}
 
 		protected override void SetupControlButtons()
 		{
 			// hide the Maximize button
-			SetControlButtonVisibility(ControlButtonType.Maximize, false);
+			SetControlButtonVisibility(ControlButtonType.Minimize, false);
 		}
 
 		#endregion

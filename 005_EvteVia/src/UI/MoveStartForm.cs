@@ -11,7 +11,7 @@ using Engine.Tasks;
 using Engine.Tasks.Problems;
 
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 using UIControls;
 using UIControls.Controls;
@@ -748,7 +748,7 @@ namespace EvteVia.UI
         private CheckBox cbPinProgressForm;
         private CheckBox cbDisplayDetailedForm;
         private CheckBox cbDisplayProgressForm;
-        private SizeCalculator sizeCalculator1;
+        private UIControls.OperationUI.SizeCalculator sizeCalculator1;
 
         protected override void Dispose(bool disposing)
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Engine.Operations;
-using Resources.Strings;
+using static Resources.Strings;
 using UIControls;
 using UIControls.Controls;
 using UIControls.Operation.Options;
@@ -80,7 +80,7 @@ namespace EvteVia.UI
             lItemsToProcess.Text = operation.Items.Count.ToString();
             lItemsProcessed.Text = operation.Items.DoneItems.Count.ToString();
             lCurrentlyReadingFile.Text = operation.ItemProcessing.Name;
-            lETA.Text = Helper.GetFormattedTimeSpan(operation.EstimatedTime);
+            lETA.Text = UIControls.Helper.GetFormattedTimeSpan(operation.EstimatedTime);
         }
 
         protected override void SetFinalResult()

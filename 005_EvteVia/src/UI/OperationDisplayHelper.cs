@@ -7,7 +7,6 @@ namespace EvteVia.UI
 
     using Engine;
     using Engine.Operations;
-    using Engine.Utility;
 
     using UIControls;
     using UIControls.Animation;
@@ -79,7 +78,7 @@ namespace EvteVia.UI
             this.operationRunningAnimation = new ToolStripItemImageAnimation(
                 (ToolStrip)tsddbOperations.Owner, tsddbOperations, Resources.Animations.GearAnimation)
                 {
-                    AnimationType = AnimationType.Loop
+                    AnimationType = AnimationType.Endless_Restarting
                 };
             
             // Operation events can arrive on worker threads. They only set doButtonSetup, and this
@@ -194,7 +193,7 @@ namespace EvteVia.UI
 
             // check to show operation progress when executing
 
-            if (arg.State == OperationState.Executing)
+            if (arg.State == OperationState.Working)
             {
                 // An operation that moves to Executing gets its progress form shown pinned and not
                 // minimized. An existing form is reused and focused.
@@ -298,7 +297,7 @@ namespace EvteVia.UI
         {
             // do nothing when ui is closing
             if (this.tsddbOperations.Owner.IsDisposed
-                || Engine.Life.Instance.State == Engine.Life.StateEnum.Exiting)
+                || Engine.Life.Instance.State == Engine.Life.StateEnum.Shutdown)
             {
                 return;
             }

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Engine.Operations;
 using UIControls.OperationUI;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace EvteVia.UI
 {

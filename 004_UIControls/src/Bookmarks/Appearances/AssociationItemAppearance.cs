@@ -7,7 +7,7 @@ using Engine;
 using Engine.Bookmark;
 using Engine.DataItems;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 using UIControls.ToolStrips;
 using Engine.Operations;
 using Engine.DomainSystem;

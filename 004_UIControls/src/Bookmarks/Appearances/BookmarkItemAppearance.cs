@@ -8,8 +8,6 @@ using Engine;
 using Engine.Bookmark;
 using Engine.DataItems;
 using Engine.DomainSystem;
-using Engine.MacroCode;
-using Engine.Source;
 
 namespace UIControls.Bookmarks.Appearances
 {
@@ -66,11 +64,11 @@ namespace UIControls.Bookmarks.Appearances
             // Any bookmark type not listed here falls through to the generic item image.
             switch (concreteItem.Type)
             {
-                case Engine.Bookmark.BookmarkType.Folder:
+                case Engine.Bookmark.BookmarkType.OpenFolder:
                     return Resources.Images.Bookmark_Item_16;
-                case Engine.Bookmark.BookmarkType.NavigateTo:
+                case Engine.Bookmark.BookmarkType.ActivateItem:
                     return Resources.Images.Bookmark_NavigateTo_16;
-                case Engine.Bookmark.BookmarkType.Shortcut:
+                case Engine.Bookmark.BookmarkType.StartItem:
                     return Resources.Images.Bookmark_Open_16;
             }
             return Resources.Images.Bookmark_Item_16;
@@ -152,7 +150,7 @@ namespace UIControls.Bookmarks.Appearances
                 return null;
             switch (item.Type)
             {
-                case Engine.Bookmark.BookmarkType.Folder:
+                case Engine.Bookmark.BookmarkType.OpenFolder:
                     // A target of exactly two backslashes gets the system-root image.
                     if (item.Target == "\\\\")
                         return Resources.Images.SystemRoot_16;
@@ -167,8 +165,8 @@ namespace UIControls.Bookmarks.Appearances
                             return appearance.GetImage(domainService.GetTopParent(item.Target), ImageSize.Image16);
                     }
                     return null;
-                case Engine.Bookmark.BookmarkType.NavigateTo:
-                case Engine.Bookmark.BookmarkType.Shortcut:
+                case Engine.Bookmark.BookmarkType.ActivateItem:
+                case Engine.Bookmark.BookmarkType.StartItem:
                     IDomainService domainServiceObj = Engine.Services.Get<IDomainService>();
                     IZenItem zenItem = domainServiceObj.Convert(item.Target);
                     Image image = null;
@@ -191,7 +189,7 @@ namespace UIControls.Bookmarks.Appearances
                     }
                     // A shortcut gets the file icon with a shortcut overlay, while NavigateTo uses
                     // the icon as is.
-                    if (item.Type == Engine.Bookmark.BookmarkType.Shortcut)
+                    if (item.Type == Engine.Bookmark.BookmarkType.StartItem)
                         image = Helper.CreateOverlayImage(image, Resources.Images.Overlay_Shortcut_16);
                     return image;
             }

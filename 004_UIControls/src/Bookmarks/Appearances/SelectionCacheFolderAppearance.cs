@@ -2,11 +2,8 @@ using System.Windows.Forms;
 
 using Resources;
 using Engine;
-using Engine.Source;
 
 using UIControls.Bookmarks;
-using UIControls.HotKey;
-using UIControls.LeftPanelControl;
 using UIControls.ToolStrips;
 
 namespace UIControls.Bookmarks.Appearances

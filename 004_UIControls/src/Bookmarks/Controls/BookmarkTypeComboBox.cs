@@ -1,7 +1,7 @@
 using Engine.Bookmark;
 using UIControls.Controls;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Bookmarks.Controls
 {
@@ -32,12 +32,12 @@ namespace UIControls.Bookmarks.Controls
 
 			Items.Clear();
 
-			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Images.Folder_16, ManageBookmarksForm_Editors.TypeItem_GoToFolder, BookmarkType.GoTo));
-			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Images.File_16, ManageBookmarksForm_Editors.TypeItem_GoToItem, BookmarkType.GoToItem));
+			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Images.Folder_16, ManageBookmarksForm_Editors.TypeItem_GoToFolder, BookmarkType.OpenFolder));
+			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Images.File_16, ManageBookmarksForm_Editors.TypeItem_GoToItem, BookmarkType.ActivateItem));
 			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Images.File_16, ManageBookmarksForm_Editors.TypeItem_SelectItem, BookmarkType.SelectItem));
 			// Start uses the file icon with a shortcut overlay, because GoToItem and SelectItem
 			// already use the plain file icon.
-			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Helper.CreateOverlayImage(Images.File_16, Images.Overlay_Shortcut_16), ManageBookmarksForm_Editors.TypeItem_StartItem, BookmarkType.Start));
+			Items.Add(new AdvancedComboBox<BookmarkType>.ComboBoxItem(Helper.CreateOverlayImage(Images.File_16, Images.Overlay_Shortcut_16), ManageBookmarksForm_Editors.TypeItem_StartItem, BookmarkType.StartItem));
 
 			this.SelectedItem = t;
 		}

@@ -352,8 +352,8 @@ namespace UIControls.Bookmarks.Controls
             var item = data.Item;
 
             //Refresh all
-            if(changedType == BookmarkChangedType.FolderRecreated
-                || changedType == BookmarkChangedType.RootFolderSpecialFoldersDetected)
+            if(changedType == BookmarkChangedType.BookmarkRootSet
+                || changedType == BookmarkChangedType.BookmarksLoaded)
             {
                 // After a recreate the old folder object may no longer be current, so the cache is
                 // dropped before rebuilding.
@@ -374,11 +374,11 @@ namespace UIControls.Bookmarks.Controls
 
             var folder = item as HistoryFolder;
             if (folder != null && object.ReferenceEquals(folder, HistoryFolder)
-                && (changedType == BookmarkChangedType.FolderCleared || changedType == BookmarkChangedType.FolderChanged))
+                && (changedType == BookmarkChangedType.BookmarksCleared || changedType == BookmarkChangedType.DataChanged))
             {
                 // FolderChanged also drops the cached folder, while FolderCleared keeps it and
                 // only rebuilds the list.
-                if(changedType == BookmarkChangedType.FolderChanged)
+                if(changedType == BookmarkChangedType.DataChanged)
                     historyFolder = null;
                 RefreshContent();
             }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using UIControls.Editors;
 using Engine.Bookmark;
 
 namespace UIControls.Bookmarks.Editors
@@ -63,7 +62,7 @@ namespace UIControls.Bookmarks.Editors
             // The item's map is emptied and then filled again, so patterns removed while editing
             // are removed from the item as well.
             item.PatternOrder.Clear();
-            foreach (KeyValuePair<string, ushort> pair in this.patternOrder)
+            foreach (System.Collections.Generic.KeyValuePair<string, ushort> pair in this.patternOrder)
                 item.PatternOrder.Add(pair.Key, pair.Value);
         }
 
@@ -75,7 +74,7 @@ namespace UIControls.Bookmarks.Editors
             // A fresh copy, so edits stay out of the item until UpdateCore. Duplicate keys cannot
             // occur because they come from another map.
             this.patternOrder = new Dictionary<string, ushort>();
-            foreach (KeyValuePair<string, ushort> pair in item.PatternOrder)
+            foreach (System.Collections.Generic.KeyValuePair<string, ushort> pair in item.PatternOrder)
                 this.patternOrder.Add(pair.Key, pair.Value);
         }
     }

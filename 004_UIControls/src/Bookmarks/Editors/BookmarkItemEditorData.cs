@@ -1,6 +1,5 @@
 using System;
 
-using UIControls.Editors;
 using Engine.Bookmark;
 
 namespace UIControls.Bookmarks.Editors
@@ -11,7 +10,7 @@ namespace UIControls.Bookmarks.Editors
     class BookmarkItemEditorData : EditorDataBase
     {
         private string target;
-        private BookmarkType type = BookmarkType.File;
+        private BookmarkType type = BookmarkType.ActivateItem;
 
         public string Target
         {

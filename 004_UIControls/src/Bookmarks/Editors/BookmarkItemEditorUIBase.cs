@@ -80,7 +80,7 @@ namespace UIControls.Bookmarks.Editors
 		{
 			if( DataChange != null )
 				DataChange( this, 
-				           new BookmarkDataChangedEventArgs( data.Item, BookmarkChangedType.GroupParam ) );
+				           new BookmarkDataChangedEventArgs( data.Item, BookmarkChangedType.DataChanged ) );
 		}
 		#endregion
 		

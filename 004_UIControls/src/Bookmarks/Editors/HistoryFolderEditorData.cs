@@ -1,6 +1,5 @@
 using System;
 
-using UIControls.Editors;
 using Engine.Bookmark;
 using Resources;
 

@@ -1,4 +1,3 @@
-using UIControls.Editors;
 using Engine.Bookmark;
 
 namespace UIControls.Bookmarks.Editors

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 using UIControls.Controls;
 
 namespace UIControls.Configuration.Controls

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using UIControls.Controls;
 using Resources;
 using Engine.DataItems;
-using Resources.Themes;
 
 namespace UIControls.Configuration.Controls
 {

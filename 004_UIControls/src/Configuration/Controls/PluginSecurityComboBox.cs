@@ -27,7 +27,7 @@ namespace UIControls.Configuration.Controls
 			Items.Clear();
 			
 			Items.Add(new ComboBoxItem(Strings.Enums.PluginSecurity_DontLoadPlugins,
-				Engine.Plugins.PluginLoadSecurity.DoNotLoadPlugins));
+				Engine.Plugins.PluginLoadSecurity.DontLoadPlugins));
 
 			Items.Add(new ComboBoxItem(Strings.Enums.PluginSecurity_OnlyOfficialPlugins,
 				Engine.Plugins.PluginLoadSecurity.OnlyOfficialPlugins));
@@ -36,7 +36,7 @@ namespace UIControls.Configuration.Controls
 				Engine.Plugins.PluginLoadSecurity.OnlyTrustedPlugins));
 
 			Items.Add(new ComboBoxItem(Strings.Enums.PluginSecurity_NoRestrictions,
-				Engine.Plugins.PluginLoadSecurity.NoRestrictionsApplied));
+				Engine.Plugins.PluginLoadSecurity.NoRestriction));
 
 			SelectedItem = currentItem;
 			

@@ -50,7 +50,7 @@ namespace UIControls.Configuration.Controls
 				UpdateManner.WarnOnly));
 
 			Items.Add(new ComboBoxItem(Strings.Enums.PluginUpdateManner_DownloadOnly,
-				UpdateManner.DownloadOnly));
+				UpdateManner.Download));
 
 			// The automatic install option is added last, so hiding it does not shift the other
 			// entries.

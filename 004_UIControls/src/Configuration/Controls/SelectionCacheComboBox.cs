@@ -3,7 +3,7 @@ using BelbeFen;
 using System.Windows.Forms;
 using UIControls.Controls;
 using Resources;
-using Resources.Strings;
+using static Resources.Strings;
 
 namespace UIControls.Configuration.Controls {
     /// <summary>
@@ -46,7 +46,7 @@ namespace UIControls.Configuration.Controls {
                 this.Items.RemoveAt(4);
 
             this.Items.Add(new ComboBoxItem(
-                string.Format(BookmarksConfigPanel.TimeSpanCombo_CustomItemFormat, timeSpan.ToString()),
+                string.Format(Resources.Strings.BookmarksConfigPanel.TimeSpanCombo_CustomItemFormat, timeSpan.ToString()),
                 timeSpan));
         }
 
@@ -70,10 +70,10 @@ namespace UIControls.Configuration.Controls {
             }
 
             this.Items.Clear();
-            this.Items.Add(new ComboBoxItem(BookmarksConfigPanel.TimeSpanCombo_10Min, new TimeSpan(0, 10, 0)));
-            this.Items.Add(new ComboBoxItem(BookmarksConfigPanel.TimeSpanCombo_1Hour, new TimeSpan(1, 0, 0)));
-            this.Items.Add(new ComboBoxItem(BookmarksConfigPanel.TimeSpanCombo_1Day, new TimeSpan(1, 0, 0, 0)));
-            this.Items.Add(new ComboBoxItem(BookmarksConfigPanel.TimeSpanCombo_NoCleanup, TimeSpan.Zero));
+            this.Items.Add(new ComboBoxItem(Resources.Strings.BookmarksConfigPanel.TimeSpanCombo_10Min, new TimeSpan(0, 10, 0)));
+            this.Items.Add(new ComboBoxItem(Resources.Strings.BookmarksConfigPanel.TimeSpanCombo_1Hour, new TimeSpan(1, 0, 0)));
+            this.Items.Add(new ComboBoxItem(Resources.Strings.BookmarksConfigPanel.TimeSpanCombo_1Day, new TimeSpan(1, 0, 0, 0)));
+            this.Items.Add(new ComboBoxItem(Resources.Strings.BookmarksConfigPanel.TimeSpanCombo_NoCleanup, TimeSpan.Zero));
                        
             // Zero is the no-cleanup preset and also marks "no custom item", so a custom span of
             // zero is never re-added.

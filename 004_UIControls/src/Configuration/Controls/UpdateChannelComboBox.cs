@@ -102,9 +102,9 @@ namespace UIControls.Configuration.Controls
         {
             switch (getChannelList.State)
             {
-                case WorkItemState.Undone:
-                case WorkItemState.Wait:
-                case WorkItemState.Working:
+                case WorkItemState.Unknown:
+                case WorkItemState.Created:
+                case WorkItemState.Started:
                     tempComboItem.Text = Strings.GlobalConfiguration.UpdateChannelCombo_Loading;
                     this.Invalidate();
                     break;
@@ -118,7 +118,7 @@ namespace UIControls.Configuration.Controls
                     this.Invalidate();
                     break;
 
-                case WorkItemState.Done:
+                case WorkItemState.Finished:
                     Cleanup();
                     Items.Clear();
 

@@ -1,4 +1,3 @@
-using UIControls.Drawing;
 using Engine.Tools;
 using System.Drawing;
 using System;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Engine.Tools;
-using UIControls.Controls.PropertyGrid;
 
-using UIControls.Controls.Extensions;
 
 namespace UIControls.Controls.ScrollBar {
   /// <summary>

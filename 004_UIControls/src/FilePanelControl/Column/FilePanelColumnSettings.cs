@@ -14,7 +14,7 @@ namespace UIControls.FilePanelControl.Column
     {
         public const string OwnTypeID = "FilePanelColumnSettings";
 
-        [Serializable(SerializableAttribute.Serialize.No)]
+        [Serializable(SerializableAttribute.Serialize.Never)]
         private List<FilePanelColumn> columns = new List<FilePanelColumn>();
 
         public FilePanelColumnSettings(string id)
@@ -22,7 +22,7 @@ namespace UIControls.FilePanelControl.Column
         {
         }
 
-        [Serializable(SerializableAttribute.Serialize.YesAsElements)]
+        [Serializable(SerializableAttribute.Serialize.Always)]
         public List<FilePanelColumn> Columns
         {
             get { return columns; }

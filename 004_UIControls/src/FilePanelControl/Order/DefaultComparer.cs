@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UIControls.DataItem;
-using UIControls.Resources;
+using Resources;
 
 using Engine;
 using Engine.DataItems;

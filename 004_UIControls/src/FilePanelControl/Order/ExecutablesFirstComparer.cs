@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 using UIControls.DataItem;
-using UIControls.Resources;
+using Resources;
 
 using Engine;
 using Engine.DataItems;

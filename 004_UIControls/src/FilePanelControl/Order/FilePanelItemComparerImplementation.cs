@@ -1,6 +1,6 @@
 using System.Drawing;
 
-using UIControls.Resources;
+using Resources;
 
 using Engine;
 using Engine.DataItems;

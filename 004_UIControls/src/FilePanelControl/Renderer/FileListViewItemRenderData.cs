@@ -3,7 +3,6 @@ using System.Drawing;
 
 using Engine;
 using UIControls.FilePanelControl.Extension;
-using Engine.Data_Structures;
 using Engine.DataItems;
 
 namespace UIControls.FilePanelControl.Renderer

@@ -1,7 +1,6 @@
 using System; using System.Drawing; using System.ComponentModel; using System.IO;
 using Engine; using Engine.Configuration;
 using UIControls.Controls;
-using UIControls.Drawing;
 using System.Drawing.Drawing2D;
 using Engine.Plugins;
 using SerializableAttribute = Engine.Configuration.SerializableAttribute;
@@ -139,7 +138,7 @@ namespace UIControls.FilePanelControl.Settings {
         /// The path is excluded from normal serialization. The two special path attributes name the
         /// folders used for it.
         /// </summary>
-        [SerializableAttribute(SerializableAttribute.Serialize.Ignore)]        
+        [SerializableAttribute(SerializableAttribute.Serialize.WhenNotNull)]        
         [SpecialPath("user_backgrounds")]
         [SpecialPath("backgrounds")]
         string backgroundImagePath = null;
@@ -159,10 +158,10 @@ namespace UIControls.FilePanelControl.Settings {
         /// The image and its GDI handle are runtime caches derived from backgroundImagePath and are
         /// never saved.
         /// </summary>
-        [SerializableAttribute(SerializableAttribute.Serialize.Internal)]
+        [SerializableAttribute(SerializableAttribute.Serialize.Never)]
         Image backgroundImage = null;
 
-        [SerializableAttribute(SerializableAttribute.Serialize.Internal)]
+        [SerializableAttribute(SerializableAttribute.Serialize.Never)]
         IntPtr backGroundCache = IntPtr.Zero;
         
 
@@ -620,11 +619,11 @@ namespace UIControls.FilePanelControl.Settings {
         /// same three fonts. A setter or LoadTheme on one instance therefore affects fonts handed
         /// out by all of them.
         /// </summary>
-        [SerializableAttribute(SerializableAttribute.Serialize.Internal)]
+        [SerializableAttribute(SerializableAttribute.Serialize.Never)]
         static Font itemFontCache = null;
-        [SerializableAttribute(SerializableAttribute.Serialize.Internal)]
+        [SerializableAttribute(SerializableAttribute.Serialize.Never)]
         static Font activeItemFontCache = null;
-        [SerializableAttribute(SerializableAttribute.Serialize.Internal)]
+        [SerializableAttribute(SerializableAttribute.Serialize.Never)]
         static Font headerFontCache = null;
 
 

@@ -19,7 +19,7 @@ namespace UIControls.FilePanelControl.Settings
         /// The live panel is never written to the configuration; it stays null until ApplySettings
         /// runs.
         /// </summary>
-        [Serializable(SerializableAttribute.Serialize.No)]
+        [Serializable(SerializableAttribute.Serialize.Never)]
         private FilePanel ownerPanel = null;
 
         [Serializable(Name = "CurrentFolder", AsAttribute = false)]

@@ -214,7 +214,7 @@ namespace UIControls.FilePanelControl.Settings {
 		/// The cached font is static, so every instance of this section shares one Font object; it
 		/// is kept out of serialization and only name, size and style are stored.
 		/// </summary>
-		[Engine.Configuration.Serializable( Engine.Configuration.SerializableAttribute.Serialize.No )]
+		[Engine.Configuration.Serializable( Engine.Configuration.SerializableAttribute.Serialize.Never )]
 		private static Font smallFontCache = null;
 
 		/// <summary>

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using Engine;
-using Engine.Utils.Misc;
-using Engine.UI;
 using Engine.Plugins;
-using Engine.Utils.Collections;
 
 using Resources;
-using Resources.Ex;
 
 using UIControls.Operation;
 using UIControls.Operation.ProblemHandling;

@@ -469,7 +469,7 @@ namespace UIControls.Operation.Controls
 		protected Color GetItemBackColor(Tag tag)
 		{
 			// An invalid tag takes the bad-item color before any parameter check.
-			if (!Tag.IsValid(tag))
+			if (!Engine.Operations.Convert.Tag.IsValid(tag))
 				return itemBackColor_BadItem;
 			else if (string.IsNullOrEmpty(tag.Parameters))
 				return itemBackColor;

@@ -27,7 +27,7 @@ namespace UIControls.Operation.Options
             if (bvlop == null)
                 return CInvalidOperationType;
             // Cancelled takes precedence over Paused, as in the folder load text.
-            if (operation.Result == OperationResult.Cancelled)
+            if (operation.Result == OperationResult.Canceled)
                 return string.Format(Resources.Strings.OperationAppearances.BareViewLoadOperationTextFormatWithState, bvlop.FileCount, Resources.Strings.OperationAppearances.Canceled);
             else if (operation.State == OperationState.Paused)
                 return string.Format(Resources.Strings.OperationAppearances.BareViewLoadOperationTextFormatWithState, bvlop.FileCount, Resources.Strings.OperationAppearances.Paused);

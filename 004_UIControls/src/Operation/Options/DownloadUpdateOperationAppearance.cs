@@ -30,7 +30,7 @@ namespace UIControls.Operation.Options
 
             string opTitle = GetTitle(operation);
 
-            if (operation.Result == OperationResult.Cancelled)
+            if (operation.Result == OperationResult.Canceled)
                 return string.Format("{0}... ({1})", opTitle, Resources.Strings.OperationAppearances.Canceled);
 
             double downloaded = op.UpdateItem.DownloadedBytes;
@@ -43,7 +43,7 @@ namespace UIControls.Operation.Options
 
             // A pause by the user adds a paused note after the percentage; other states show the
             // percentage alone.
-            if (operation.State == OperationState.PausedByUser)
+            if (operation.State == OperationState.Paused)
                 return string.Format("{0}... ({1}% - {2})", opTitle, percentage, Resources.Strings.OperationAppearances.Paused);
             else
                 return string.Format("{0}... ({1}%)", opTitle, percentage);

@@ -31,7 +31,7 @@ namespace UIControls.Operation.Options
                 return CInvalidOperationType;
             // Cancelled is checked before Paused, so an operation that is both paused and
             // cancelled shows as cancelled.
-            if (operation.Result == OperationResult.Cancelled)
+            if (operation.Result == OperationResult.Canceled)
                 return string.Format(Resources.Strings.OperationAppearances.FolderLoadOperationTextFormatWithState, fop.Statistics.GetCountAll(), Resources.Strings.OperationAppearances.Canceled);
             else if (operation.State == OperationState.Paused)
                 return string.Format(Resources.Strings.OperationAppearances.FolderLoadOperationTextFormatWithState, fop.Statistics.GetCountAll(), Resources.Strings.OperationAppearances.Paused);
@@ -55,7 +55,7 @@ namespace UIControls.Operation.Options
             var currentState = string.Empty;
             if (operation.State == OperationState.Paused)
                 currentState = Resources.Strings.OperationAppearances.Paused;
-            if (operation.Result == OperationResult.Cancelled)
+            if (operation.Result == OperationResult.Canceled)
                 currentState = Resources.Strings.OperationAppearances.Canceled;
             if (!string.IsNullOrEmpty(currentState))
                 outp.Add(string.Format(Resources.Strings.OperationAppearances.FolderLoadOperationDetailTextFormat, 

@@ -164,12 +164,12 @@ namespace UIControls.Operation.Options
             if (op.State == OperationState.Paused) return string.Format("{0}... {1}", title, Resources.Strings.OperationAppearances.Paused);
             // A completed successful check reports a new version only when a DownloadItem was
             // found.
-            if (op.State == OperationState.Competed && op.Result == OperationResult.Successful)
+            if (op.State == OperationState.Finished && op.Result == OperationResult.Successful)
             {
                 string newText = op.DownloadItem == null ? Resources.Strings.OperationAppearances.UpdateCheck_NoNewVersion : Resources.Strings.OperationAppearances.UpdateCheck_NewVersion;                
                 return string.Format("{0}:\n{1}", title, newText);
             }
-            if (op.State == OperationState.Competed && op.Result == OperationResult.Error) return string.Format("{0}... {1}", title, Resources.Strings.OperationAppearances.Failed);
+            if (op.State == OperationState.Finished && op.Result == OperationResult.Error) return string.Format("{0}... {1}", title, Resources.Strings.OperationAppearances.Failed);
 
             // Reached while the check is still running, or for any state not covered above.
             return "Unknown state";

@@ -18,7 +18,7 @@ namespace UIControls.Operation.Options
         /// The options object is not serialized itself; its values are written through the
         /// properties below.
         /// </summary>
-        [Serializable(SerializableAttribute.Serialize.No)]
+        [Serializable(SerializableAttribute.Serialize.Never)]
         private OperationPresentationOptions innerData;
 
         public OperationPresentationSection()
@@ -32,7 +32,7 @@ namespace UIControls.Operation.Options
             innerData = new OperationPresentationOptions(this);
         }
 
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue(true)]
         public bool DisplayOperationProgressFormByDefault
         {
@@ -47,7 +47,7 @@ namespace UIControls.Operation.Options
             }
         }
 
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue(false)]
         public bool PinOperationProgressFormByDefault
         {
@@ -62,7 +62,7 @@ namespace UIControls.Operation.Options
             }
         }
 
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue(true)]
         public bool DisplayOperationProgressFormMinimized
         {
@@ -81,7 +81,7 @@ namespace UIControls.Operation.Options
         /// Default is one minute, written in the configuration engine's own TimeSpan format with
         /// fields separated by semicolons.
         /// </summary>
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue("TimeSpan(0;0;1;0;0)")]
         public TimeSpan WaitTimeAfterOperationFinish_Problems
         {
@@ -99,7 +99,7 @@ namespace UIControls.Operation.Options
         /// <summary>
         /// A zero wait is the default after success.
         /// </summary>
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue("TimeSpan(0;0;0;0;0)")]
         public TimeSpan WaitTimeAfterOperationFinish_Success
         {
@@ -114,7 +114,7 @@ namespace UIControls.Operation.Options
             }
         }
 
-        [Serializable(SerializableAttribute.Serialize.YesAsAttribute)]
+        [Serializable(SerializableAttribute.Serialize.WhenNotDefault, AsAttribute = true)]
         [DefaultValue("TimeSpan(0;0;1;0;0)")]
         public TimeSpan WaitTimeAfterOperationFinish_ToolItem
         {

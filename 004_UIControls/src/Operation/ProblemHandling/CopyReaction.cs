@@ -99,7 +99,7 @@ namespace UIControls.Operation.ProblemHandling {
                     // TryContinuePossible equals OnlyOne; any other description type gets no
                     // Continue button.
                     bool continueIsAlreadyAdd = dmp != null
-                        ? dmp.TryContinuePossible != DataMoveProblemDescription.TryContinueTypes.OnlyOne : true;
+                        ? dmp.TryContinuePossible != DataMoveProblemDescription.TryContinueTypes.Possible : true;
                     // Continue goes first so it leads the offered answers; the order of the Add
                     // calls below is the order shown to the user.
                     if (!continueIsAlreadyAdd) itemAlreadyList.Add(ContinueReaction);

@@ -1,12 +1,9 @@
 using Engine.Plugins;
 using Engine.Tasks.Problems;
 using Resources;
-using Resources.Ex;
-using Message = Resources.Ex.Message;
 using System.Windows.Forms;
 using System;
 using Engine;
-using Engine.Utils.Collections;
 
 namespace UIControls.Operation.ProblemHandling {
 	/// <summary>

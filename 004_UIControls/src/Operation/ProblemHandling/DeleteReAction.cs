@@ -1,16 +1,13 @@
 using Engine;
 using Engine.DataItems;
-using Engine.DataItems.FileInfo;
 using Engine.Operations;
 using Engine.Tasks;
 using Engine.Tasks.Problems;
-using Engine.Tasks.Problems.DataItems;
 
 using Resources;
 using System.Collections.Generic;
 using System.Security;
 using System.Windows.Forms;
-using Engine.DataItems.Provider;
 
 namespace UIControls.Operation.ProblemHandling
 {

@@ -99,7 +99,7 @@ namespace UIControls.Operation.ProblemHandling
 
                 // The continue option is offered only for move problems whose TryContinuePossible
                 // is Without. The other buttons always follow in the same fixed order.
-                if (dmpd != null && dmpd.TryContinuePossible == DataMoveProblemDescription.TryContinueTypes.Without)
+                if (dmpd != null && dmpd.TryContinuePossible == DataMoveProblemDescription.TryContinueTypes.Possible)
                     actions.Add(ContinueReaction);
 
                 actions.Add(DefaultReActionButtonInfos.Retry);

@@ -35,41 +35,41 @@ namespace UIControls.Operation.ProblemHandling
                 return Strings.ProblemTexts.Unknown;
             switch (problem.ProblemType)
             {
-                case OfficialProblemType.BadNameGiven:
+                case ProblemTypes.BadNameGiven:
                     return Strings.ProblemTexts.BadNameGiven;
-                case OfficialProblemType.ItemAlreadyExists:
+                case ProblemTypes.ItemAlreadyExists:
                     return Strings.ProblemTexts.ItemAlreadyExists;
-                case OfficialProblemType.ItemNotExists:
+                case ProblemTypes.ItemNotExists:
                     return Strings.ProblemTexts.ItemNotExists;
-                case OfficialProblemType.ItemNotSupportsThisAction:
+                case ProblemTypes.ItemNotSupportsThisAction:
                     return Strings.ProblemTexts.ItemNotSupportsThisAction;
-                case OfficialProblemType.ItemReadOnly:
+                case ProblemTypes.ItemReadOnly:
                     return Strings.ProblemTexts.ItemReadOnly;
-                case OfficialProblemType.NoPermissionToDelete:
+                case ProblemTypes.NoPermissionToDelete:
                     return Strings.ProblemTexts.NoPermissionToDelete;
-                case OfficialProblemType.NoPermissionToListContainer:
+                case ProblemTypes.NoPermissionToListContainer:
                     return Strings.ProblemTexts.NoPermissionToListContainer;
-                case OfficialProblemType.NoPermissionToMove:
+                case ProblemTypes.NoPermissionToMove:
                     return Strings.ProblemTexts.NoPermissionToMove;
-                case OfficialProblemType.NoPermissionToOpen:
+                case ProblemTypes.NoPermissionToOpen:
                     return Strings.ProblemTexts.NoPermissionToOpen;
-                case OfficialProblemType.NoPermissionToCreate:
+                case ProblemTypes.NoPermissionToCreate:
                     return Strings.ProblemTexts.NoPermissionToCreate;
-                case OfficialProblemType.NoPermissionToRead:
+                case ProblemTypes.NoPermissionToRead:
                     return Strings.ProblemTexts.NoPermissionToRead;
-                case OfficialProblemType.NoPermissionToRename:
+                case ProblemTypes.NoPermissionToRename:
                     return Strings.ProblemTexts.NoPermissionToRename;
-                case OfficialProblemType.NoPermissionToWrite:
+                case ProblemTypes.NoPermissionToWrite:
                     return Strings.ProblemTexts.NoPermissionToWrite;
-                case OfficialProblemType.NotEnoughSpace:
+                case ProblemTypes.NotEnoughSpace:
                     return Strings.ProblemTexts.NotEnoughSpace;
-                case OfficialProblemType.OperationNotSupportsThisItem:
+                case ProblemTypes.OperationNotSupportsThisItem:
                     return Strings.ProblemTexts.OperationNotSupportsThisItem;
-                case OfficialProblemType.UnableToDelete:
+                case ProblemTypes.UnableToDelete:
                     return Strings.ProblemTexts.UnableToDelete;
-                case OfficialProblemType.UnableToOpenForRead:
+                case ProblemTypes.UnableToOpenForRead:
                     return Strings.ProblemTexts.UnableToOpenForRead;
-                case OfficialProblemType.UnableToOpenForWrite:
+                case ProblemTypes.UnableToOpenForWrite:
                     return Strings.ProblemTexts.UnableToOpenForWrite;
             }
             return Strings.ProblemTexts.Unknown;

@@ -19,12 +19,12 @@ namespace UIControls.Operation.ProblemHandling
             DataMoveProblemDescription dmProblem = problem as DataMoveProblemDescription;
             switch (problem.ProblemType)
             {
-                case OfficialProblemType.ItemNotExists:
+                case ProblemTypes.ItemNotExists:
                     return new[] {
                         DefaultReActionButtonInfos.Retry,
                         DefaultReActionButtonInfos.Ignore
                     };
-                case OfficialProblemType.ItemAlreadyExists:
+                case ProblemTypes.ItemAlreadyExists:
                     // Overwrite is built here rather than taken from the defaults because it
                     // carries the confirmation flag, set to true.
                     bool requireConfirmation = true;
@@ -42,19 +42,19 @@ namespace UIControls.Operation.ProblemHandling
                         DefaultReActionButtonInfos.RenameTarget,
                         DefaultReActionButtonInfos.UseNewName
                     };
-                case OfficialProblemType.ItemReadOnly:
+                case ProblemTypes.ItemReadOnly:
                     return new[] {
                         DefaultReActionButtonInfos.Retry,
                         DefaultReActionButtonInfos.Ignore,
                         DefaultReActionButtonInfos.Force
                     };
-                case OfficialProblemType.BadNameGiven:
+                case ProblemTypes.BadNameGiven:
                     return new[] {
                         DefaultReActionButtonInfos.Retry,
                         DefaultReActionButtonInfos.Ignore,
                         DefaultReActionButtonInfos.UseNewName
                     };
-                case OfficialProblemType.NoPermissionToRename:
+                case ProblemTypes.NoPermissionToRename:
                     return new[] {
                         DefaultReActionButtonInfos.Retry,
                         DefaultReActionButtonInfos.Ignore,

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Engine;
 using Engine.Operations;
 using Engine.Tasks;
-using Engine.ShortHandMembers.Operations;
-using Engine.ShortHandMembers.Generic;
 
 namespace UIControls.Operation.ProblemHandling
 {

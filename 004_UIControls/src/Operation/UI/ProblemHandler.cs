@@ -260,7 +260,7 @@ namespace UIControls.Operation.UI
 		{
 			// After a removal the index may now point at an answered problem, so it is moved to an
 			// unanswered one before redrawing.
-			if (args.ChangeType == CollectionChangedType.Remove)
+			if (args.ChangeType == CollectionChangedType.Removed)
 				FindNextValidIssue();
 
 			SetProblemDisplay();
@@ -294,7 +294,7 @@ namespace UIControls.Operation.UI
 
 		public void RefreshData()
 		{
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			int idx = actualIndex;
 
 			// Clamp the index to the current list: -1 when empty, the last item when past the end,
@@ -321,7 +321,7 @@ namespace UIControls.Operation.UI
 			if (problems == null)
 				return;
 
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			if (list.Count < 1)
 				return;
 
@@ -338,7 +338,7 @@ namespace UIControls.Operation.UI
 			if (problems == null)
 				return;
 
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			if (list.Count < 1)
 				return;
 
@@ -355,7 +355,7 @@ namespace UIControls.Operation.UI
 			if (problems == null)
 				return;
 
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			if (list.Count < 1)
 				return;
 
@@ -369,7 +369,7 @@ namespace UIControls.Operation.UI
 			if (problems == null)
 				return;
 
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			if (list.Count < 1)
 				return;
 
@@ -396,7 +396,7 @@ namespace UIControls.Operation.UI
 			}
 			else
 			{
-				IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+				Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 
 				lProblemPos.Text = String.Format("{0}/{1}", actualIndex + 1, list.Count);
 
@@ -513,8 +513,8 @@ namespace UIControls.Operation.UI
 				DataMoveProblemDescription tpd = pd as DataMoveProblemDescription;
 				if (tpd != null)
 				{
-					sourceColor = tpd.ErrorIn == DataMoveProblemDescription.ErrorInEnum.InSource ? Color.Red : SystemColors.ControlText;
-					targetColor = tpd.ErrorIn == DataMoveProblemDescription.ErrorInEnum.InTarget ? Color.Red : SystemColors.ControlText;
+					sourceColor = tpd.ErrorIn == DataMoveProblemDescription.ErrorInEnum.SourceItem ? Color.Red : SystemColors.ControlText;
+					targetColor = tpd.ErrorIn == DataMoveProblemDescription.ErrorInEnum.TargetItem ? Color.Red : SystemColors.ControlText;
 				}
 				this.lSource.ForeColor = sourceColor;
 				this.lTarget.ForeColor = targetColor;
@@ -523,7 +523,7 @@ namespace UIControls.Operation.UI
 
 		private void FindNextValidIssue()
 		{
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 
 			if (actualIndex < 0 || actualIndex >= list.Count)
 				return;
@@ -556,7 +556,7 @@ namespace UIControls.Operation.UI
 
 		private ProblemDescription GetActualProblem()
 		{
-			IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
+			Engine.IReadOnlyList<ProblemDescription> list = problems.UnsolvedProblems;
 			if (actualIndex < 0 || actualIndex >= list.Count)
 				return null;
 

@@ -24,8 +24,8 @@ namespace UIControls.Operations.Controls
 			GroupHandling selected = this.SelectedItem;
 			this.Items.Clear();
 			
-			this.Items.Add(new ComboBoxItem(Resources.Strings.FileListProcessor.GroupHandling_DontUseGrouping, GroupHandling.None));
-			this.Items.Add(new ComboBoxItem(Resources.Strings.FileListProcessor.GroupHandling_GroupByFolder, GroupHandling.ByParentFolder));
+			this.Items.Add(new ComboBoxItem(Resources.Strings.FileListProcessor.GroupHandling_DontUseGrouping, GroupHandling.DontUseGrouping));
+			this.Items.Add(new ComboBoxItem(Resources.Strings.FileListProcessor.GroupHandling_GroupByFolder, GroupHandling.GroupByFolder));
 
 			this.SelectedItem = selected;
 		}

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using UIControls.Skins;
-using UIControls.Skins.Painting;
 
 namespace UIControls.ToolStrips.HelpButtonBar
 {

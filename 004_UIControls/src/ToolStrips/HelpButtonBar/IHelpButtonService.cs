@@ -12,7 +12,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
     {
         bool RegisterButton(HelpButtonInfoBase buttonInfo);
         bool UnregisterButton(Keys button);
-        IReadOnlyList<HelpButtonInfoBase> GetAllHelpButtons();
-        IReadOnlyList<HelpButtonInfoBase> GetHelpButtons(Keys modifiers);
+        Engine.IReadOnlyList<HelpButtonInfoBase> GetAllHelpButtons();
+        Engine.IReadOnlyList<HelpButtonInfoBase> GetHelpButtons(Keys modifiers);
     }
 }

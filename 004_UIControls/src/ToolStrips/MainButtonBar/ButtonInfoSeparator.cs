@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Engine;
-using Engine.Source;
 
 namespace UIControls.ToolStrips.MainButtonBar
 {

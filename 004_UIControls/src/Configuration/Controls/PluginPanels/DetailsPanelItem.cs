@@ -91,7 +91,7 @@ namespace UIControls.Configuration.Controls.PluginPanels {
                         statusIcon = Images.SignStop_16;
                         statusText = Strings.PluginMainConfiguration.UpdateStatus_Disabled;
                         break;
-                    case PluginStatusUpdateType.Installed:
+                    case PluginStatusUpdateType.NewlyInstalled:
                         statusIcon = Images.SignSuccess_16;
                         statusText = Strings.PluginMainConfiguration.UpdateStatus_NewlyInstalled;
                         break;
@@ -467,10 +467,10 @@ namespace UIControls.Configuration.Controls.PluginPanels {
                     // transient and up-to-date states hide it.
                     case PluginUpdateInfo.StateType.Checking: showUpdateStatus = false; break;
                     case PluginUpdateInfo.StateType.Downloading: showUpdateStatus = false; break;
-                    case PluginUpdateInfo.StateType.UpToDate: showUpdateStatus = false; break;
+                    case PluginUpdateInfo.StateType.NoNewVersion: showUpdateStatus = false; break;
                     case PluginUpdateInfo.StateType.Installed:
-                    case PluginUpdateInfo.StateType.Updated:
-                    case PluginUpdateInfo.StateType.UpdateAvailable: break;
+                    case PluginUpdateInfo.StateType.Downloaded:
+                    case PluginUpdateInfo.StateType.HasNewVersion: break;
                     default: showUpdateStatus = false; break;
                 }
 
@@ -481,9 +481,9 @@ namespace UIControls.Configuration.Controls.PluginPanels {
 
             switch (Plugin.Status) {
                 case PluginStatus.Loaded: pbLoadStatus.Image = Images.Plugin_LoadOK_16; break;
-                case PluginStatus.LoadError: pbLoadStatus.Image = Images.SignError_16; break;
-                case PluginStatus.LoadNotAllowed: pbLoadStatus.Image = Images.SignError_16; break;
-                case PluginStatus.LoadRestricted: pbLoadStatus.Image = Images.Plugin_LoadWarning_16; break;
+                case PluginStatus.ErrorDuringLoad: pbLoadStatus.Image = Images.SignError_16; break;
+                case PluginStatus.ErrorDuringUsage: pbLoadStatus.Image = Images.SignError_16; break;
+                case PluginStatus.Warnings: pbLoadStatus.Image = Images.Plugin_LoadWarning_16; break;
                 case PluginStatus.Disabled: pbLoadStatus.Image = Images.Plugin_Disabled_16; break;
                 // Unknown load states clear the image rather than keep the previous plugin's icon.
                 default: pbLoadStatus.Image = null; break;

@@ -8,7 +8,6 @@ using Tooltip = UIControls.Tooltip;
 
 using Engine;
 using Engine.Plugins;
-using Engine.Files;
 
 namespace UIControls.Configuration.Controls.PluginPanels
 {
@@ -234,13 +233,13 @@ namespace UIControls.Configuration.Controls.PluginPanels
 				{
 					case PluginUpdateInfo.StateType.Downloading:
 						break;
-					case PluginUpdateInfo.StateType.UpdateProcessing:
+					case PluginUpdateInfo.StateType.Installing:
 						break;
 					case PluginUpdateInfo.StateType.UpdateFail:
 						break;
-					case PluginUpdateInfo.StateType.AvailableUpdateOK:
-					case PluginUpdateInfo.StateType.ReadyForUpdate:
-					case PluginUpdateInfo.StateType.UpdateOK:
+					case PluginUpdateInfo.StateType.HasNewVersion:
+					case PluginUpdateInfo.StateType.Downloaded:
+					case PluginUpdateInfo.StateType.Installed:
 					default:
 						visible = false;
 						break;
@@ -252,14 +251,14 @@ namespace UIControls.Configuration.Controls.PluginPanels
 			// Statuses not listed clear the load icon.
 			switch (Plugin.Status)
 			{
-				case PluginStatus.ActiveOK:
+				case PluginStatus.Loaded:
 					pbLoadStatus.Image = Images.Plugin_LoadOK_16;
 					break;
-				case PluginStatus.LoadModuleError:
-				case PluginStatus.LoadError:
+				case PluginStatus.ErrorDuringUsage:
+				case PluginStatus.ErrorDuringLoad:
 					pbLoadStatus.Image = Images.SignError_16;
 					break;
-				case PluginStatus.ActiveWarnings:
+				case PluginStatus.Warnings:
 					pbLoadStatus.Image = Images.Plugin_LoadWarning_16;
 					break;
 				case PluginStatus.Disabled:

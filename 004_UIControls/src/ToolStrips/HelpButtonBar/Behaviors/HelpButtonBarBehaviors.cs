@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Engine;
-using Engine.Source;
 
 using UIControls.Tooltip;
 

@@ -1,0 +1,192 @@
+// Tests of issue 5: the bookmark tree kept by BookmarkService in Bookmarks.xml, the viewer
+// associations, and the file list written by the FileListProcessor of a ConvertOperation. Each test
+// starts the engine part of Lifecycle.Start anew, with every settings file in a temporary folder.
+// The engine builds paths with backslashes, so under Mono the tests need MONO_IOMAP=all.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Engine;
+using Engine.Bookmark;
+using Engine.Configuration;
+using Engine.DataItems;
+using Engine.Operations;
+using Engine.Operations.Convert;
+using Engine.Plugins;
+using Resources;
+using Xunit;
+
+namespace EvteVia.Tests
+{
+	public class BookmarkTests : IDisposable
+	{
+		private readonly string root = Path.Combine(Path.GetTempPath(), "evtevia-bookmarks-" + Guid.NewGuid().ToString("N"));
+
+		private string ConfigFolder { get { return Path.Combine(root, "config"); } }
+
+		public void Dispose()
+		{
+			if (Directory.Exists(root))
+				Directory.Delete(root, true);
+		}
+
+		/// <summary>
+		/// ResourceHQ, EngineHQ and the loading of the settings as Lifecycle.Start does them; the
+		/// settings and Bookmarks.xml are read from (and later written to) the test folder.
+		/// </summary>
+		private IBookmarkService StartEngine()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "xdg"));
+			ResourceHQ.Initialize();
+			EngineHQ.Initialize();
+
+			IConfigService config = Services.Get<IConfigService>();
+			config.ConfigurationFolder = ConfigFolder;
+			IBookmarkService bookmarks = Services.Get<IBookmarkService>();
+			bookmarks.BookmarksFile.Folder = ConfigFolder;
+
+			config.Plugins.Load();
+			IPluginLifecycleService plugins = Services.Get<IPluginLifecycleService>();
+			plugins.LoadPlugins();
+			plugins.ConstructPlugins();
+			EngineHQ.InitializeAfterPluginLoad();
+			config.MainSettings.Load();
+			EngineHQ.InitializeAfterConfigLoad();
+			return bookmarks;
+		}
+
+		/// <summary>
+		/// One line per bookmark, indented by depth, with the data its serializer keeps.
+		/// </summary>
+		private static string Describe(BookmarkItemBase item, int depth = 0)
+		{
+			StringBuilder text = new StringBuilder();
+			text.Append(new string(' ', depth * 2)).Append(item.GetType().Name).Append(" '").Append(item.Title).Append("'");
+			BookmarkItem bookmark = item as BookmarkItem;
+			if (bookmark != null)
+				text.Append(" ").Append(bookmark.Type).Append(" ").Append(bookmark.Target);
+			AssociationItem association = item as AssociationItem;
+			if (association != null)
+				text.Append(" ").Append(association.ApplicationPath).Append(" | ").Append(association.CommandLineFormat)
+					.Append(" | ").Append(string.Join(",", association.PatternOrder.Select(p => p.Key + "=" + p.Value)));
+			if (item is AssociationFolder)
+				text.Append(" id=").Append(((AssociationFolder)item).ID);
+			if (item is HistoryFolder)
+				text.Append(" index=").Append(((HistoryFolder)item).Index);
+			text.AppendLine();
+			BookmarkFolderBase folder = item as BookmarkFolderBase;
+			if (folder != null)
+				foreach (BookmarkItemBase child in folder.GetChildren())
+					text.Append(Describe(child, depth + 1));
+			return text.ToString();
+		}
+
+		[Fact]
+		public void TreeSavedToBookmarksXmlIsLoadedAgainTheSame()
+		{
+			IBookmarkService bookmarks = StartEngine();
+			RootBookmarkFolder rootFolder = bookmarks.RootFolder;
+
+			BookmarkFolder folder = new BookmarkFolder("Projects");
+			folder.Add(new BookmarkItem(BookmarkType.OpenFolder, "/home/user/projects", "Work"));
+			folder.Add(new BookmarkItem(BookmarkType.StartItem, "/home/user/notes.txt", "Notes"));
+			rootFolder.Add(folder);
+
+			AssociationItem gimp = new AssociationItem("/usr/bin/gimp") { Title = "Gimp" };
+			gimp.PatternOrder.Add("*.png", 10);
+			bookmarks.ViewAssociations.Add(gimp);
+
+			// Panel histories are kept in the file only when the history is to be saved.
+			((HistoryFolderBehavior)bookmarks.GetBehaviorFor<HistoryFolder>()).Options.SaveHistory = true;
+			HistoryFolder panelHistory = new HistoryFolder(0);
+			bookmarks.Get<HistoryFolder>().Add(panelHistory);
+			panelHistory.Add(new HistoryItem("/home/user/projects"));
+
+			string before = Describe(rootFolder);
+			Assert.Contains("BookmarkItem 'Work' OpenFolder /home/user/projects", before);
+			Assert.Contains("AssociationItem 'Gimp' /usr/bin/gimp", before);
+			Assert.Contains("HistoryItem '/home/user/projects'", before);
+			Assert.True(bookmarks.IsDirty);
+
+			bookmarks.Save();
+			string file = Path.Combine(ConfigFolder, "Bookmarks.xml");
+			Assert.True(File.Exists(file));
+			Assert.Contains("/usr/bin/gimp", File.ReadAllText(file));
+
+			// A new start reads the file back.
+			IBookmarkService loaded = StartEngine();
+			Assert.NotSame(bookmarks, loaded);
+			Assert.NotSame(rootFolder, loaded.RootFolder);
+			Assert.Equal(before, Describe(loaded.RootFolder));
+		}
+
+		[Fact]
+		public void FindViewerForItemPicksTheAssociationWhosePatternMatches()
+		{
+			IBookmarkService bookmarks = StartEngine();
+			AssociationItem gimp = new AssociationItem("/usr/bin/gimp") { Title = "Gimp" };
+			gimp.PatternOrder.Add("*.png", 10);
+			gimp.PatternOrder.Add("*.jpg", 10);
+			AssociationItem less = new AssociationItem("/usr/bin/less") { Title = "Less" };
+			less.PatternOrder.Add("*.txt", 10);
+			bookmarks.ViewAssociations.Add(gimp);
+			bookmarks.ViewAssociations.Add(less);
+
+			string folder = Path.Combine(root, "files");
+			FileItem picture = new FileItem(folder, "holiday.PNG");
+			FileItem text = new FileItem(folder, "readme.txt");
+			FileItem other = new FileItem(folder, "report.doc");
+
+			Assert.Same(gimp, bookmarks.FindViewerForItem(picture));
+			Assert.Same(less, bookmarks.FindViewerForItem(text));
+			// "*.*" of the default viewer matches the rest, after every more specific pattern.
+			AssociationItem fallback = bookmarks.FindViewerForItem(other);
+			Assert.NotNull(fallback);
+			Assert.Equal("Notepad", fallback.Title);
+			Assert.Same(fallback, bookmarks.GetDefaultViewer());
+			// The editors are a folder of their own.
+			Assert.Equal("Notepad", bookmarks.FindEditorForItem(picture).Title);
+
+			Assert.Equal("/usr/bin/gimp " + picture.FullPath, gimp.GetCommandLine(picture));
+		}
+
+		[Fact]
+		public void FileListProcessorWritesTheItemsWithTheirSizes()
+		{
+			StartEngine();
+			string source = Path.Combine(root, "source");
+			Directory.CreateDirectory(Path.Combine(source, "sub"));
+			File.WriteAllText(Path.Combine(source, "a.txt"), "12345");
+			File.WriteAllBytes(Path.Combine(source, "b.dat"), new byte[300]);
+			File.WriteAllBytes(Path.Combine(source, "sub", "c.log"), new byte[1234]);
+			string target = Path.Combine(root, "list.txt");
+
+			// As the convert start form prepares it: the chosen processor with its result tags, and
+			// the selected folder enumerated into the operation's items.
+			ConvertOperation operation = new ConvertOperation();
+			operation.Items.SetInitialItems(new IZenItem[] { new FolderItem(root, "source") });
+			Assert.Contains(typeof(FileListProcessor), ConvertOperation.GetProcessors());
+			FileListProcessor processor = (FileListProcessor)ConvertOperation.GetInstanceFor(typeof(FileListProcessor), operation);
+			processor.Options.ResultTags = new Tag[] { new Tag("[FN]"), new Tag("[S]") };
+			Assert.Equal(OutputItemNameType.NeedsOneFile, processor.OutputItemNameType);
+			operation.TargetFilePath = target;
+			operation.Processor = processor;
+
+			IOperationService service = Services.Get<IOperationService>();
+			ManualResetEvent finished = new ManualResetEvent(false);
+			operation.Finished += (op, args) => finished.Set();
+			Assert.True(service.StartOperation(new SelectionEnumeratorOperation(operation)));
+			Assert.True(service.StartOperation(operation));
+			Assert.True(finished.WaitOne(TimeSpan.FromSeconds(60)), "The convert operation did not finish.");
+			Assert.Equal(OperationResult.Successful, operation.Result);
+
+			Assert.True(File.Exists(target));
+			string[] lines = File.ReadAllLines(target);
+			Assert.Contains("a.txt 5 ", lines);
+			Assert.Contains("b.dat 300 ", lines);
+			Assert.Contains("c.log 1234 ", lines);
+		}
+	}
+}
