@@ -10,6 +10,7 @@ using System.Threading;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
+using Engine.DomainSystem;
 using Engine.Operations;
 using Engine.Plugins;
 using Engine.Tasks;
@@ -240,6 +241,35 @@ namespace EvteVia.Tests
 				Assert.True(finished.WaitOne(TimeSpan.FromSeconds(30)));
 			}
 			Assert.Equal("old content", File.ReadAllText(Path.Combine(Target, "same.txt")));
+		}
+
+		[Fact]
+		public void FolderListsItsItemsAndParentsLeadToTheRoot()
+		{
+			string tree = MakeTree();
+			IDomainService domains = Services.Get<IDomainService>();
+
+			// The panel lists a folder path as FileListView.NavigateTo does.
+			FolderLoadOperation load = new FolderLoadOperation(domains.Convert(tree + Path.DirectorySeparatorChar));
+			Run(load);
+			Assert.IsType<CurrentItem>(load.ResultData.First());
+			Assert.Equal(new[] { "a.txt", "b.bin", "empty", "sub" }, load.ResultData.Skip(1).Select(i => i.FullName).OrderBy(n => n));
+			Assert.IsType<FolderItem>(load.ResultData.Single(i => i.Name == "sub"));
+
+			// Going up as FilePanelBackToParent does passes every folder of the path up to the root
+			// drive, whose parent is the system root.
+			IZenItem item = load.TargetItem;
+			List<string> names = new List<string>();
+			for (int i = 0; i < 100 && !(item is DriveItem); i++, item = domains.Convert(item.Folder))
+				names.Add(item.Name);
+			Assert.Equal(tree.Substring(Path.GetPathRoot(tree).Length).Split('/', '\\').Reverse(), names);
+			Assert.Equal(Path.GetPathRoot(tree), item.FullPath);
+			Assert.Same(SystemRootItem.Item, domains.GetParent(item.FullPath));
+			Assert.IsType<DriveItem>(domains.GetTopParent(tree));
+
+			FolderLoadOperation rootLoad = new FolderLoadOperation(item);
+			Run(rootLoad);
+			Assert.Contains(rootLoad.ResultData, i => i is FolderItem && i.Name == names.Last());
 		}
 	}
 }

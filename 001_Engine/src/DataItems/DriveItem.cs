@@ -103,9 +103,10 @@ namespace Engine.DataItems
 		private DriveItem(DriveInfo info)
 		{
 			this.info = info;
-			fullPath = info.Name;
+			// Like a folder's, the path ends with a separator (on Linux DriveInfo gives "/home" for a mount).
+			fullPath = info.Name.EndsWith(WindowsFSDomain.CSeparatorS) ? info.Name : info.Name + WindowsFSDomain.CSeparator;
 			// "C:\" is named "C"; a root without a drive letter keeps its path as its name.
-			name = fullPath.TrimEnd('\\');
+			name = info.Name.TrimEnd('\\');
 			if (name.EndsWith(":"))
 				name = name.Substring(0, name.Length - 1);
 		}
@@ -116,7 +117,8 @@ namespace Engine.DataItems
 
 		public string FullPath { get { return fullPath; } }
 		public string FullName { get { return name; } }
-		public string Folder { get { return string.Empty; } }
+		// A drive lies in the system root, which lists the drives, so its parent is the system root.
+		public string Folder { get { return SystemRootItem.Path; } }
 		public string Name { get { return name; } }
 		public string Extension { get { return string.Empty; } }
 

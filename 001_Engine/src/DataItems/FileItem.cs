@@ -167,9 +167,10 @@ namespace Engine.DataItems
 		/// </summary>
 		public FileItem(string fullpath)
 		{
+			fullpath = WindowsFSDomain.ToNativePath(fullpath);
 			folder = Path.GetDirectoryName(fullpath);
-			if (!folder.EndsWith(@"\"))
-				folder += '\\';
+			if (!folder.EndsWith(WindowsFSDomain.CSeparatorS))
+				folder += WindowsFSDomain.CSeparator;
 
 			name = Path.GetFileNameWithoutExtension(fullpath);
 			extension = Path.GetExtension(fullpath).TrimStart(new char[] { '.' });
@@ -181,14 +182,14 @@ namespace Engine.DataItems
 				this.folder = String.Empty;
 			else
 			{
-				this.folder = folder;
-				if (!folder.EndsWith("\\")) this.folder += '\\';
+				this.folder = WindowsFSDomain.ToNativePath(folder);
+				if (!this.folder.EndsWith(WindowsFSDomain.CSeparatorS)) this.folder += WindowsFSDomain.CSeparator;
 			}
 			name = Path.GetFileNameWithoutExtension(filename);
 			extension = Path.GetExtension(filename).TrimStart(new char[] { '.' });
 		}
 
-		public string FullPath { get { return Helper.Combine("\\", new string[] { folder, FullName }); } }
+		public string FullPath { get { return WindowsFSDomain.CSeparator == '/' ? folder + FullName : Helper.Combine("\\", new string[] { folder, FullName }); } }
 		/// <summary>
 		/// The dot is added only when there is an extension, so "readme" stays "readme".
 		/// </summary>

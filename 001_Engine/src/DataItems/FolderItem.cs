@@ -13,6 +13,15 @@ namespace Engine.DataItems
 
         public FolderItem(string fullpath)
         {
+            // Under Mono on Linux "/a/b/" gives folder "/a/" and name "b", and the root "/" gives
+            // folder "/" with an empty name.
+            if (WindowsFSDomain.CSeparator == '/')
+            {
+                fullpath = WindowsFSDomain.ToNativePath(fullpath).TrimEnd('/');
+                folder = fullpath.Length == 0 ? "/" : Path.GetDirectoryName(fullpath).TrimEnd('/') + '/';
+                name = Path.GetFileName(fullpath);
+                return;
+            }
             // The trailing separators are removed so that GetDirectory and GetFileName split on
             // the last real separator. For example, "C:\a\b\" gives folder "C:\a\" and name "b".
             fullpath = fullpath.TrimEnd('\\');
@@ -33,15 +42,16 @@ namespace Engine.DataItems
         {
             // A null or empty folder is stored as empty, so FullPath becomes just the name plus a
             // trailing separator.
+            folder = WindowsFSDomain.ToNativePath(folder);
             if (String.IsNullOrEmpty(folder)) this.folder = String.Empty;
             else
             {
-                if (folder.EndsWith("\\")) this.folder = folder;
-                else this.folder = folder + '\\';
+                if (folder.EndsWith(WindowsFSDomain.CSeparatorS)) this.folder = folder;
+                else this.folder = folder + WindowsFSDomain.CSeparator;
             }
             // Separators are stripped from both ends of the name so the combined path has exactly
             // one separator between folder and name. This line throws if foldername is null.
-            this.name = foldername.Trim('\\');
+            this.name = WindowsFSDomain.ToNativePath(foldername).Trim(WindowsFSDomain.CSeparator);
             if (String.IsNullOrEmpty(name)) name = String.Empty;
         }
 
@@ -76,10 +86,10 @@ namespace Engine.DataItems
         {
             get
             {
-                var path = Helper.Combine("\\", folder, name);
+                var path = WindowsFSDomain.CSeparator == '/' ? folder + name : Helper.Combine("\\", folder, name);
                 // FullPath always ends with a separator. Callers that need the bare form, such as
                 // the delete calls, trim it.
-                return path.EndsWith("\\") ? path : path + '\\';
+                return path.EndsWith(WindowsFSDomain.CSeparatorS) ? path : path + WindowsFSDomain.CSeparator;
             }
         }
         public string FullName { get { return Name; } }
@@ -227,7 +237,7 @@ namespace Engine.DataItems
                     // This is non-recursive, so a folder that is not empty fails with IOException
                     // and is reported as UnableToDelete instead of its contents being removed. The
                     // trailing separator is trimmed before the path is passed on.
-                    Directory.Delete(FullPath.TrimEnd('\\'), false); // Recursive = false (for permanent, and VS especially)
+                    Directory.Delete(FullPath.TrimEnd(WindowsFSDomain.CSeparator), false); // Recursive = false (for permanent, and VS especially)
                     success = true;
                 }
                 catch (System.IO.IOException)
@@ -253,7 +263,7 @@ namespace Engine.DataItems
                     // Only DE_SUCCESSFUL counts as success, DE_ACCESSDENIEDSRC maps to a
                     // permission problem, and every other result code is reported as
                     // UnableToDelete.
-                    switch (WinAPI.ShellDelete(FullPath.TrimEnd('\\')))
+                    switch (WinAPI.ShellDelete(FullPath.TrimEnd(WindowsFSDomain.CSeparator)))
                     {
                         case WinAPI.FileOperation_ResultFlag.DE_SUCCESSFUL:
                             success = true;

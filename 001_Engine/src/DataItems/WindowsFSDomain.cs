@@ -37,8 +37,21 @@ namespace Engine.DataItems
             }
         }
 
-        public const char CSeparator = '\\';
-        public const string CSeparatorS = @"\";
+        /// <summary>
+        /// The separator the items write: the backslash on Windows; under Mono on Linux paths are
+        /// rooted at "/" and "/" separates them.
+        /// </summary>
+        public static readonly char CSeparator = Path.DirectorySeparatorChar;
+        public static readonly string CSeparatorS = CSeparator.ToString();
+
+        /// <summary>
+        /// Under Mono on Linux a "\" that callers add is read as "/" (as MONO_IOMAP=all does); on
+        /// Windows the path is given back as it is.
+        /// </summary>
+        internal static string ToNativePath(string path)
+        {
+            return CSeparator == '/' && path != null ? path.Replace('\\', '/') : path;
+        }
 
 
 
@@ -138,7 +151,8 @@ namespace Engine.DataItems
             if (fullPath.Length >= 3
                 && Char.IsLetter(fullPath[0])
                 && fullPath[1] == ':'
-                && fullPath[2] == '\\')
+                && fullPath[2] == '\\'
+                || CSeparator == '/' && fullPath.StartsWith("/"))
             {
                 //It is valid.
                 return true;
@@ -154,15 +168,16 @@ namespace Engine.DataItems
             if (fullPath.Length >= 3
                 && Char.IsLetter(fullPath[0])
                 && fullPath[1] == ':'
-                && fullPath[2] == '\\')
+                && fullPath[2] == '\\'
+                || CSeparator == '/' && fullPath.StartsWith("/"))
             {
                 //It is valid.
 
                 //Is it a root?
-                if (fullPath.EndsWith(@"\"))
+                if (fullPath.EndsWith(@"\") || fullPath.EndsWith(CSeparatorS))
                 {
-                    //Yes: Drive or Network folder or Folder.
-                    if (fullPath.EndsWith(@":\"))
+                    //Yes: Drive or Network folder or Folder. ("/" is the drive of Linux.)
+                    if (fullPath.EndsWith(@":\") || fullPath.TrimEnd('\\', '/').Length == 0)
                         return DriveItem.GetDriveByPath(fullPath);
                     else
                         return new FolderItem(fullPath);

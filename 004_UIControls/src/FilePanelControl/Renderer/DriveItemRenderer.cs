@@ -45,7 +45,7 @@ namespace UIControls.FilePanelControl.Renderer
 			if (itemType == null || !typeof(DriveItem).IsAssignableFrom(itemType))
 				return new string[] { };
 
-			return new string[] { "NAME", "DESCRIPTION" };
+			return (string[])CColumnIDs.Clone();
 		}
 
 		public bool CanRender(Type itemType, IEnumerable<string> columnIDs)
@@ -82,7 +82,7 @@ namespace UIControls.FilePanelControl.Renderer
 				if (!column.Visible || column.Width < 1)
 					continue;
 
-				if (renderData.CanDrawOnColumn(column.ColumnType.ID))
+				if (Array.IndexOf(CColumnIDs, column.ColumnType.ID) >= 0 && renderData.CanDrawOnColumn(column.ColumnType.ID))
 				{
 					Rectangle columnRect = new Rectangle(x, y, column.Width, height);
 					Image image = appearance == null ? null : appearance.GetImage(item, imageSize);
@@ -128,6 +128,11 @@ namespace UIControls.FilePanelControl.Renderer
 		#endregion
 
 		#region Fields
+
+		/// <summary>
+		/// The columns this renderer draws.
+		/// </summary>
+		private static readonly string[] CColumnIDs = new string[] { "NAME", "DESCRIPTION" };
 
 		private ItemAppearance appearance = null;
 

@@ -155,6 +155,7 @@ namespace UIControls.ToolStrips.HelpButtonBar {
 				Items[i++].Visible = false;
 			}
 			AutoSize = true;
+			Size = PreferredSize; // Mono does not size an auto-sized strip again by itself
 			ResumeLayout(true);
 		} //ShowItems
 

@@ -53,7 +53,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
         {
             // ButtonInfo must be set before this is read. Text, ShowTooltip and OnClick all depend
             // on it.
-            get { return buttonInfo.Key; }
+            get { return buttonInfo != null ? buttonInfo.Key : Keys.None; }
         }
 
         /// <summary>

@@ -79,6 +79,7 @@ namespace UIControls.ToolStrips.MainButtonBar
             // Re-enabling AutoSize only after every item is in place lets the strip compute its
             // size once from the full set of buttons.
             this.AutoSize = true;
+            this.Size = this.PreferredSize; // Mono does not size an auto-sized strip again by itself
 
             // 下準備したレイアウトを反映する。
             // An: Reflects the prepared layout.
