@@ -40,6 +40,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
                     HideTooltip();
                     keyWOModifiers = Keys.None;
                     buttonInfo = value;
+                    base.Text = Text; // Mono measures the base text: keep it the shown one
                     OnTextChanged(EventArgs.Empty);
                     Invalidate();
                 }
@@ -75,6 +76,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
                 if (text != value)
                 {
                     text = value;
+                    base.Text = Text; // Mono measures the base text: keep it the shown one
                     OnTextChanged(EventArgs.Empty);
                     Invalidate();
                 }
