@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 using Engine.Configuration;
 
 namespace Engine.ApplicationUpdate
@@ -11,11 +13,14 @@ namespace Engine.ApplicationUpdate
 		/// These texts are the persisted config values; renaming one makes existing settings
 		/// unreadable.
 		/// </summary>
-		const string CEveryHour					= "EveryHour";
-		const string CEvery6Hours				= "Every6Hours";
-		const string COnceADay					= "OnceADay";
-		const string COnceAWeek					= "OnceAWeek";
-		const string COnlyApplicationStartup	= "OnlyApplicationStartup";
+		static readonly Dictionary<UpdateFrequency, string> CTexts = new Dictionary<UpdateFrequency, string>
+		{
+			{ UpdateFrequency.EveryHour,				"EveryHour" },
+			{ UpdateFrequency.Every6Hours,				"Every6Hours" },
+			{ UpdateFrequency.OnceADay,					"OnceADay" },
+			{ UpdateFrequency.OnceAWeek,				"OnceAWeek" },
+			{ UpdateFrequency.OnlyApplicationStartup,	"OnlyApplicationStartup" },
+		};
 
 		/// <summary>
 		/// Gets the config text from an UpdateFrequency enum.
@@ -25,68 +30,19 @@ namespace Engine.ApplicationUpdate
 		/// <returns>True if handled.</returns>
 		public override bool Serialize(UpdateFrequency data, out string value)
 		{
-			value = null;
-			switch(data)
-			{
-				case UpdateFrequency.EveryHour:
-					value = CEveryHour;
-					break;
-
-				case UpdateFrequency.Every6Hours:
-					value = CEvery6Hours;
-					break;
-
-				case UpdateFrequency.OnceADay:
-					value = COnceADay;
-					break;
-
-				case UpdateFrequency.OnceAWeek:
-					value = COnceAWeek;
-					break;
-
-				case UpdateFrequency.OnlyApplicationStartup:
-					value = COnlyApplicationStartup;
-					break;
-			}
-			return value != null;
+			return Serialize(data, CTexts, out value);
 		}
 
 		/// <summary>
-		/// Gets the UpdateFrequency from its config text.
+		/// Gets the UpdateFrequency from its config text; unrecognised text leaves value null and
+		/// reports failure.
 		/// </summary>
 		/// <param name="data">The input string.</param>
 		/// <param name="value">The output data.</param>
 		/// <returns>True if handled.</returns>
 		public override bool Deserialize(string data, out object value)
 		{
-			value = null;
-
-			if(string.IsNullOrEmpty(data)) return false;
-
-			// Matching ignores surrounding whitespace and letter case.
-			string input = data.Trim();
-			if(string.Compare(input, CEveryHour, System.StringComparison.InvariantCultureIgnoreCase) == 0)
-			{
-				value = UpdateFrequency.EveryHour;
-			}
-			else if(string.Compare(input, CEvery6Hours, System.StringComparison.InvariantCultureIgnoreCase) == 0)
-			{
-				value = UpdateFrequency.Every6Hours;
-			}
-			else if(string.Compare(input, COnceADay, System.StringComparison.InvariantCultureIgnoreCase) == 0)
-			{
-				value = UpdateFrequency.OnceADay;
-			}
-			else if(string.Compare(input, COnceAWeek, System.StringComparison.InvariantCultureIgnoreCase) == 0)
-			{
-				value = UpdateFrequency.OnceAWeek;
-			}
-			else if(string.Compare(input, COnlyApplicationStartup, System.StringComparison.InvariantCultureIgnoreCase) == 0)
-			{
-				value = UpdateFrequency.OnlyApplicationStartup;
-			}
-			// Unrecognised text leaves value null and reports failure.
-			return value != null;
+			return Deserialize(data, CTexts, out value);
 		}
 	}
 }

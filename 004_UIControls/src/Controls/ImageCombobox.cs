@@ -10,7 +10,7 @@ namespace UIControls.Controls
 	/// click (or Space/Down when it has the focus) opens <see cref="DropDownMenu"/>, and choosing an
 	/// item there selects it. The first item added is selected while nothing is.
 	/// </summary>
-	public class ImageCombobox : Control
+	public class ImageCombobox : ImageButtonBase
 	{
 		#region Constants
 
@@ -22,14 +22,6 @@ namespace UIControls.Controls
 
 		private readonly ContextMenuStrip dropDownMenu;
 		private ToolStripItem selectedItem = null;
-
-		private BorderStyle borderStyle = BorderStyle.None;
-		private Color borderColor = SystemColors.ControlDark;
-		private Color mouseOverColor = Color.Transparent;
-		private Color pressedBackColor = Color.Transparent;
-		private bool focusable = true;
-
-		private bool isMouseOver = false;
 
 		#endregion
 
@@ -46,10 +38,6 @@ namespace UIControls.Controls
 
 		public ImageCombobox()
 		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-				ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-			SetStyle(ControlStyles.Selectable, focusable);
-
 			dropDownMenu = new ContextMenuStrip();
 			dropDownMenu.ItemClicked += dropDownMenu_ItemClicked;
 			dropDownMenu.ItemAdded += dropDownMenu_ItemAdded;
@@ -86,94 +74,35 @@ namespace UIControls.Controls
 			}
 		}
 
-		[DefaultValue(BorderStyle.None)]
-		public BorderStyle BorderStyle
-		{
-			get { return borderStyle; }
-			set { borderStyle = value; Invalidate(); }
-		}
-
-		public Color BorderColor
-		{
-			get { return borderColor; }
-			set { borderColor = value; Invalidate(); }
-		}
-
 		/// <summary>
-		/// Gets or sets the colour laid over the background while the mouse is over the control.
+		/// Pressed while the menu is open.
 		/// </summary>
-		public Color MouseOverColor
+		protected override bool IsPressed
 		{
-			get { return mouseOverColor; }
-			set { mouseOverColor = value; Invalidate(); }
+			get { return dropDownMenu.Visible; }
 		}
 
-		/// <summary>
-		/// Gets or sets the background colour while the menu is open.
-		/// </summary>
-		public Color PressedBackColor
+		protected override Border3DStyle Border3DStyle
 		{
-			get { return pressedBackColor; }
-			set { pressedBackColor = value; Invalidate(); }
-		}
-
-		/// <summary>
-		/// Gets or sets whether the control can get the focus.
-		/// </summary>
-		[DefaultValue(true)]
-		public bool Focusable
-		{
-			get { return focusable; }
-			set
-			{
-				focusable = value;
-				SetStyle(ControlStyles.Selectable, value);
-			}
+			get { return Border3DStyle.Sunken; }
 		}
 
 		#endregion
 
 		#region Overrides
 
-		protected override void OnPaint(PaintEventArgs e)
+		/// <summary>
+		/// Draws the image of the selected item and the small drop-down arrow at the right.
+		/// </summary>
+		protected override void PaintContent(Graphics g, Rectangle rect)
 		{
-			Graphics g = e.Graphics;
-			Rectangle rect = ClientRectangle;
-
-			if (dropDownMenu.Visible && pressedBackColor.A > 0)
-				using (SolidBrush br = new SolidBrush(pressedBackColor)) g.FillRectangle(br, rect);
-			if (isMouseOver && mouseOverColor.A > 0)
-				using (SolidBrush br = new SolidBrush(mouseOverColor)) g.FillRectangle(br, rect);
-
 			int imageAreaWidth = rect.Width - CArrowWidth - 2;
-			Image image = selectedItem == null ? null : selectedItem.Image;
-			if (image != null)
-			{
-				Rectangle imageRect = new Rectangle(rect.X + (imageAreaWidth - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2,
-					image.Width, image.Height);
-				if (Enabled) g.DrawImage(image, imageRect);
-				else ControlPaint.DrawImageDisabled(g, image, imageRect.X, imageRect.Y, BackColor);
-			}
+			DrawImage(g, selectedItem == null ? null : selectedItem.Image, new Rectangle(rect.X, rect.Y, imageAreaWidth, rect.Height));
 
-			// the small drop-down arrow at the right
 			int ax = rect.Right - CArrowWidth - 2;
 			int ay = rect.Y + rect.Height / 2 - 1;
 			using (SolidBrush br = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
 				g.FillPolygon(br, new Point[] { new Point(ax, ay), new Point(ax + CArrowWidth - 1, ay), new Point(ax + CArrowWidth / 2, ay + CArrowWidth / 2) });
-
-			switch (borderStyle)
-			{
-				case BorderStyle.FixedSingle:
-					using (Pen pen = new Pen(borderColor)) g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
-					break;
-				case BorderStyle.Fixed3D:
-					ControlPaint.DrawBorder3D(g, rect, Border3DStyle.Sunken);
-					break;
-			}
-
-			if (Focused && focusable) ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -2, -2));
-
-			base.OnPaint(e);
 		}
 
 		protected override void OnClick(EventArgs e)
@@ -190,32 +119,6 @@ namespace UIControls.Controls
 				ShowDropDown();
 				e.Handled = true;
 			}
-		}
-
-		protected override void OnMouseEnter(EventArgs e)
-		{
-			isMouseOver = true;
-			Invalidate();
-			base.OnMouseEnter(e);
-		}
-
-		protected override void OnMouseLeave(EventArgs e)
-		{
-			isMouseOver = false;
-			Invalidate();
-			base.OnMouseLeave(e);
-		}
-
-		protected override void OnGotFocus(EventArgs e)
-		{
-			base.OnGotFocus(e);
-			Invalidate();
-		}
-
-		protected override void OnLostFocus(EventArgs e)
-		{
-			base.OnLostFocus(e);
-			Invalidate();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -9,7 +9,7 @@ namespace UIControls.Controls
 	/// A two-state image button: a click (or Space when it has the focus) flips
 	/// <see cref="Checked"/>, and the image of the current state is shown.
 	/// </summary>
-	public class StateImage : Control
+	public class StateImage : ImageButtonBase
 	{
 		#region Fields
 
@@ -22,13 +22,6 @@ namespace UIControls.Controls
 		private Image originalCheckedImage = null;
 		private Image originalUncheckedImage = null;
 
-		private BorderStyle borderStyle = BorderStyle.None;
-		private Color borderColor = SystemColors.ControlDark;
-		private Color mouseOverColor = Color.Transparent;
-		private Color pressedBackColor = Color.Transparent;
-		private bool focusable = true;
-
-		private bool isMouseOver = false;
 		private bool isPressed = false;
 
 		#endregion
@@ -46,9 +39,6 @@ namespace UIControls.Controls
 
 		public StateImage()
 		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-				ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-			SetStyle(ControlStyles.Selectable, focusable);
 		}
 
 		#endregion
@@ -97,52 +87,17 @@ namespace UIControls.Controls
 			}
 		}
 
-		[DefaultValue(BorderStyle.None)]
-		public BorderStyle BorderStyle
+		/// <summary>
+		/// Pressed while the mouse button is held down on the control.
+		/// </summary>
+		protected override bool IsPressed
 		{
-			get { return borderStyle; }
-			set { borderStyle = value; Invalidate(); }
+			get { return isPressed; }
 		}
 
-		/// <summary>
-		/// Gets or sets the colour of the single line border.
-		/// </summary>
-		public Color BorderColor
+		protected override Border3DStyle Border3DStyle
 		{
-			get { return borderColor; }
-			set { borderColor = value; Invalidate(); }
-		}
-
-		/// <summary>
-		/// Gets or sets the colour laid over the background while the mouse is over the control.
-		/// </summary>
-		public Color MouseOverColor
-		{
-			get { return mouseOverColor; }
-			set { mouseOverColor = value; Invalidate(); }
-		}
-
-		/// <summary>
-		/// Gets or sets the background colour while the mouse button is held down on the control.
-		/// </summary>
-		public Color PressedBackColor
-		{
-			get { return pressedBackColor; }
-			set { pressedBackColor = value; Invalidate(); }
-		}
-
-		/// <summary>
-		/// Gets or sets whether the control can get the focus.
-		/// </summary>
-		[DefaultValue(true)]
-		public bool Focusable
-		{
-			get { return focusable; }
-			set
-			{
-				focusable = value;
-				SetStyle(ControlStyles.Selectable, value);
-			}
+			get { return isPressed ? Border3DStyle.Sunken : Border3DStyle.Raised; }
 		}
 
 		#endregion
@@ -168,38 +123,12 @@ namespace UIControls.Controls
 
 		#region Overrides
 
-		protected override void OnPaint(PaintEventArgs e)
+		/// <summary>
+		/// Draws the image of the current state.
+		/// </summary>
+		protected override void PaintContent(Graphics g, Rectangle rect)
 		{
-			Graphics g = e.Graphics;
-			Rectangle rect = ClientRectangle;
-
-			if (isPressed && pressedBackColor.A > 0)
-				using (SolidBrush br = new SolidBrush(pressedBackColor)) g.FillRectangle(br, rect);
-			if (isMouseOver && mouseOverColor.A > 0)
-				using (SolidBrush br = new SolidBrush(mouseOverColor)) g.FillRectangle(br, rect);
-
-			Image image = isChecked ? checkedImage : uncheckedImage;
-			if (image != null)
-			{
-				Rectangle imageRect = new Rectangle(rect.X + (rect.Width - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2,
-					image.Width, image.Height);
-				if (Enabled) g.DrawImage(image, imageRect);
-				else ControlPaint.DrawImageDisabled(g, image, imageRect.X, imageRect.Y, BackColor);
-			}
-
-			switch (borderStyle)
-			{
-				case BorderStyle.FixedSingle:
-					using (Pen pen = new Pen(borderColor)) g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
-					break;
-				case BorderStyle.Fixed3D:
-					ControlPaint.DrawBorder3D(g, rect, isPressed ? Border3DStyle.Sunken : Border3DStyle.Raised);
-					break;
-			}
-
-			if (Focused && focusable) ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -2, -2));
-
-			base.OnPaint(e);
+			DrawImage(g, isChecked ? checkedImage : uncheckedImage, rect);
 		}
 
 		protected override void OnClick(EventArgs e)
@@ -218,18 +147,9 @@ namespace UIControls.Controls
 			}
 		}
 
-		protected override void OnMouseEnter(EventArgs e)
-		{
-			isMouseOver = true;
-			Invalidate();
-			base.OnMouseEnter(e);
-		}
-
 		protected override void OnMouseLeave(EventArgs e)
 		{
-			isMouseOver = false;
 			isPressed = false;
-			Invalidate();
 			base.OnMouseLeave(e);
 		}
 
@@ -248,18 +168,6 @@ namespace UIControls.Controls
 			isPressed = false;
 			Invalidate();
 			base.OnMouseUp(e);
-		}
-
-		protected override void OnGotFocus(EventArgs e)
-		{
-			base.OnGotFocus(e);
-			Invalidate();
-		}
-
-		protected override void OnLostFocus(EventArgs e)
-		{
-			base.OnLostFocus(e);
-			Invalidate();
 		}
 
 		#endregion

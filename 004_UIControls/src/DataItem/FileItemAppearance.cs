@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 
 using Engine;
 using Engine.Configuration;
@@ -12,7 +11,7 @@ namespace UIControls.DataItem
     /// Appearance of file items: the file's own icon from the icon cache, the default images of
     /// normal, hidden and system files, and the name and size colours of the item colour settings.
     /// </summary>
-    public class FileItemAppearance : ItemAppearance
+    public class FileItemAppearance : AttributedItemAppearance
     {
         #region ctor
         public FileItemAppearance()
@@ -21,29 +20,7 @@ namespace UIControls.DataItem
         }
         #endregion
 
-        #region default images
-        public Image DefaultNormalSmall { get; set; }
-        public Image DefaultHiddenSmall { get; set; }
-        public Image DefaultSystemSmall { get; set; }
-        public Image DefaultNormalLarge { get; set; }
-        public Image DefaultHiddenLarge { get; set; }
-        public Image DefaultSystemLarge { get; set; }
-        #endregion
-
         #region ItemAppearance overrides
-        /// <summary>
-        /// Returns the default image for the file's attributes: system before hidden before normal.
-        /// </summary>
-        public override Image GetDefaultImage(IZenItem item, ImageSize imageSize)
-        {
-            FileAttributes attributes = (item is IHasAttributes) ? ((IHasAttributes)item).Attributes : FileAttributes.Normal;
-            if ((attributes & FileAttributes.System) == FileAttributes.System)
-                return GetSizedImage(DefaultSystemSmall, DefaultSystemLarge, imageSize);
-            if ((attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
-                return GetSizedImage(DefaultHiddenSmall, DefaultHiddenLarge, imageSize);
-            return GetSizedImage(DefaultNormalSmall, DefaultNormalLarge, imageSize);
-        }
-
         /// <summary>
         /// Returns the file's icon from the icon cache (loading it if needed), or the default image.
         /// </summary>

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.IO;
 
 using Engine.DataItems;
 
@@ -9,7 +7,7 @@ namespace UIControls.DataItem
     /// <summary>
     /// Appearance of folder items: the default images of normal, hidden and system folders.
     /// </summary>
-    public class FolderItemAppearance : ItemAppearance
+    public class FolderItemAppearance : AttributedItemAppearance
     {
         #region ctor
         public FolderItemAppearance()
@@ -18,30 +16,7 @@ namespace UIControls.DataItem
         }
         #endregion
 
-        #region default images
-        public Image DefaultNormalSmall { get; set; }
-        public Image DefaultHiddenSmall { get; set; }
-        public Image DefaultSystemSmall { get; set; }
-        public Image DefaultNormalLarge { get; set; }
-        public Image DefaultHiddenLarge { get; set; }
-        public Image DefaultSystemLarge { get; set; }
-        #endregion
-
         #region ItemAppearance overrides
-        /// <summary>
-        /// Returns the default image for the folder's attributes: system before hidden before
-        /// normal.
-        /// </summary>
-        public override Image GetDefaultImage(IZenItem item, ImageSize imageSize)
-        {
-            FileAttributes attributes = (item is IHasAttributes) ? ((IHasAttributes)item).Attributes : FileAttributes.Normal;
-            if ((attributes & FileAttributes.System) == FileAttributes.System)
-                return GetSizedImage(DefaultSystemSmall, DefaultSystemLarge, imageSize);
-            if ((attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
-                return GetSizedImage(DefaultHiddenSmall, DefaultHiddenLarge, imageSize);
-            return GetSizedImage(DefaultNormalSmall, DefaultNormalLarge, imageSize);
-        }
-
         public override string GetName(IZenItem item)
         {
             return Resources.Strings.DataItemStatistics.FolderItem;

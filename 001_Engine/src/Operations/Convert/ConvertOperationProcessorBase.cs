@@ -75,6 +75,18 @@ namespace Engine.Operations
                 handler(this, new ConvertOperationProcessorChangedEventArgs(changeType));
         }
 
+        /// <summary>
+        /// Stores a setting and, when it changed, raises <see cref="Changed"/> with the change type.
+        /// </summary>
+        private void SetValue<T>(ref T field, T value, ConvertOperationProcessorChangeType changeType)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+            {
+                field = value;
+                OnChanged(changeType);
+            }
+        }
+
         #endregion
 
         #region Properties
@@ -90,14 +102,7 @@ namespace Engine.Operations
         public string DefaultFileName
         {
             get { return defaultFileName; }
-            protected set
-            {
-                if (defaultFileName != value)
-                {
-                    defaultFileName = value;
-                    OnChanged(ConvertOperationProcessorChangeType.DefaultFilenameChanged);
-                }
-            }
+            protected set { SetValue(ref defaultFileName, value, ConvertOperationProcessorChangeType.DefaultFilenameChanged); }
         }
 
         /// <summary>
@@ -106,14 +111,7 @@ namespace Engine.Operations
         public string DefaultExtension
         {
             get { return defaultExtension; }
-            protected set
-            {
-                if (defaultExtension != value)
-                {
-                    defaultExtension = value;
-                    OnChanged(ConvertOperationProcessorChangeType.DefaultExtensionChanged);
-                }
-            }
+            protected set { SetValue(ref defaultExtension, value, ConvertOperationProcessorChangeType.DefaultExtensionChanged); }
         }
 
         /// <summary>
@@ -122,27 +120,13 @@ namespace Engine.Operations
         public OutputItemNameType OutputItemNameType
         {
             get { return outputItemNameType; }
-            protected set
-            {
-                if (outputItemNameType != value)
-                {
-                    outputItemNameType = value;
-                    OnChanged(ConvertOperationProcessorChangeType.OutputNameTypeChanged);
-                }
-            }
+            protected set { SetValue(ref outputItemNameType, value, ConvertOperationProcessorChangeType.OutputNameTypeChanged); }
         }
 
         public Parallelism ParallelismType
         {
             get { return parallelismType; }
-            protected set
-            {
-                if (parallelismType != value)
-                {
-                    parallelismType = value;
-                    OnChanged(ConvertOperationProcessorChangeType.ParallelismTypeChanged);
-                }
-            }
+            protected set { SetValue(ref parallelismType, value, ConvertOperationProcessorChangeType.ParallelismTypeChanged); }
         }
 
         /// <summary>

@@ -4,7 +4,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
+using Engine.DataItems;
 using UIControls.Controls;
+using UIControls.DataItem;
 using UIControls.FilePanelControl.Extension;
 using UIControls.FilePanelControl.Order;
 using UIControls.FilePanelControl.Settings;
@@ -144,6 +146,70 @@ namespace UIControls.FilePanelControl.Renderer
             if (Has(options, RenderingOptions.Selected)) return listView.SelectedItemForeColor;
             if (Has(options, RenderingOptions.Active)) return listView.ActiveItemForeColor;
             return listView.ForeColor;
+        }
+
+        /// <summary>
+        /// Returns the text font of the row: the active item has its own.
+        /// </summary>
+        internal static Font GetItemFont(FileListViewItemRenderData renderData)
+        {
+            return Has(renderData.Options, RenderingOptions.Active) ? renderData.ListView.ActiveItemFont : renderData.ListView.ItemFont;
+        }
+
+        /// <summary>
+        /// Walks the visible columns of the row from the left, up to the right edge of the list
+        /// view, and calls <paramref name="renderColumn"/> with the column ID, the cell (inset 2
+        /// pixels top and bottom) and the column's extension for each column the row may still be
+        /// drawn on and <paramref name="columnIDs"/> holds (any, when null); each such column is then
+        /// marked drawn.
+        /// </summary>
+        internal static void RenderColumns(FileListViewItemRenderData renderData, string[] columnIDs,
+            Action<string, Rectangle, FilePanelItemExtension> renderColumn)
+        {
+            FileListView listView = renderData.ListView;
+            int x = 0;
+            int y = renderData.Position.Y + 2;
+            int height = listView.ItemHeight - 4;
+
+            for (int i = 0; i < listView.ColumnSet.CountColumns; i++)
+            {
+                FilePanelColumn column = listView.ColumnSet[i];
+                if (!column.Visible || column.Width < 1)
+                    continue;
+
+                string columnID = column.ColumnType.ID;
+                if ((columnIDs == null || Array.IndexOf(columnIDs, columnID) >= 0) && renderData.CanDrawOnColumn(columnID))
+                {
+                    renderColumn(columnID, new Rectangle(x, y, column.Width, height), GetExtension(renderData, columnID));
+                    renderData.SetColumnDrawn(columnID);
+                }
+
+                x += column.Width;
+                if (x >= listView.Width)
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Returns the image of the item for a cell: the 32 pixel one when the cell is at least 36
+        /// pixels high, else the 16 pixel one; null without an appearance.
+        /// </summary>
+        internal static Image GetItemImage(ItemAppearance appearance, IZenItem item, Rectangle cell)
+        {
+            return appearance == null ? null : appearance.GetImage(item, cell.Height >= 36 ? ImageSize.Image32 : ImageSize.Image16);
+        }
+
+        /// <summary>
+        /// Returns the first extension of the row that belongs to the given column, or null.
+        /// </summary>
+        private static FilePanelItemExtension GetExtension(FileListViewItemRenderData renderData, string columnID)
+        {
+            if (renderData.Extensions == null)
+                return null;
+            foreach (FilePanelItemExtension extension in renderData.Extensions)
+                if (extension.Appearance != null && extension.Appearance.ColumnType == columnID)
+                    return extension;
+            return null;
         }
 
         #endregion

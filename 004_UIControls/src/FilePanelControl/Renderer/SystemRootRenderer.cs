@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-
-using Engine;
 using Engine.DataItems;
-using UIControls.DataItem;
 
 namespace UIControls.FilePanelControl.Renderer
 {
@@ -13,7 +7,7 @@ namespace UIControls.FilePanelControl.Renderer
 	/// <summary>
 	/// Renders the system root item: its image and its path.
 	/// </summary>
-	class SystemRootRenderer : IFileListViewRenderer
+	class SystemRootRenderer : ImageTextRendererBase<SystemRootItem>
 	{
 		#region Constructor
 
@@ -23,84 +17,12 @@ namespace UIControls.FilePanelControl.Renderer
 
 		#endregion
 
-		#region Initialization
+		#region ImageTextRendererBase Members
 
-		public void Initialize()
+		protected override string GetText(SystemRootItem item, string columnID)
 		{
-			this.appearance = Services.Get<IDataItemAppearanceService>().GetAppearance<SystemRootItem>();
+			return item.FullPath;
 		}
-
-		#endregion
-
-		#region IFileListViewRenderer Members
-
-		public int DrawOrder { get { return 1000; } }
-
-		public string[] GetColumnIDsAvailableForType(Type itemType)
-		{
-			if (itemType == null || !typeof(SystemRootItem).IsAssignableFrom(itemType))
-				return new string[] { };
-
-			return (string[])CColumnIDs.Clone();
-		}
-
-		public bool CanRender(Type itemType, IEnumerable<string> columnIDs)
-		{
-			if (itemType == null || columnIDs == null)
-				return false;
-
-			return typeof(SystemRootItem).IsAssignableFrom(itemType);
-		}
-
-		public void Render(FileListViewItemRenderData renderData)
-		{
-			if (!renderData.IsGood())
-				return;
-
-			FileListView listView = renderData.ListView;
-			Graphics g = renderData.Graphics;
-			SystemRootItem item = renderData.ItemToRender as SystemRootItem;
-			if (item == null)
-				return;
-
-			bool isActive = (renderData.Options & RenderingOptions.Active) == RenderingOptions.Active;
-			Color color = FileListViewRendererHelper.GetDefaultItemForeColor(renderData);
-
-			int x = 0;
-			int y = renderData.Position.Y + 2;
-			int height = listView.ItemHeight - 4;
-			Font font = (isActive ? listView.ActiveItemFont : listView.ItemFont);
-			Image image = appearance == null ? null : appearance.GetImage(item, height >= 36 ? ImageSize.Image32 : ImageSize.Image16);
-
-			for (int i = 0; i < listView.ColumnSet.CountColumns; i++)
-			{
-				FilePanelColumn column = listView.ColumnSet[i];
-				if (!column.Visible || column.Width < 1)
-					continue;
-
-				if (Array.IndexOf(CColumnIDs, column.ColumnType.ID) >= 0 && renderData.CanDrawOnColumn(column.ColumnType.ID))
-				{
-					Rectangle columnRect = new Rectangle(x, y, column.Width, height);
-					FileListViewRendererHelper.RenderItemData(g, columnRect, item.FullPath, color, font, image,
-						FolderItemRenderer.GetExtension(renderData, column.ColumnType.ID));
-					renderData.SetColumnDrawn(column.ColumnType.ID);
-				}
-
-				x += column.Width;
-				if (x >= listView.Width)
-					break;
-			}
-		}
-		#endregion
-
-		#region Fields
-
-		/// <summary>
-		/// The columns this renderer draws.
-		/// </summary>
-		private static readonly string[] CColumnIDs = new string[] { "NAME", "DESCRIPTION" };
-
-		private ItemAppearance appearance = null;
 
 		#endregion
 	}
