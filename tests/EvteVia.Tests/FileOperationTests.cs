@@ -212,6 +212,14 @@ namespace EvteVia.Tests
 		}
 
 		[Fact]
+		public void ProgressCanBeReadBeforeTheItemList()
+		{
+			// The start forms show the size of a fresh enumeration before anything read its items.
+			DeleteOperation operation = new DeleteOperation(true);
+			Assert.Equal(0, new SelectionEnumeratorOperation(operation).OperationProgress.FullSize);
+		}
+
+		[Fact]
 		public void ExistingTargetRaisesProblemInsteadOfOverwriting()
 		{
 			File.WriteAllText(Path.Combine(Source, "same.txt"), "new content");

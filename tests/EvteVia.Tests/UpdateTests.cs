@@ -174,5 +174,16 @@ namespace EvteVia.Tests
 			// the channel list of the General settings page
 			Assert.Equal("stable", webContact.GetDownloadChannels().Single().ID);
 		}
+
+		[Fact]
+		public void EveryCallerGetsTheOneUpdateService()
+		{
+			// the idle check, the General settings page and the install window each fetch the service anew
+			Publish(Services.Get<ZenIdentity>().Version, Installer(1000, 4));
+			IUpdateService checker = Services.Get<IUpdateService>();
+			Run(checker, checker.CheckNewVersionAvailable, UpdateStatus.HasNewVersion, UpdateStatus.NoNewVersion, UpdateStatus.Error);
+			Assert.Same(checker, Services.Get<IUpdateService>());
+			Assert.Equal(UpdateStatus.NoNewVersion, Services.Get<IUpdateService>().Status);
+		}
 	}
 }

@@ -7,9 +7,14 @@ namespace Engine.ApplicationUpdate
     {
         #region - Base Members -
 
+        // One service for the program, so the idle check, the settings page and the install window share its status.
+        private UpdateService instance;
+
         protected override object GetServiceInstanceCore()
         {
-            UpdateService result = new UpdateService();
+            if (instance != null)
+                return instance;
+            UpdateService result = instance = new UpdateService();
 
             // associate the service with idle task
             IIdleService idleService = Services.Get<IIdleService>();

@@ -21,8 +21,8 @@ namespace Engine.Operations
             : this(targetFolder)
         {
             this.baseSourceFolder = baseSourceFolder;
-            if (!this.baseSourceFolder.EndsWith("\\"))
-                this.baseSourceFolder += "\\";
+            if (!this.baseSourceFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                this.baseSourceFolder += System.IO.Path.DirectorySeparatorChar;
             // Fails early when the base folder is missing instead of failing later on each item.
             if(!System.IO.Directory.Exists(this.baseSourceFolder))
                 throw new System.IO.DirectoryNotFoundException("The given source base folder does not exists");

@@ -27,8 +27,8 @@ namespace Engine.Operations
             : this(targetFolder)
         {
             this.baseSourceFolder = baseSourceFolder;
-            if (!this.baseSourceFolder.EndsWith("\\"))
-                this.baseSourceFolder += "\\";
+            if (!this.baseSourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                this.baseSourceFolder += Path.DirectorySeparatorChar;
             // Fails early when the base folder is missing instead of failing later on each item.
             if (!Directory.Exists(this.baseSourceFolder))
                 throw new DirectoryNotFoundException("The given source base folder does not exists");

@@ -68,9 +68,8 @@ namespace Engine.Operations
 		/// <returns>Created progress object</returns>
 		protected virtual MultiItemOperationProgress CreateOperationProgress()
 		{
-			// Passes the field, not the Items property, so the list is null here unless Items was
-			// read first.
-			return new MultiItemOperationProgress(items);
+			// Passes the Items property, so the list is created when the progress is read first.
+			return new MultiItemOperationProgress(Items);
 		}
 
 		/// <summary>
@@ -97,7 +96,7 @@ namespace Engine.Operations
 
 				// Adds the bytes of the item in progress so the estimate moves during a large
 				// single file.
-				long doneSum = operationProgress.DoneSize + (itemProcessing == null ? 0 : itemProcessing.SizeReady);
+				long doneSum = OperationProgress.DoneSize + (itemProcessing == null ? 0 : itemProcessing.SizeReady);
 				// Nothing done in either bytes or items gives no rate, so the estimate is treated
 				// as unbounded.
 				if (doneSum < 1 && items.DoneItems.Count < 1)
@@ -106,7 +105,7 @@ namespace Engine.Operations
 					return TimeSpan.FromMilliseconds((ElapsedTime.TotalMilliseconds - PauseTime.TotalMilliseconds) * items.Count / items.DoneItems.Count);
 				// Active time is elapsed minus paused, scaled by total over done bytes: 6 s with
 				// 30 of 90 MB done gives 18 s total.
-				return TimeSpan.FromMilliseconds((ElapsedTime.TotalMilliseconds - PauseTime.TotalMilliseconds) * operationProgress.FullSize / doneSum);
+				return TimeSpan.FromMilliseconds((ElapsedTime.TotalMilliseconds - PauseTime.TotalMilliseconds) * OperationProgress.FullSize / doneSum);
 			}
 		}
 

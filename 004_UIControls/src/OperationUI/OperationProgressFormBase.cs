@@ -298,6 +298,8 @@ namespace UIControls.OperationUI
 
             bool hasIssues = operation.Problems != null && operation.Problems.HasUnsolvedProblem();
             cgbIssues.Text = hasIssues ? Strings.OperationProgressForm.IssuesGroupBox2 : Strings.OperationProgressForm.IssuesGroupBox1;
+            // Problems raised before the form was made are shown too.
+            problemHandler1.RefreshData();
             // The issues are shown as soon as the operation waits for an answer.
             if (operation.State == OperationState.WaitingForUser && cgbIssues.IsClosed && !IsMinimized)
                 cgbIssues.IsClosed = false;

@@ -114,6 +114,9 @@ namespace UIControls.OperationUI
 
 		private void refreshTimer_Tick(object sender, EventArgs e)
 		{
+			// An operation that finished before Start was called is stopped here.
+			if (operation != null && operation.State == OperationState.Finished)
+				Stop();
 			RefreshDisplay();
 		}
 

@@ -42,7 +42,11 @@ namespace EvteVia.UI
         {
             IUpdateService updateService = newService as IUpdateService;
             if (updateService != null)
+            {
+                // The factory hands out the same service on every Get: subscribe only once.
+                updateService.StatusChanged -= UpdateService_StatusChanged;
                 updateService.StatusChanged += UpdateService_StatusChanged;
+            }
         }
 
         private void UpdateService_StatusChanged(object sender, UpdateStatusChangedEventArgs e)

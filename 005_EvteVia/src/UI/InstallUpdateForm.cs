@@ -29,14 +29,14 @@ namespace EvteVia.UI
         }
 
         /// <summary>
-        /// Translate already ran inside this() before updateItem is assigned, so the version and
-        /// date labels are only filled by a later Translate call.
+        /// Translate already ran inside this() before updateItem was assigned, so it runs again to
+        /// fill the version and date labels.
         /// </summary>
         public InstallUpdateForm(UpdateItemInfo updateItem)
             : this()
         {
             this.updateItem = updateItem;
-
+            Translate();
         }
 
         /// <summary>
