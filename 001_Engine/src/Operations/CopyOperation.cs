@@ -14,7 +14,7 @@ namespace Engine.Operations
         }
 
         /// <summary>
-        /// Paths under baseSourceFolder are presumably mapped relative to it; a trailing backslash
+        /// Paths under baseSourceFolder are presumably mapped relative to it; a trailing separator
         /// is added so the prefix ends on a folder boundary.
         /// </summary>
         public CopyOperation(string baseSourceFolder, string targetFolder)

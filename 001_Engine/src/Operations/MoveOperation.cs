@@ -20,7 +20,7 @@ namespace Engine.Operations
         }
 
         /// <summary>
-        /// Paths under baseSourceFolder are mapped relative to it; a trailing backslash is added
+        /// Paths under baseSourceFolder are mapped relative to it; a trailing separator is added
         /// so the prefix ends on a folder boundary.
         /// </summary>
         public MoveOperation(string baseSourceFolder, string targetFolder)
