@@ -10,12 +10,9 @@ using System.Text;
 using System.Threading;
 using Engine;
 using Engine.Bookmark;
-using Engine.Configuration;
 using Engine.DataItems;
 using Engine.Operations;
 using Engine.Operations.Convert;
-using Engine.Plugins;
-using Resources;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -38,23 +35,8 @@ namespace EvteVia.Tests
 		/// </summary>
 		private IBookmarkService StartEngine()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "xdg"));
-			ResourceHQ.Initialize();
-			EngineHQ.Initialize();
-
-			IConfigService config = Services.Get<IConfigService>();
-			config.ConfigurationFolder = ConfigFolder;
-			IBookmarkService bookmarks = Services.Get<IBookmarkService>();
-			bookmarks.BookmarksFile.Folder = ConfigFolder;
-
-			config.Plugins.Load();
-			IPluginLifecycleService plugins = Services.Get<IPluginLifecycleService>();
-			plugins.LoadPlugins();
-			plugins.ConstructPlugins();
-			EngineHQ.InitializeAfterPluginLoad();
-			config.MainSettings.Load();
-			EngineHQ.InitializeAfterConfigLoad();
-			return bookmarks;
+			EngineStart.Run(ConfigFolder, Path.Combine(root, "xdg"), bookmarks: true);
+			return Services.Get<IBookmarkService>();
 		}
 
 		/// <summary>

@@ -4,10 +4,7 @@ using System.IO;
 using System.Xml;
 using Engine;
 using Engine.ApplicationUpdate;
-using Engine.Bookmark;
 using Engine.Configuration;
-using Engine.Plugins;
-using Resources;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -31,23 +28,8 @@ namespace EvteVia.Tests
         /// </summary>
         private IConfigService StartEngine()
         {
-            ResourceHQ.Initialize();
-            EngineHQ.Initialize();
-
-            IConfigService config = Services.Get<IConfigService>();
-            config.ConfigurationFolder = folder;
-            Services.Get<IBookmarkService>().BookmarksFile.Folder = folder;
             // A section of another part, registered the way UIHQ registers its section types.
-            config.RegisterConfigSectionType(typeof(ColourSection));
-
-            config.Plugins.Load();
-            IPluginLifecycleService plugins = Services.Get<IPluginLifecycleService>();
-            plugins.LoadPlugins();
-            plugins.ConstructPlugins();
-            EngineHQ.InitializeAfterPluginLoad();
-            config.MainSettings.Load();
-            EngineHQ.InitializeAfterConfigLoad();
-            return config;
+            return EngineStart.Run(folder, bookmarks: true, sectionTypes: new[] { typeof(ColourSection) });
         }
 
         [Fact]

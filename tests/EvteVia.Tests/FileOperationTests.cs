@@ -8,14 +8,11 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Engine;
-using Engine.Configuration;
 using Engine.DataItems;
 using Engine.DomainSystem;
 using Engine.Operations;
-using Engine.Plugins;
 using Engine.Tasks;
 using Engine.Tasks.Problems;
-using Resources;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -39,18 +36,7 @@ namespace EvteVia.Tests
 				if (Services.Get<IOperationService>() == null)
 				{
 					string config = Path.Combine(Path.GetTempPath(), "evtevia-config-" + Guid.NewGuid().ToString("N"));
-					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-					ResourceHQ.Initialize();
-					EngineHQ.Initialize();
-					IConfigService configService = Services.Get<IConfigService>();
-					configService.ConfigurationFolder = Path.Combine(config, "EvteVia");
-					configService.Plugins.Load();
-					IPluginLifecycleService pluginService = Services.Get<IPluginLifecycleService>();
-					pluginService.LoadPlugins();
-					pluginService.ConstructPlugins();
-					EngineHQ.InitializeAfterPluginLoad();
-					configService.MainSettings.Load();
-					EngineHQ.InitializeAfterConfigLoad();
+					EngineStart.Run(Path.Combine(config, "EvteVia"), config);
 				}
 			}
 			Directory.CreateDirectory(Source);

@@ -8,7 +8,6 @@ using System.Linq;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
-using Resources;
 using UIControls;
 using UIControls.FilePanelControl.Column;
 using UIControls.FilePanelControl.Order;
@@ -32,16 +31,7 @@ namespace EvteVia.Tests
 			{
 				if (started) return;
 				string config = Path.Combine(Path.GetTempPath(), "evtevia-config-" + Guid.NewGuid().ToString("N"));
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-				ResourceHQ.Initialize();
-				EngineHQ.Initialize();
-				IConfigService configService = Services.Get<IConfigService>();
-				configService.ConfigurationFolder = Path.Combine(config, "EvteVia");
-				EngineHQ.InitializeAfterPluginLoad();
-				UIHQ.Initialize();
-				configService.MainSettings.Load();
-				EngineHQ.InitializeAfterConfigLoad();
-				UIHQ.InitializeAfterConfigLoad();
+				EngineStart.Run(Path.Combine(config, "EvteVia"), config, ui: true);
 				started = true;
 			}
 		}

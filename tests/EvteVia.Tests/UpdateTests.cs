@@ -11,8 +11,6 @@ using System.Xml;
 using Engine;
 using Engine.ApplicationUpdate;
 using Engine.Configuration;
-using Engine.Plugins;
-using Resources;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -35,21 +33,10 @@ namespace EvteVia.Tests
 				if (!started)
 				{
 					string config = Path.Combine(Path.GetTempPath(), "evtevia-config-" + Guid.NewGuid().ToString("N"));
-					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 					// WebContact puts %OS% (set on Windows only) into its User-Agent
 					if (Environment.GetEnvironmentVariable("OS") == null)
 						Environment.SetEnvironmentVariable("OS", Environment.OSVersion.Platform.ToString());
-					ResourceHQ.Initialize();
-					EngineHQ.Initialize();
-					IConfigService configService = Services.Get<IConfigService>();
-					configService.ConfigurationFolder = Path.Combine(config, "EvteVia");
-					configService.Plugins.Load();
-					IPluginLifecycleService pluginService = Services.Get<IPluginLifecycleService>();
-					pluginService.LoadPlugins();
-					pluginService.ConstructPlugins();
-					EngineHQ.InitializeAfterPluginLoad();
-					configService.MainSettings.Load();
-					EngineHQ.InitializeAfterConfigLoad();
+					EngineStart.Run(Path.Combine(config, "EvteVia"), config);
 					started = true;
 				}
 			}
