@@ -323,8 +323,8 @@ namespace Engine
         }
 
         /// <summary>
-        /// Not called by Initialize; it adds the convert section to the main settings and registers
-        /// the file list processor with its evaluators.
+        /// Adds the convert section to the main settings and registers the file list processor
+        /// with its evaluators.
         /// </summary>
         private static void AddConvertOperationProcessors()
         {

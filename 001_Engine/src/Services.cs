@@ -28,7 +28,7 @@ namespace Engine
         private static readonly Dictionary<Type, Func<object>> lazyCreators = new Dictionary<Type, Func<object>>();
 
         /// <summary>
-        /// Factory calls; each Get of such a type creates a new instance.
+        /// Factory calls; each Get of such a type asks the factory for the instance.
         /// </summary>
         private static readonly Dictionary<Type, Func<object>> factories = new Dictionary<Type, Func<object>>();
 
@@ -37,7 +37,7 @@ namespace Engine
         #region events
 
         /// <summary>
-        /// Raised after a lazy service or a factory has created a new service instance.
+        /// Raised after a lazy service has been created and whenever a factory has handed out a service.
         /// </summary>
         public static event ServiceInstantiated Instantiated;
 
@@ -71,7 +71,7 @@ namespace Engine
         }
 
         /// <summary>
-        /// Registers a factory that builds a new service instance on every <see cref="Get{T}"/>.
+        /// Registers a factory that is asked for the service instance on every <see cref="Get{T}"/>.
         /// </summary>
         public static void RegisterServiceFactory<T>(ServiceFactory<T> factory) where T : class
         {

@@ -361,7 +361,7 @@ namespace Engine.Configuration
 									serializable.SerializableType;
 				if (saveFlag == SerializableAttribute.Serialize.Never) continue;
 				// Readonly, const and static fields are skipped unless their flag is at or above
-				// IgnoreConstraint. Loading never writes such fields back, whatever their flag.
+				// Always. Loading never writes such fields back, whatever their flag.
 				if ((fieldInfo.IsInitOnly || fieldInfo.IsLiteral || fieldInfo.IsStatic) &&
 					(ushort)saveFlag < (ushort)SerializableAttribute.Serialize.Always) continue;
 				// check whether user wants to save this field

@@ -18,16 +18,6 @@ namespace Engine.Operations
     }
 
     /// <summary>
-    /// Creates a new item creator operation for the given item.
-    /// </summary>
-    /// <param name="targetItem">The item to be created.</param>
-    public ItemCreatorOperation(IZenItem targetItem)
-      : base(targetItem)
-    {
-      this.mode = OperationMode.Write;
-    }
-
-    /// <summary>
     /// Creates the create task of the item.
     /// </summary>
     protected override TaskBase CreateTaskForItemCore(IZenItem item)

@@ -61,7 +61,7 @@ namespace Engine.Operations
             if (IsCancelled)
                 return;
 
-            // Only folders made at the target are removed, the deepest (longest path) first, and
+            // Only source folders made at the target are removed, the deepest (longest path) first, and
             // a folder still holding a skipped item stays.
             List<IZenItem> folders = new List<IZenItem>();
             for (int i = 0; i < Items.Count; i++)

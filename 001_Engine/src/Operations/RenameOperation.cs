@@ -14,14 +14,6 @@ namespace Engine.Operations
     private readonly string newName;
 
     /// <summary>
-    /// Gets the new name of the item.
-    /// </summary>
-    public string NewName
-    {
-      get { return this.newName; }
-    }
-
-    /// <summary>
     /// Creates a new rename operation.
     /// </summary>
     /// <param name="item">The item to be renamed; it is the target item of the operation.</param>

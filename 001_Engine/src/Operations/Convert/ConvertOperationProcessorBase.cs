@@ -129,14 +129,6 @@ namespace Engine.Operations
             protected set { SetValue(ref parallelismType, value, ConvertOperationProcessorChangeType.ParallelismTypeChanged); }
         }
 
-        /// <summary>
-        /// Progress reporting into the owner's statistics; null while no operation uses the processor.
-        /// </summary>
-        protected ConvertOperation.StatisticsHandler Statistics
-        {
-            get { return statistics; }
-        }
-
         #endregion
 
         #region Processing

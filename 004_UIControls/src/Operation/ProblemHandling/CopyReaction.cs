@@ -96,7 +96,7 @@ namespace UIControls.Operation.ProblemHandling {
                     List<ReActionButtonInfo> itemAlreadyList = new List<ReActionButtonInfo>();
 
                     // Continue is offered only when the problem is a data-move description whose
-                    // TryContinuePossible equals OnlyOne; any other description type gets no
+                    // TryContinuePossible equals Possible; any other description type gets no
                     // Continue button.
                     bool continueIsAlreadyAdd = dmp != null
                         ? dmp.TryContinuePossible != DataMoveProblemDescription.TryContinueTypes.Possible : true;

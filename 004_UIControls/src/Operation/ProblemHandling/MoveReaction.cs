@@ -98,7 +98,7 @@ namespace UIControls.Operation.ProblemHandling
                 List<ReActionButtonInfo> actions = new List<ReActionButtonInfo>();
 
                 // The continue option is offered only for move problems whose TryContinuePossible
-                // is Without. The other buttons always follow in the same fixed order.
+                // is Possible. The other buttons always follow in the same fixed order.
                 if (dmpd != null && dmpd.TryContinuePossible == DataMoveProblemDescription.TryContinueTypes.Possible)
                     actions.Add(ContinueReaction);
 
