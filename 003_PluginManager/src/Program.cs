@@ -623,7 +623,7 @@ namespace PluginManager
 
         if(!WaitForApplicationsClose())
         {
-          // A cancel is recorded as Info, not Error, so it does not by itself change the final
+          // A cancel is recorded as Information, not Error, so it does not by itself change the final
           // result.
           result.AddMessage(LogItemType.Information, "Operation cancelled by user.");
           return false;

@@ -227,7 +227,7 @@ namespace UIControls.Configuration.Controls.PluginPanels
 			{
 				// подписываемся на изменения
 				pluginUpdate.StateChanged += new EventHandler<PluginUpdateInfo.StateChangedEventArgs>(pluginUpdate_StateChanged);
-				// The upgrade icon shows only for Downloading, UpdateProcessing and UpdateFail.
+				// The upgrade icon shows only for Downloading, Installing and UpdateFail.
 				// Every other state hides it.
 				switch (pluginUpdate.State)
 				{
