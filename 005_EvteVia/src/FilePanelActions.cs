@@ -447,12 +447,12 @@ namespace EvteVia
 					IZenItem newItem = fileListView.ActiveItem;
 					if (newItem == null) return;
 					if (!newItem.CanDoAction(ItemActionType.Select)) return;
-					if(!domains.CanItemDo(newItem, DomainItemCapabilities.Move)) return;
+					if(!domains.CanItemDo(newItem, DomainItemCapabilities.CopySource)) return;
 					fileListView.SelectionAdd(newItem);
 				}
 
 				List<IZenItem> items = domains.GetItemsWhithActionFlags(
-					fileListView.SelectedItems, DomainItemCapabilities.Move);
+					fileListView.SelectedItems, DomainItemCapabilities.CopySource);
 				if (items == null || items.Count < 1) return;
 
 				MoveOperation operation = new MoveOperation(fileListView.CurrentFolder,
