@@ -193,10 +193,10 @@ namespace EvteVia.UI
 
             // check to show operation progress when executing
 
-            if (arg.State == OperationState.Working)
+            if (arg.State == OperationState.Working || arg.State == OperationState.WaitingForUser)
             {
-                // An operation that moves to Executing gets its progress form shown pinned and not
-                // minimized. An existing form is reused and focused.
+                // An operation that moves to Working or waits for the user gets its progress form
+                // shown pinned and not minimized. An existing form is reused and focused.
                 this.ShowOperationForm(operation, true, false);
             }
         }
@@ -351,7 +351,8 @@ namespace EvteVia.UI
                 this.tsddbOperations.DropDown.Size = new Size(width, height);
                 // The top is moved above the button by the full height, so the list opens upward
                 // from the status bar.
-                this.tsddbOperations.DropDown.Top = this.tsddbOperations.Bounds.Top - height;
+                this.tsddbOperations.DropDown.Top = this.tsddbOperations.Owner.PointToScreen(
+                    this.tsddbOperations.Bounds.Location).Y - height;
             }
         }
 
