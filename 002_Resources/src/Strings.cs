@@ -1400,6 +1400,9 @@ namespace Resources
             public const string NewFile_NameID = "NewFile_Name";
             public static string NewFile_Name { get { return StringResourceManager.Current.GetString(ID, NewFile_NameID); } }
 
+            public const string Rename_NameID = "Rename_Name";
+            public static string Rename_Name { get { return StringResourceManager.Current.GetString(ID, Rename_NameID); } }
+
             public const string Convert_NameID = "Convert_Name";
             public static string Convert_Name { get { return StringResourceManager.Current.GetString(ID, Convert_NameID); } }
 

@@ -77,6 +77,7 @@ namespace EvteVia
             operationSrv.AddDefaultOptionsFor<MoveOperation>(new MoveOperationAppearance(typeof(EvteVia.UI.DataMoveOperationForm)));
             operationSrv.AddDefaultOptionsFor<DeleteOperation>(new DeleteOperationAppearance(typeof(EvteVia.UI.MultiItemOperationForm)));
             operationSrv.AddDefaultOptionsFor<ItemCreatorOperation>(new ItemCreatorOperationAppearance(typeof(EvteVia.UI.SingleItemOperationForm)));
+            operationSrv.AddDefaultOptionsFor<RenameOperation>(new RenameOperationAppearance(typeof(EvteVia.UI.SingleItemOperationForm)));
             operationSrv.AddDefaultOptionsFor<FolderSizeCalculatorOperation>(new FolderSizeCalculatorOperationAppearance());
             operationSrv.AddDefaultOptionsFor<FolderLoadOperation>(new FolderLoadOperationAppearance());
             operationSrv.AddDefaultOptionsFor<BareViewLoadOperation>(new BareViewLoadOperationAppearance());

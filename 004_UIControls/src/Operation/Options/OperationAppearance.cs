@@ -173,6 +173,20 @@ namespace UIControls.Operation.Options
         }
     }
 
+    public class RenameOperationAppearance : OperationAppearanceBase
+    {
+        public RenameOperationAppearance(Type formType)
+        {
+            this.formType = formType;
+            showInOperationList = true;
+        }
+
+        protected override string GetTitleCore(OperationBase operation)
+        {
+            return Strings.OperationAppearances.Rename_Name;
+        }
+    }
+
     public class FolderSizeCalculatorOperationAppearance : OperationAppearanceBase
     {
         public FolderSizeCalculatorOperationAppearance()

@@ -31,6 +31,10 @@ namespace UIControls.Operation.Options {
 			operationService.AddDefaultOptionsFor<MoveOperation>(GetOperationPresentationOptions("MoveOperation"));
 			operationService.AddDefaultOptionsFor<DeleteOperation>(GetOperationPresentationOptions("DeleteOperation"));
 			operationService.AddDefaultOptionsFor<ItemCreatorOperation>(GetOperationPresentationOptions("ItemCreatorOperation"));
+			// A rename shows its progress form only when it waits for the user's answer.
+			OperationPresentationSection renameSection = GetOperationPresentationOptions("RenameOperation");
+			renameSection.DisplayOperationProgressFormByDefault = false;
+			operationService.AddDefaultOptionsFor<RenameOperation>(renameSection);
 
 			operationService.AddDefaultOptionsFor<FolderSizeCalculatorOperation>(GetOperationPresentationOptions("FolderSizeCalculatorOperation"));
 			operationService.AddDefaultOptionsFor<FolderLoadOperation>(GetOperationPresentationOptions("FolderLoadOperation"));
