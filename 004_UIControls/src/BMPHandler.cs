@@ -115,7 +115,7 @@ namespace UIControls
             try
             {
                 // kimentjük
-                using (FileStream fs = System.IO.File.OpenWrite(item.FullPath))
+                using (FileStream fs = System.IO.File.Create(item.FullPath))
                 {
                     image.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
                 }

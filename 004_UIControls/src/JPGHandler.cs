@@ -134,7 +134,7 @@ namespace UIControls
                 #endregion
 
                 // kimentjük
-                using (FileStream fs = System.IO.File.OpenWrite(item.FullPath))
+                using (FileStream fs = System.IO.File.Create(item.FullPath))
                 {
                     image.Save(fs, jpegCodec, encoderParams);
                 }

@@ -54,6 +54,11 @@ namespace EvteVia
 			actions.RegisterButtonAction(typeof(FilePanel), Keys.F5,
 				new ButtonActionHandler(FilePanelCopyAction));
 
+			// --- Alt + F5 key
+			// convert action
+			actions.RegisterButtonAction(typeof(FilePanel), Keys.F5 | Keys.Alt,
+				new ButtonActionHandler(FilePanelConvertActions));
+
 			// --- F6 key
 			// move action
 			actions.RegisterButtonAction(typeof(FilePanel), Keys.F6,

@@ -76,6 +76,7 @@ namespace EvteVia
             operationSrv.AddDefaultOptionsFor<CopyOperation>(new CopyOperationAppearance(typeof(EvteVia.UI.DataMoveOperationForm)));
             operationSrv.AddDefaultOptionsFor<MoveOperation>(new MoveOperationAppearance(typeof(EvteVia.UI.DataMoveOperationForm)));
             operationSrv.AddDefaultOptionsFor<DeleteOperation>(new DeleteOperationAppearance(typeof(EvteVia.UI.MultiItemOperationForm)));
+            operationSrv.AddDefaultOptionsFor<ConvertOperation>(new ConvertOperationAppearance(typeof(EvteVia.UI.ConvertOperationForm)));
             operationSrv.AddDefaultOptionsFor<ItemCreatorOperation>(new ItemCreatorOperationAppearance(typeof(EvteVia.UI.SingleItemOperationForm)));
             operationSrv.AddDefaultOptionsFor<FolderSizeCalculatorOperation>(new FolderSizeCalculatorOperationAppearance());
             operationSrv.AddDefaultOptionsFor<FolderLoadOperation>(new FolderLoadOperationAppearance());
@@ -107,7 +108,7 @@ namespace EvteVia
             service.RegisterButton(new HelpButtonInfo(Keys.F4 | Keys.Shift, groupID, "F4+Shift", 141, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F4+Shift_ToolTipHeader", "F4+Shift_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));
             service.RegisterButton(new HelpButtonInfo(Keys.F4 | Keys.Control, groupID, "F4+Control", 142, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F4+Control_ToolTipHeader", "F4+Control_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForPanelWithActiveItem));
             service.RegisterButton(new HelpButtonInfo(Keys.F5, groupID, "F5", 150, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F5_ToolTipHeader", "F5_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));
-            service.RegisterButton(new HelpButtonInfo(Keys.F5 | Keys.Alt, groupID, "F5+Alt", 151, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F5+Alt_ToolTipHeader", "F5+Alt_ToolTipText", true)).AddBehavior(HelpButtonBarBehaviors.NotImplemented));
+            service.RegisterButton(new HelpButtonInfo(Keys.F5 | Keys.Alt, groupID, "F5+Alt", 151, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F5+Alt_ToolTipHeader", "F5+Alt_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));
             service.RegisterButton(new HelpButtonInfo(Keys.F6, groupID, "F6", 160, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F6_ToolTipHeader", "F6_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));
             service.RegisterButton(new HelpButtonInfo(Keys.F7, groupID, "F7", 170, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F7_ToolTipHeader", "F7_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));
             service.RegisterButton(new HelpButtonInfo(Keys.F8, groupID, "F8", 180, ctx => true, ctx => FormHQ.GetDefaultButtonTooltip(groupID, "F8_ToolTipHeader", "F8_ToolTipText")).AddBehavior(HelpButtonBarBehaviors.VisibleForFilePanel));

@@ -186,6 +186,12 @@ namespace Engine.Operations
             if (processor == null)
                 return;
 
+            // The answer chosen for existing target items in the start form is given to every such
+            // problem, as copy does; answers that need a name of their own are asked per item.
+            AnswerAction existingAnswer = Options.Get<ConvertOperationOptions>().ExistingOptions.DefaultAnswer;
+            if (existingAnswer != AnswerActions.None && !(existingAnswer is AnswerActionWithData<string>))
+                Problems.SetGlobalAnswer(ProblemTypes.ItemAlreadyExists, existingAnswer);
+
             // If the processor reports that it is not ready, nothing is converted and Finalize is
             // never called.
             if (!processor.Prepare())
@@ -258,6 +264,22 @@ namespace Engine.Operations
             // In parallel mode the processor gets the whole initial item list at once, so pause
             // and cancel checks here do not apply.
             processor.ConvertAll(Items.InitialItems);
+        }
+
+        /// <summary>
+        /// Reports a target item that exists already as a problem of this operation, as copy does,
+        /// and waits until the existing-items choice or the user answers it; a cancel gives None.
+        /// </summary>
+        internal AnswerAction AskExistingTarget(IZenItem sourceItem, IZenItem targetItem)
+        {
+            ProblemDescription problem = new DataMoveProblemDescription(ProblemTypes.ItemAlreadyExists,
+                new CopyTask(sourceItem, targetItem), DataMoveProblemDescription.ErrorInEnum.TargetItem) { RelatedItem = targetItem };
+            Problems.AddProblem(problem);
+            while (problem.AnswerAction == AnswerActions.None && !CheckCancelled())
+                Wait(OperationState.WaitingForUser, 200);
+            problem.SetSolved();
+            ChangeState(OperationState.Working);
+            return problem.AnswerAction;
         }
 
         #region Register processor

@@ -10,8 +10,8 @@ using Engine.Tasks.Problems;
 namespace UIControls.Operation
 {
 	/// <summary>
-	/// Converts each source image into TargetFolder using CurrentHandler; both must be set before
-	/// the operation starts or every item fails.
+	/// Converts each source image into TargetFolder (the operation's target folder) using
+	/// CurrentHandler, or the handler that loaded the image when none is set.
 	/// </summary>
 	[ConvertOperationProcessorID(ImageProcessor.ID)]
 	public class ImageProcessor : ConvertOperationProcessorBase
@@ -51,15 +51,24 @@ namespace UIControls.Operation
 			ParallelismType = Parallelism.Parallel;
 		}
 
+		/// <summary>
+		/// The target folder is the operation's own unless one was set.
+		/// </summary>
+		public override bool Prepare()
+		{
+			if(targetFolder == null && !string.IsNullOrEmpty(Owner.TargetFolder))
+				targetFolder = new FolderItem(Owner.TargetFolder);
+			return true;
+		}
+
 		protected override bool ConvertCore(IZenItem sourceItem)
 		{
 			IDomainService domain = Services.Get<IDomainService>();
 			// Items that no longer exist count as failed rather than raising an error.
 			if(!domain.IsExist (sourceItem, false)) return false;
 
-			// If the target folder or the current handler is not determined yet, return.
+			// If the target folder is not determined yet, return.
 			if(targetFolder == null) return false;
-			if(currentHandler == null) return false;
 
 			ProblemDescription problem = null;
 
@@ -68,20 +77,21 @@ namespace UIControls.Operation
 			Image img = imgService.Load(sourceItem, out problem);
 			if(img == null) return false;
 
-			Image target = null;
-			// target is always null here, so this method always returns false at this point and
-			// the save steps below are never reached.
-			if(target == null) return false;
+			// Without a chosen type the image keeps the type of the handler that loaded it.
+			ImageHandlerBase handler = currentHandler ??
+				System.Array.Find(imgService.GetHandlers(), h => h.CanLoadImage(sourceItem));
 
 			// Save the image to the target file under its directory with the parameters
 			// specified in SaveOptions member of the operation.
-			currentTargetItem = new FileItem(targetFolder.FullPath,
-				sourceItem.Name + "." + currentHandler.DefaultExtension);
+			bool append;
+			currentTargetItem = CheckExistingTarget(sourceItem, new FileItem(targetFolder.FullPath,
+				sourceItem.Name + "." + handler.DefaultExtension), out append);
+			if(currentTargetItem == null) return false;
 
 			SaveHandlerOptionsBase opts =
 				((OperationBase)Owner).Options.Get<SaveHandlerOptionsBase>();
-			if(currentHandler.CanSaveImage(currentTargetItem, target))
-				currentHandler.SaveImage(currentTargetItem, target, opts, out problem);
+			if(handler.CanSaveImage(currentTargetItem, img))
+				handler.SaveImage(currentTargetItem, img, opts, out problem);
 			else
 				return false;
 

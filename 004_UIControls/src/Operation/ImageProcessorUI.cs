@@ -28,6 +28,15 @@ namespace UIControls.Operation
             this.processor = processor;            
         }
 
+        /// <summary>
+        /// Hands the chosen image type to the processor; none keeps each image's own type.
+        /// </summary>
+        protected override void OnCloseFormCore()
+        {
+            base.OnCloseFormCore();
+            processor.CurrentHandler = cbChangeImageType.Checked ? cbImageType.SelectedItem : null;
+        }
+
         private void cbChangeImageType_CheckedChanged(object sender, EventArgs e)
         {
             // The type list, detail level and its label are usable only while the type change is

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using Engine.DataItems;
+using Engine.DomainSystem;
 using Engine.Tasks;
+using Engine.Tasks.Problems;
 
 using SReg = System.Text.RegularExpressions;
 
@@ -174,6 +176,44 @@ namespace Engine.Operations
         }
 
         protected abstract bool ConvertCore(IZenItem sourceItem);
+
+        /// <summary>
+        /// Follows the existing-items choice before a target is written: a target that exists is
+        /// reported to the operation, whose answer tells the item to write (the target, or the one
+        /// under a new name) and whether to append to it; null leaves the target alone.
+        /// </summary>
+        protected IZenItem CheckExistingTarget(IZenItem sourceItem, IZenItem targetItem, out bool append)
+        {
+            append = false;
+            IDomainService domain = Services.Get<IDomainService>();
+            while (domain.IsExist(targetItem, false))
+            {
+                AnswerAction answer = Owner.AskExistingTarget(sourceItem, targetItem);
+                AnswerActionWithData<string> named = answer as AnswerActionWithData<string>;
+                switch (answer == null ? AnswerActions.NoneID : answer.ID)
+                {
+                    case AnswerActions.RetryID:
+                        break;
+                    case AnswerActions.ForceActionID:
+                        return targetItem;
+                    case AnswerActions.AppendToTargetID:
+                        append = true;
+                        return targetItem;
+                    case AnswerActions.UseNewNameID:
+                        if (named == null || named.Data == null) return null;
+                        targetItem = domain.SetNewName(targetItem, named.Data);
+                        break;
+                    case AnswerActions.RenameTargetID:
+                        ProblemDescription renameProblem;
+                        if (named == null || named.Data == null) return null;
+                        new RenameTask() { Item = targetItem, NewName = named.Data }.TryDo(out renameProblem);
+                        break;
+                    default:
+                        return null;
+                }
+            }
+            return targetItem;
+        }
 
         #endregion
     }

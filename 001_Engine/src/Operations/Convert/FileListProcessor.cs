@@ -198,12 +198,19 @@ namespace Engine.Operations.Convert
 		}
 
 		/// <summary>
-		/// Writes the list of the collected items into the target file, replacing its content.
+		/// Writes the list of the collected items into the target file, replacing its content or
+		/// appending to it as the existing-items choice says.
 		/// </summary>
 		public override void Finalize()
 		{
-			string path = Owner.TargetFilePath;
-			File.WriteAllText(path, BuildList(), Encoding.UTF8);
+			bool append;
+			IZenItem target = CheckExistingTarget(null, new FileItem(Owner.TargetFilePath), out append);
+			if (target == null)
+				return;
+			if (append)
+				File.AppendAllText(target.FullPath, BuildList(), Encoding.UTF8);
+			else
+				File.WriteAllText(target.FullPath, BuildList(), Encoding.UTF8);
 		}
 
 		#endregion

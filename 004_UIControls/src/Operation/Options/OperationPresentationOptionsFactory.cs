@@ -30,6 +30,7 @@ namespace UIControls.Operation.Options {
 			operationService.AddDefaultOptionsFor<CopyOperation>(GetOperationPresentationOptions("CopyOperation"));
 			operationService.AddDefaultOptionsFor<MoveOperation>(GetOperationPresentationOptions("MoveOperation"));
 			operationService.AddDefaultOptionsFor<DeleteOperation>(GetOperationPresentationOptions("DeleteOperation"));
+			operationService.AddDefaultOptionsFor<ConvertOperation>(GetOperationPresentationOptions("ConvertOperation"));
 			operationService.AddDefaultOptionsFor<ItemCreatorOperation>(GetOperationPresentationOptions("ItemCreatorOperation"));
 
 			operationService.AddDefaultOptionsFor<FolderSizeCalculatorOperation>(GetOperationPresentationOptions("FolderSizeCalculatorOperation"));
