@@ -1026,12 +1026,12 @@ namespace UIControls
             {
                 if (Math.Abs(draggingStartLocation.X - e.X) < dragStartTreshold 
                  && Math.Abs(draggingStartLocation.Y - e.Y) < dragStartTreshold) return;
-                // With Alt held, only the active item is dragged and the selection is ignored.
-                DoItemDragging((Control.ModifierKeys == Keys.Alt));
-                // The press state is cleared after DoItemDragging returns (DoDragDrop blocks until
-                // the drop), so a drag is started once per press.
+                // The press state is cleared before DoItemDragging, so a mouse move handled while
+                // the drag runs (Mono processes pending events there) starts no second drag.
                 isClickedOnItem = false;
                 draggingStartLocation = Point.Empty;
+                // With Alt held, only the active item is dragged and the selection is ignored.
+                DoItemDragging((Control.ModifierKeys == Keys.Alt));
                 return;
             }
 

@@ -111,8 +111,10 @@ namespace EvteVia
             // specifies Shift
             IDomainService ds = Services.Get<IDomainService>();
             // KeyState bit 8 is Ctrl and bit 32 is Alt in the Windows drag key state, so either
-            // key selects move.
-            bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32);
+            // key selects move. Mono's drag events carry no modifier keys, so they are read from
+            // the keyboard as well.
+            bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32
+                || (Control.ModifierKeys & (Keys.Control | Keys.Alt)) != Keys.None);
 
             // If it's the delete-helper, we will delete files instead
             if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.Delete))
@@ -201,9 +203,10 @@ namespace EvteVia
                     if (!ds.CanItemDo(item, DomainItemCapabilities.Delete))
                         return;
 
-                // KeyState bit 4 is Shift, which selects the shell delete; otherwise the plain
+                // KeyState bit 4 is Shift (read from the keyboard as well, as Mono's drag events
+                // carry no modifier keys), which selects the shell delete; otherwise the plain
                 // delete runs.
-                dragActionType = ((args.KeyState & 4) == 4)
+                dragActionType = ((args.KeyState & 4) == 4 || (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                     ? DragActionType.ShellDelete
                     : DragActionType.Delete;
             }
@@ -212,7 +215,8 @@ namespace EvteVia
                 // Whether to move instead of copy; this will generate move
                 // semantics within same drive and also if the user explicitly
                 // specifies Shift
-                bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32);
+                bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32
+                    || (Control.ModifierKeys & (Keys.Control | Keys.Alt)) != Keys.None);
 
                 // Check for the dirty apples
                 foreach (IZenItem item in items)

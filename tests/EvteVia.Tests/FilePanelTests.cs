@@ -1,14 +1,20 @@
 // Tests of the file panels (UIControls): the order of the items of a file list through the order
-// service and its comparers, and a column set kept in the settings. Both run after the start-up of
-// Lifecycle.Start (EngineHQ, UIHQ, settings), with the settings folder in a temporary folder.
+// service and its comparers, a column set kept in the settings, and items dropped on a panel (the
+// drag actions of the program). They run after the start-up of Lifecycle.Start (EngineHQ, UIHQ,
+// settings), with the settings folder in a temporary folder.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
+using EvteVia.UI;
 using UIControls;
+using UIControls.OperationUI;
 using UIControls.FilePanelControl.Column;
 using UIControls.FilePanelControl.Order;
 using Xunit;
@@ -32,6 +38,9 @@ namespace EvteVia.Tests
 				if (started) return;
 				string config = Path.Combine(Path.GetTempPath(), "evtevia-config-" + Guid.NewGuid().ToString("N"));
 				EngineStart.Run(Path.Combine(config, "EvteVia"), config, ui: true);
+				// As FormHQ.Initialize and FormHQ.SetStartupLanguage do.
+				FilePanelDragActions.RegisterOnPanelService();
+				Resources.StringResourceManager.AllowLoadingLanguages();
 				started = true;
 			}
 		}
@@ -109,6 +118,88 @@ namespace EvteVia.Tests
 			Assert.Equal(saved, Describe(loaded));
 			Assert.Equal(123, loaded[1].Width);
 			Assert.False(loaded[3].Visible);
+		}
+
+		[Fact]
+		public void DroppedFilesAreCopiedOrMovedWithCtrlAndADropOnTheirOwnFolderIsRefused()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "evtevia-drop-" + Guid.NewGuid().ToString("N"));
+			string source = Path.Combine(root, "src") + Path.DirectorySeparatorChar;
+			string target = Path.Combine(root, "dst") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(source);
+			Directory.CreateDirectory(target);
+			foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
+				File.WriteAllText(source + name, name);
+
+			IPanelService panelService = Services.Get<IPanelService>();
+			using (Form form = new Form())
+			{
+				FilePanel sourcePanel = OpenPanel(form, panelService, source);
+				FilePanel targetPanel = OpenPanel(form, panelService, target);
+				form.Show();
+				PumpUntil(() => sourcePanel.FileListView.CurrentFolder == source && targetPanel.FileListView.CurrentFolder == target);
+
+				Drop(targetPanel, 1, source + "a.txt", source + "b.txt");
+				PumpUntil(() => Application.OpenForms.OfType<CopyStartForm>().Any());
+				Application.OpenForms.OfType<CopyStartForm>().Single().AcceptButton.PerformClick();
+				PumpUntil(() => File.Exists(target + "a.txt") && File.Exists(target + "b.txt"));
+				Assert.True(File.Exists(source + "a.txt") && File.Exists(source + "b.txt"));
+
+				// KeyState 8: Ctrl held.
+				Drop(targetPanel, 1 | 8, source + "c.txt");
+				PumpUntil(() => Application.OpenForms.OfType<MoveStartForm>().Any());
+				Application.OpenForms.OfType<MoveStartForm>().Single().AcceptButton.PerformClick();
+				PumpUntil(() => File.Exists(target + "c.txt") && !File.Exists(source + "c.txt"));
+
+				Drop(sourcePanel, 1, source + "a.txt");
+				Application.DoEvents();
+				Assert.Empty(Application.OpenForms.OfType<OperationStartFormBase>());
+				panelService.RemovePanel(sourcePanel);
+				panelService.RemovePanel(targetPanel);
+			}
+			Directory.Delete(root, true);
+		}
+
+		/// <summary>
+		/// A file panel as the panel service creates and lists it for the main window, on the given
+		/// folder.
+		/// </summary>
+		private static FilePanel OpenPanel(Form form, IPanelService panelService, string folder)
+		{
+			FilePanel panel = (FilePanel)panelService.CreatePanel(typeof(FilePanel).FullName);
+			panel.Dock = DockStyle.Left;
+			form.Controls.Add(panel);
+			panelService.AddPanel(panel);
+			panel.NavigateTo(folder);
+			return panel;
+		}
+
+		/// <summary>
+		/// Raises the drop of the given shell paths on the free area of the panel's list, as the
+		/// system does at the end of a drag.
+		/// </summary>
+		private static void Drop(FilePanel panel, int keyState, params string[] files)
+		{
+			DataObject data = new DataObject(DataFormats.FileDrop, files);
+			Point point = panel.FileListView.PointToScreen(new Point(10, panel.FileListView.Height - 10));
+			DragEventArgs args = new DragEventArgs(data, keyState, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(panel.FileListView, new object[] { args });
+		}
+
+		/// <summary>
+		/// Handles window messages (the operations report to the forms through them) until the
+		/// condition holds; fails after 30 seconds.
+		/// </summary>
+		private static void PumpUntil(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(30);
+			while (!condition())
+			{
+				Assert.True(DateTime.Now < end, "Timed out.");
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
 		}
 
 		private static string[] Describe(FilePanelColumnSet set)

@@ -118,7 +118,10 @@ namespace UIControls.ToolStrips
 		
 		private void Operation_Finished(OperationBase operation, OperationResultEventArgs arg)
 		{
-			// Visibility is checked after marshalling, unlike the other handlers.
+			// Operations cancelled at exit finish after the window is gone, while Visible is
+			// still true.
+			if (!Visible || !IsHandleCreated)
+				return;
 			if (this.InvokeRequired)
 			{
 				this.Invoke((MethodInvoker)delegate()
@@ -128,8 +131,6 @@ namespace UIControls.ToolStrips
 			}
 			else
 			{
-				if (!Visible)
-					return;
 				ToolStripOperationItem uiItem = GetItemByOperation(operation);
 				if (uiItem != null)
 					uiItem.Invalidate();
