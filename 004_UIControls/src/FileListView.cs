@@ -1551,6 +1551,22 @@ namespace UIControls
             return returnValue;
         }
 
+        protected override bool IsInputKey(Keys keyData)
+        {
+            // Alt with an arrow key (back, forward, history drop-down) is an input key, so Mono's
+            // ProcessDialogKey does not take it as a focus move and the main window's key handling
+            // gets it.
+            switch (keyData)
+            {
+                case Keys.Alt | Keys.Left:
+                case Keys.Alt | Keys.Right:
+                case Keys.Alt | Keys.Up:
+                case Keys.Alt | Keys.Down:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);

@@ -939,6 +939,16 @@ namespace UIControls
             this.Invalidate();
         }
 
+        /// <summary>
+        /// Gives the keyboard back to the owner when this window closes while holding it; with no
+        /// window manager (Mono on a bare X server) nothing else does.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (ContainsFocus && Owner != null) Owner.Focus();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // Lets derived forms hide buttons before the first layout and before the window is

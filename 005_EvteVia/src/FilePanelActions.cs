@@ -710,13 +710,14 @@ namespace EvteVia
 			// measured by this key.
 			if (fileListView.ActiveItem.GetType() == typeof(FolderItem))
 			{
-				// The calculation starts only when the active folder is selected. The key is
-				// consumed for any plain folder, so Space does nothing else on folders.
+				// The calculation starts only when the active folder is selected.
 				if (fileListView.SelectedItems.Contains(fileListView.ActiveItem))
 					fileListView.AddOperation(new FolderSizeCalculatorOperation(
 						fileListView.ActiveItem as FolderItem));
-				context.Handled = true;
 			}
+			// The list has already toggled the selection; the key is consumed for any item, so
+			// the list does not toggle it a second time.
+			context.Handled = true;
 		}
 		#endregion
 
@@ -973,7 +974,9 @@ namespace EvteVia
 				fileListView.FilePanel, PanelAttachmentType.HistoryDropDown)
 				as ToolStripDropDownButton;
 			if (historyButton == null || !historyButton.HasDropDownItems) return;
-			historyButton.ShowDropDown();
+			// Opened after the key has been processed; opened inside it, the drop-down takes no
+			// keys under Mono.
+			historyButton.Owner.BeginInvoke(new MethodInvoker(historyButton.ShowDropDown));
 
 			context.Handled = true;
 		}

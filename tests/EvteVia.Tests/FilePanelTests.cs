@@ -1,16 +1,21 @@
 // Tests of the file panels (UIControls): the order of the items of a file list through the order
-// service and its comparers, and a column set kept in the settings. Both run after the start-up of
+// service and its comparers, a column set kept in the settings, selection by pattern and Space, and
+// a command of the command bar run in the active panel's folder. They run after the start-up of
 // Lifecycle.Start (EngineHQ, UIHQ, settings), with the settings folder in a temporary folder.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
 using UIControls;
+using UIControls.Controls;
 using UIControls.FilePanelControl.Column;
 using UIControls.FilePanelControl.Order;
+using UIControls.ToolStrips.CommandBar;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -32,6 +37,8 @@ namespace EvteVia.Tests
 				if (started) return;
 				string config = Path.Combine(Path.GetTempPath(), "evtevia-config-" + Guid.NewGuid().ToString("N"));
 				EngineStart.Run(Path.Combine(config, "EvteVia"), config, ui: true);
+				// As FormHQ.SetStartupLanguage does before the panels are made.
+				Resources.StringResourceManager.AllowLoadingLanguages();
 				started = true;
 			}
 		}
@@ -109,6 +116,71 @@ namespace EvteVia.Tests
 			Assert.Equal(saved, Describe(loaded));
 			Assert.Equal(123, loaded[1].Width);
 			Assert.False(loaded[3].Visible);
+		}
+
+		[Fact]
+		public void PatternAndSpaceSelectItemsOfTheList()
+		{
+			using (TestListView view = new TestListView())
+			{
+				const string folder = @"C:\Data\";
+				FileItem log = new FileItem(folder, "c.log");
+				view.Fill(new IZenItem[] { new FolderItem(folder, "docs"), new FileItem(folder, "a.txt"),
+					new FileItem(folder, "b.txt"), log });
+
+				view.SelectPattern(true, "*.txt");
+				Assert.Equal(new[] { "a", "b" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+
+				// Space toggles the active item once.
+				view.ActiveItem = log;
+				view.SendKey(view, new KeyEventArgs(Keys.Space));
+				Assert.Equal(new[] { "a", "b", "c" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+				view.SendKey(view, new KeyEventArgs(Keys.Space));
+				Assert.Equal(new[] { "a", "b" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+			}
+		}
+
+		[Fact]
+		public void CommandOfTheCommandBarRunsInTheActivePanelsFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "evtevia-cmd-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			IPanelService panels = Services.Get<IPanelService>();
+			using (Form form = new Form())
+			{
+				// The panel is made and made active as the main window does it: by the panel
+				// service's factory, in a MultiPanel, focused.
+				MultiPanel multiPanel = new MultiPanel { Dock = DockStyle.Fill };
+				form.Controls.Add(multiPanel);
+				FilePanel panel = (FilePanel)panels.CreatePanel(typeof(FilePanel).FullName);
+				multiPanel.AddPanel(panel);
+				form.Show();
+				panel.NavigateTo(folder + Path.DirectorySeparatorChar);
+				panel.FocusTarget();
+				Assert.True(WaitFor(() => panels.ActivePanel == panel
+					&& (panel.CurrentFolder ?? string.Empty).TrimEnd(Path.DirectorySeparatorChar) == folder));
+
+				// The interpreter the command bar hands its text to.
+				Services.Get<ICommandLineInterpreter>().RunCommand("touch made-by-command.txt");
+				Assert.True(WaitFor(() => File.Exists(Path.Combine(folder, "made-by-command.txt"))));
+				multiPanel.RemovePanel(panel);
+			}
+			Directory.Delete(folder, true);
+		}
+
+		/// <summary>
+		/// Lets the form's messages run until the condition holds, for at most ten seconds.
+		/// </summary>
+		private static bool WaitFor(Func<bool> condition)
+		{
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!condition())
+			{
+				if (watch.Elapsed > TimeSpan.FromSeconds(10)) return false;
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			return true;
 		}
 
 		private static string[] Describe(FilePanelColumnSet set)

@@ -422,6 +422,8 @@ namespace UIControls.SpecialPanel
 			if ( e.KeyData == System.Windows.Forms.Keys.Escape )
 			{
 				this.FocusPanel();
+				// Ends the find/filter as leaving the phrase box does; Mono raises no Leave here.
+				this.tbPhrase_Leave( sender, e );
 				e.Handled = true;
 				e.SuppressKeyPress = true;
 			}

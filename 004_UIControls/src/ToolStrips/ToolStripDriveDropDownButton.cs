@@ -266,7 +266,9 @@ namespace UIControls.ToolStrips
 
     private void OpenDriveDropDown(IActionSource source, ButtonActionContext context)
     {
-      ShowDropDown();
+      // Opened after the key has been processed, so that the key's system char does not reach
+      // the open drop-down (under Mono it ends the program there).
+      Owner.BeginInvoke(new MethodInvoker(ShowDropDown));
       // Marks the shortcut key as consumed.
       context.Handled = true;
     }

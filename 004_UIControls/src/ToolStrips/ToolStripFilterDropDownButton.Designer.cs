@@ -163,7 +163,12 @@ namespace UIControls.ToolStrips
 
                 SetFilter();
 
-                DropDown.Close();
+                // Mono's Close leaves the drop-down holding the keyboard, so that no key reaches
+                // the main window; its non-public Dismiss closes it and lets the keyboard go.
+                System.Reflection.MethodInfo dismiss = typeof(ToolStrip).GetMethod("Dismiss",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, Type.EmptyTypes, null);
+                if (dismiss != null) dismiss.Invoke(DropDown, null);
+                else DropDown.Close();
             }
         }   // textbox_KeyDown() end
 

@@ -50,8 +50,8 @@ namespace UIControls.ToolStrips {
 		protected override void OnParentChanged(ToolStrip oldParent, ToolStrip newParent)
 		{
 			// The hosted control is moved between tool strips through the non-public
-			// RemoveInternal and AddInternal methods of the Controls collection. If either method
-			// is not found, nothing happens.
+			// RemoveInternal and AddInternal methods of the Controls collection; where they are
+			// missing (Mono), through its public Remove and Add.
 			if (control != null)
 			{
 				// The control is removed only when the item is fully detached: no owner and no new
@@ -62,6 +62,8 @@ namespace UIControls.ToolStrips {
 					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance); 
 					if (mi != null) 
 						mi.Invoke(oldParent.Controls, new object[] { control });
+					else
+						oldParent.Controls.Remove(control);
 
 				}
 				else if (newParent != null)
@@ -69,6 +71,8 @@ namespace UIControls.ToolStrips {
 					System.Reflection.MethodInfo mi1 = newParent.Controls.GetType().GetMethod("AddInternal", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance); 
 					if (mi1 != null) 
 						mi1.Invoke(newParent.Controls, new object[] { control });
+					else
+						newParent.Controls.Add(control);
 				}
 			}
 			

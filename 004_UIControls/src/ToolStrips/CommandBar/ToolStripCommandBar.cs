@@ -34,6 +34,11 @@ namespace UIControls.ToolStrips.CommandBar {
 		
 		private TooltipSettings tooltip = null;
 		private TextTooltipItem ttItem = null;
+		/// <summary>
+		/// Set while the tooltip opens: Mono focuses every newly shown form, and the focus it takes
+		/// from the combo box then is no leaving of the bar.
+		/// </summary>
+		private bool openingTooltip = false;
 		
 		private string writtenText = string.Empty;
 		public string WrittenText {
@@ -141,7 +146,13 @@ namespace UIControls.ToolStrips.CommandBar {
 
         private void CommandComboBox_GotFocus(object sender, EventArgs e) {
 			DisplayWrittenText();
+            // The tooltip is open already when the keyboard comes back to the bar from it.
+            if (ttItem != null) return;
+            openingTooltip = true;
             Engine.Services.Get<ITooltipService>().ShowTooltip(tooltip, GetToolTipItem());
+            openingTooltip = false;
+            // The keyboard stays in the bar: it is taken back once this focus change is done.
+            if (!tscbCommand.ComboBox.Focused) BeginInvoke(new MethodInvoker(() => tscbCommand.ComboBox.Focus()));
 		}
 
 		#endregion
@@ -149,6 +160,7 @@ namespace UIControls.ToolStrips.CommandBar {
 		#region LostFocus
 
 		private void CommandComboBox_LostFocus(object sender, EventArgs e) {
+			if (openingTooltip) return;
 			// Whatever is left in the box is kept as typed text for the next focus.
 			writtenText = tscbCommand.ComboBox.Text;
 			
