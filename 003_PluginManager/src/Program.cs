@@ -196,11 +196,11 @@ namespace PluginManager
     }
 
     /// <summary>
-    /// It displays warnings, infos and errors.
+    /// It displays warnings, infos and errors, except if /quiet tag is specified.
     /// </summary>
     static private void DisplayMessages()
     {
-      if(result.HasMessage)
+      if(result.HasMessage && !options.IsQuiet)
       {
         Console.WriteLine();
 

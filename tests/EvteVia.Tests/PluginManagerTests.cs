@@ -148,5 +148,13 @@ namespace EvteVia.Tests
             Assert.Equal(0, run.Code);
             Assert.DoesNotContain("EvteVia Plugin Manager Utility", run.Output);
         }
+
+        [Fact]
+        public void QuietFailedInstallPrintsNothing()
+        {
+            var run = Run("/install", Path.Combine(root, "missing.zepp"), "/q");
+            Assert.Equal(1, run.Code);
+            Assert.Equal("", run.Output);
+        }
     }
 }

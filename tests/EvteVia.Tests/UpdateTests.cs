@@ -155,11 +155,19 @@ namespace EvteVia.Tests
 			Publish(Services.Get<ZenIdentity>().Version, Installer(1000, 3));
 			IUpdateService service = Services.Get<IUpdateService>();
 			Assert.Equal(UpdateStatus.NoNewVersion, Run(service, service.CheckNewVersionAvailable, UpdateStatus.HasNewVersion, UpdateStatus.NoNewVersion, UpdateStatus.Error));
-			// the answer came from the stand-in (a failed request reports no new version as well)
+			// the answer came from the stand-in
 			Engine.ApplicationUpdate.WebAccess.IWebContact webContact = Services.Get<Engine.ApplicationUpdate.WebAccess.IWebContact>();
 			Assert.Equal(Services.Get<ZenIdentity>().Version, webContact.GetDownloadItemForCurrentVersion().Version);
 			// the channel list of the General settings page
 			Assert.Equal("stable", webContact.GetDownloadChannels().Single().ID);
+		}
+
+		[Fact]
+		public void CheckWithoutServerEndsInError()
+		{
+			server.Stop();
+			IUpdateService service = Services.Get<IUpdateService>();
+			Assert.Equal(UpdateStatus.Error, Run(service, service.CheckNewVersionAvailable, UpdateStatus.HasNewVersion, UpdateStatus.NoNewVersion, UpdateStatus.Error));
 		}
 
 		[Fact]

@@ -82,12 +82,19 @@ namespace Engine.ApplicationUpdate {
 			operationService.StartOperation(operation);
 		}
 		private void CheckNewVersionAvailableFinished(OperationBase operation, OperationResultEventArgs arg) {
+			if (arg.Result != OperationResult.Successful) {
+				isReady = true;
+				statusMessage = "Update check failed.";
+				Status = UpdateStatus.Error;
+				return;
+			}
+
 			ZenIdentity identity = Services.Get<ZenIdentity>();
 			DownloadItem item;
 
 			DownloadItem dlItem = LoadDownloadItemXml();
 			if (dlItem != null) {
-				if (identity.Version >= dlItem.Version && identity.ChannelID == dlItem.ChannelID) {
+				if (identity.Version >= dlItem.Version && (identity.ChannelID ?? string.Empty) == dlItem.ChannelID) {
 					RemoveDownloadedItem(dlItem);
 					dlItem = null;
 				}
@@ -107,7 +114,7 @@ namespace Engine.ApplicationUpdate {
 			Status = UpdateStatus.HasNewVersion;
 
 			if (dlItem != null) {
-				if (item.Version == dlItem.Version && item.ChannelID == dlItem.ChannelID && item.Hash == dlItem.Hash && item.Size == dlItem.Size) {
+				if (item.Version == dlItem.Version && (item.ChannelID ?? string.Empty) == dlItem.ChannelID && item.Hash == dlItem.Hash && item.Size == dlItem.Size) {
 					updateItem = new UpdateItemInfo(dlItem);
 					updateItem.SavedFilepath = GetItemFilepath(GetUpdateTargetFolder(), updateItem.DownloadItem.Filename);
 

@@ -444,7 +444,7 @@ namespace UIControls.Configuration.Controls.PluginPanels {
                 // Weblink
                 webLinkLabel.Links.Clear();
 
-                if (string.IsNullOrEmpty(pluginInfo.WebPage.AbsoluteUri)) {
+                if (pluginInfo.WebPage == null || string.IsNullOrEmpty(pluginInfo.WebPage.AbsoluteUri)) {
                     webLinkLabel.Text = Strings.PluginMainConfiguration.NoWebLink;
                 }
                 else {

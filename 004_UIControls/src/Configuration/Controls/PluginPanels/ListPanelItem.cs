@@ -207,7 +207,7 @@ namespace UIControls.Configuration.Controls.PluginPanels
 			PluginInfoBase info = Plugin.Get<PluginInfoBase>();
 			if (info != null)
 			{
-				if (string.IsNullOrEmpty(info.WebPage.AbsoluteUri))
+				if (info.WebPage == null || string.IsNullOrEmpty(info.WebPage.AbsoluteUri))
 					linkLabel.Visible = false;
 				else
 				{
