@@ -1,5 +1,5 @@
-// Tests of issue 5: the bookmark tree kept by BookmarkService in Bookmarks.xml, the viewer
-// associations, and the file list written by the FileListProcessor of a ConvertOperation. Each test
+// Tests of issue 5: the bookmark tree kept by BookmarkService in Bookmarks.xml, the editors' Apply, the
+// viewer associations, and the file list written by the FileListProcessor of a ConvertOperation. Each test
 // starts the engine part of Lifecycle.Start anew, with every settings file in a temporary folder.
 // The engine builds paths with backslashes, so under Mono the tests need MONO_IOMAP=all.
 using System;
@@ -8,11 +8,14 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Engine;
 using Engine.Bookmark;
 using Engine.DataItems;
 using Engine.Operations;
 using Engine.Operations.Convert;
+using UIControls.Bookmarks;
+using UIControls.Bookmarks.Editors;
 using Xunit;
 
 namespace EvteVia.Tests
@@ -33,10 +36,26 @@ namespace EvteVia.Tests
 		/// ResourceHQ, EngineHQ and the loading of the settings as Lifecycle.Start does them; the
 		/// settings and Bookmarks.xml are read from (and later written to) the test folder.
 		/// </summary>
-		private IBookmarkService StartEngine()
+		private IBookmarkService StartEngine(bool ui = false)
 		{
-			EngineStart.Run(ConfigFolder, Path.Combine(root, "xdg"), bookmarks: true);
+			EngineStart.Run(ConfigFolder, Path.Combine(root, "xdg"), bookmarks: true, ui: ui);
 			return Services.Get<IBookmarkService>();
+		}
+
+		/// <summary>
+		/// As the Manage bookmarks form joins them: the item's editor data shown in its editor, the
+		/// text typed into the editor's box, Apply (Update of the data) and the tree saved. Strings
+		/// are allowed to load as FormHQ allows them before the forms.
+		/// </summary>
+		private static void TypeAndApply(BookmarkItemBase item, string box, string text)
+		{
+			Resources.StringResourceManager.AllowLoadingLanguages();
+			IBookmarkUIService uiService = Services.Get<IBookmarkUIService>();
+			EditorDataBase data = uiService.GetEditorData(item);
+			data.TreeNode = new TreeNode(item.Title);
+			uiService.GetEditorUI(data, null).Controls.Find(box, true)[0].Text = text;
+			data.Update();
+			Services.Get<IBookmarkService>().Save();
 		}
 
 		/// <summary>
@@ -102,6 +121,24 @@ namespace EvteVia.Tests
 			Assert.NotSame(bookmarks, loaded);
 			Assert.NotSame(rootFolder, loaded.RootFolder);
 			Assert.Equal(before, Describe(loaded.RootFolder));
+		}
+
+		[Fact]
+		public void TargetTypedIntoTheBookmarkEditorIsSavedOnApply()
+		{
+			BookmarkItem item = new BookmarkItem(BookmarkType.OpenFolder, "/home/user/old", "Work");
+			StartEngine(ui: true).RootFolder.Add(item);
+			TypeAndApply(item, "tbTarget", "/home/user/projects");
+			Assert.Contains("BookmarkItem 'Work' OpenFolder /home/user/projects", Describe(StartEngine().RootFolder));
+		}
+
+		[Fact]
+		public void CommandTypedIntoTheAssociationEditorIsSavedOnApply()
+		{
+			AssociationItem gimp = new AssociationItem("/usr/bin/gimp") { Title = "Gimp" };
+			StartEngine(ui: true).ViewAssociations.Add(gimp);
+			TypeAndApply(gimp, "tbCommand", "{exepath} --new {item.FullPath}");
+			Assert.Contains("AssociationItem 'Gimp' /usr/bin/gimp | {exepath} --new {item.FullPath}", Describe(StartEngine().RootFolder));
 		}
 
 		[Fact]

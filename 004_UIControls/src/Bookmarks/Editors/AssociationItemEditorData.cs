@@ -7,7 +7,7 @@ namespace UIControls.Bookmarks.Editors
     /// <summary>
     /// Holds edits to a file association: the program, its command line, and a pattern order map.
     /// </summary>
-    class AssociationItemEditorData : EditorDataBase
+    public class AssociationItemEditorData : EditorDataBase
     {
         private string applicationPath;
         private string commandLineFormat;

@@ -24,12 +24,12 @@ namespace UIControls.Bookmarks.Editors
         #region Properties
 
         /// <summary>
-        /// Gets the item to edit as AssociationItem.
+        /// Gets the editor data of the AssociationItem to edit.
         /// </summary>
-        public Engine.Bookmark.AssociationItem ItemT
+        public AssociationItemEditorData ItemT
         {
-            // Null when there is no item or it is not an AssociationItem.
-            get { return Data.Item as Engine.Bookmark.AssociationItem; }
+            // Null when the data is not an AssociationItemEditorData.
+            get { return Data as AssociationItemEditorData; }
         }
 
         #endregion
@@ -38,7 +38,7 @@ namespace UIControls.Bookmarks.Editors
 
         private void tbApplication_TextChanged( object sender, EventArgs e )
         {
-            Engine.Bookmark.AssociationItem item = ItemT;
+            AssociationItemEditorData item = ItemT;
             if( item == null )
                 return;
 
@@ -52,7 +52,7 @@ namespace UIControls.Bookmarks.Editors
         }
         private void tbCommand_TextChanged( object sender, EventArgs e )
         {
-            Engine.Bookmark.AssociationItem item = ItemT;
+            AssociationItemEditorData item = ItemT;
             if( item == null )
                 return;
 
@@ -82,7 +82,7 @@ namespace UIControls.Bookmarks.Editors
         /// <summary>
         /// The effect starts at None so a drop of unsupported data reports no effect. Only the
         /// first dropped path is used, and an empty array leaves the text unchanged. Setting the
-        /// text writes the path to the item through tbApplication_TextChanged.
+        /// text writes the path to the editor data through tbApplication_TextChanged.
         /// </summary>
         private void tbApplication_DragDrop( object sender, DragEventArgs e )
         {
@@ -221,7 +221,7 @@ namespace UIControls.Bookmarks.Editors
         {
             base.RefreshData();
 
-            Engine.Bookmark.AssociationItem item = ItemT;
+            AssociationItemEditorData item = ItemT;
             // With no item, everything is cleared and disabled, which also keeps the filter list
             // empty.
             if( item == null )

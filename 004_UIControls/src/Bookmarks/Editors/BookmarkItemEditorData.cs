@@ -7,7 +7,7 @@ namespace UIControls.Bookmarks.Editors
     /// <summary>
     /// Holds edits to a bookmark's target and type until UpdateCore writes them back.
     /// </summary>
-    class BookmarkItemEditorData : EditorDataBase
+    public class BookmarkItemEditorData : EditorDataBase
     {
         private string target;
         private BookmarkType type = BookmarkType.ActivateItem;

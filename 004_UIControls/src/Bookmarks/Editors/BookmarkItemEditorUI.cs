@@ -22,17 +22,17 @@ namespace UIControls.Bookmarks.Editors
         }
 
         /// <summary>
-        /// Null when Data.Item is not a BookmarkItem. Every handler checks this and writes nothing
-        /// back.
+        /// Null when Data is not a BookmarkItemEditorData. Every handler checks this and writes
+        /// nothing back.
         /// </summary>
-        public BookmarkItem ItemT
+        public BookmarkItemEditorData ItemT
         {
-            get { return Data.Item as BookmarkItem; }
+            get { return Data as BookmarkItemEditorData; }
         }
 
         private void cbType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BookmarkItem thisItem = ItemT;
+            BookmarkItemEditorData thisItem = ItemT;
 
             if (thisItem == null)
                 return;
@@ -48,7 +48,7 @@ namespace UIControls.Bookmarks.Editors
 
         private void tbTarget_TextChanged(object sender, EventArgs e)
         {
-            BookmarkItem thisItem = ItemT;
+            BookmarkItemEditorData thisItem = ItemT;
 
             if (thisItem == null)
                 return;
@@ -108,7 +108,7 @@ namespace UIControls.Bookmarks.Editors
         {
             base.RefreshData();
 
-            BookmarkItem thisItem = ItemT;
+            BookmarkItemEditorData thisItem = ItemT;
 
             if (thisItem != null)
             {

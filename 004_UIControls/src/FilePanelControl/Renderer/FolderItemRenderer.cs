@@ -87,7 +87,7 @@ namespace UIControls.FilePanelControl.Renderer
 				switch (columnID)
 				{
 					case "NAME":
-						FileListViewRendererHelper.RenderItemData(g, columnRect, item.Name, color, font,
+						FileListViewRendererHelper.RenderItemData(g, columnRect, settings != null && settings.ShowSquareBracketsToFolders ? "[" + item.Name + "]" : item.Name, color, font,
 							FileListViewRendererHelper.GetItemImage(appearance, item, columnRect), extension);
 						break;
 					case "EXTENSION":
