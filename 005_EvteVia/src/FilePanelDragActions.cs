@@ -110,11 +110,8 @@ namespace EvteVia
             // semantics within same drive and also if the user explicitly
             // specifies Shift
             IDomainService ds = Services.Get<IDomainService>();
-            // KeyState bit 8 is Ctrl and bit 32 is Alt in the Windows drag key state, so either
-            // key selects move. Mono's drag events carry no modifier keys, so they are read from
-            // the keyboard as well.
-            bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32
-                || (Control.ModifierKeys & (Keys.Control | Keys.Alt)) != Keys.None);
+            // Ctrl or Alt selects move.
+            bool moveData = (GetDragModifierKeys(args) & (Keys.Control | Keys.Alt)) != Keys.None;
 
             // If it's the delete-helper, we will delete files instead
             if (targetPanel.IsMouseOverDragHelper(FileListView.DragHelper.Delete))
@@ -203,10 +200,8 @@ namespace EvteVia
                     if (!ds.CanItemDo(item, DomainItemCapabilities.Delete))
                         return;
 
-                // KeyState bit 4 is Shift (read from the keyboard as well, as Mono's drag events
-                // carry no modifier keys), which selects the shell delete; otherwise the plain
-                // delete runs.
-                dragActionType = ((args.KeyState & 4) == 4 || (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
+                // Shift selects the shell delete; otherwise the plain delete runs.
+                dragActionType = (GetDragModifierKeys(args) & Keys.Shift) == Keys.Shift
                     ? DragActionType.ShellDelete
                     : DragActionType.Delete;
             }
@@ -215,8 +210,7 @@ namespace EvteVia
                 // Whether to move instead of copy; this will generate move
                 // semantics within same drive and also if the user explicitly
                 // specifies Shift
-                bool moveData = ((args.KeyState & 8) == 8 || (args.KeyState & 32) == 32
-                    || (Control.ModifierKeys & (Keys.Control | Keys.Alt)) != Keys.None);
+                bool moveData = (GetDragModifierKeys(args) & (Keys.Control | Keys.Alt)) != Keys.None;
 
                 // Check for the dirty apples
                 foreach (IZenItem item in items)
@@ -288,6 +282,19 @@ namespace EvteVia
             if (items.Count > 0)
                 return items.ToArray();
             return null;
+        }
+
+        /// <summary>
+        /// The modifier keys of a drag: KeyState bit 4 is Shift, 8 is Ctrl and 32 is Alt in the
+        /// Windows drag key state; Mono's drag events carry none, so the keyboard's are added.
+        /// </summary>
+        private static Keys GetDragModifierKeys(DragEventArgs args)
+        {
+            Keys keys = Control.ModifierKeys;
+            if ((args.KeyState & 4) == 4) keys |= Keys.Shift;
+            if ((args.KeyState & 8) == 8) keys |= Keys.Control;
+            if ((args.KeyState & 32) == 32) keys |= Keys.Alt;
+            return keys;
         }
 
         /// <summary>
