@@ -753,6 +753,20 @@ namespace UIControls
             }
         }
 
+        /// <summary>
+        /// Under Mono, a tool strip keeps the keyboard after its drop-down closes (Close, or Escape),
+        /// so that no key reaches the main window; its non-public Dismiss lets the keyboard go.
+        /// Returns false elsewhere, where nothing is done.
+        /// </summary>
+        internal static bool DismissUnderMono(ToolStrip strip)
+        {
+            System.Reflection.MethodInfo dismiss = typeof(ToolStrip).GetMethod("Dismiss",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, Type.EmptyTypes, null);
+            if (dismiss == null || Type.GetType("Mono.Runtime") == null) return false;
+            dismiss.Invoke(strip, null);
+            return true;
+        }
+
         #endregion
 
         /// <summary>

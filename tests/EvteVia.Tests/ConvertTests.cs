@@ -72,8 +72,11 @@ namespace EvteVia.Tests
 
 			// The panel's "Change image type to" JPEG, as ImageProcessorUI hands it over on OK.
 			ImageHandlerBase jpeg = Services.Get<IImageService>().GetHandlers().First(h => h.DefaultExtension == "jpg");
-			Run(new ConvertOperation(), typeof(ImageProcessor), Target + Path.DirectorySeparatorChar,
+			ConvertOperation operation = new ConvertOperation();
+			Run(operation, typeof(ImageProcessor), Target + Path.DirectorySeparatorChar,
 				p => ((ImageProcessor)p).CurrentHandler = jpeg, "red.bmp", "blue.bmp");
+
+			Assert.Equal(OperationResult.Successful, operation.Result);
 
 			foreach (string name in new[] { "red.jpg", "blue.jpg" })
 				using (Image image = Image.FromFile(Path.Combine(Target, name)))

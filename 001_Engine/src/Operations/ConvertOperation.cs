@@ -31,10 +31,11 @@ namespace Engine.Operations
             /// <summary>
             /// An item counts as done in the operation's list once a finished, successful task
             /// stands for it; without that the operation would hand it to the processor again.
+            /// The task carries the item written for it, whose folder is then refreshed.
             /// </summary>
-            public void AddToDoneItems(IZenItem item)
+            public void AddToDoneItems(IZenItem item, IZenItem targetItem = null)
             {
-                FunctionTask done = new FunctionTask((object arg, out ProblemDescription problem) => { problem = null; return true; });
+                FunctionTask done = new ConvertedItemTask(targetItem);
                 ProblemDescription doneProblem;
                 done.TryDo(out doneProblem);
                 owner.Items.SetItemTask(item, done);
@@ -61,6 +62,20 @@ namespace Engine.Operations
                 owner.itemWriting.SizeReady = sizeReady;
                 owner.itemWriting.Speed = speed;
             }
+        }
+
+        /// <summary>
+        /// A finished task standing for a converted item and the item written for it.
+        /// </summary>
+        private sealed class ConvertedItemTask : FunctionTask, IHasTargetItem
+        {
+            public ConvertedItemTask(IZenItem targetItem)
+                : base((object arg, out ProblemDescription problem) => { problem = null; return true; })
+            {
+                TargetItem = targetItem;
+            }
+
+            public IZenItem TargetItem { get; private set; }
         }
 
         private string targetFileName = null;
@@ -264,6 +279,8 @@ namespace Engine.Operations
             // In parallel mode the processor gets the whole initial item list at once, so pause
             // and cancel checks here do not apply.
             processor.ConvertAll(Items.InitialItems);
+
+            result = OperationResult.Successful;
         }
 
         /// <summary>

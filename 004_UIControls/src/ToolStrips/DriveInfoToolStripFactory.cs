@@ -78,6 +78,16 @@ namespace UIControls.ToolStrips
             historyDropDown.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             panelService.AddAttachment(setting.Panel, PanelAttachmentType.HistoryDropDown, historyDropDown);
 
+            // Escape on a drop-down hands the keyboard to this strip (under Mono it then keeps it),
+            // so it is given back once the drop-down has closed.
+            ToolStripDropDownClosedEventHandler giveBackKeyboard = (s, e) =>
+            {
+                if (e.CloseReason == ToolStripDropDownCloseReason.Keyboard)
+                    res.BeginInvoke(new MethodInvoker(() => Helper.DismissUnderMono(res)));
+            };
+            driveButton.DropDown.Closed += giveBackKeyboard;
+            historyDropDown.DropDown.Closed += giveBackKeyboard;
+
             var bookmarkDropDown = new ToolStripBookmarksDropDownButton();
             bookmarkDropDown.BookmarkFolder = bookmarkService.Get<PanelBookmarkFolder>();
             bookmarkDropDown.FolderViewControl = setting.FolderView;

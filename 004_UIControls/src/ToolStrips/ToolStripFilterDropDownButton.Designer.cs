@@ -163,12 +163,8 @@ namespace UIControls.ToolStrips
 
                 SetFilter();
 
-                // Mono's Close leaves the drop-down holding the keyboard, so that no key reaches
-                // the main window; there its non-public Dismiss closes it and lets the keyboard go.
-                System.Reflection.MethodInfo dismiss = typeof(ToolStrip).GetMethod("Dismiss",
-                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, Type.EmptyTypes, null);
-                if (dismiss != null && Type.GetType("Mono.Runtime") != null) dismiss.Invoke(DropDown, null);
-                else DropDown.Close();
+                // Mono's Close leaves the drop-down holding the keyboard; there Dismiss closes it.
+                if (!Helper.DismissUnderMono(DropDown)) DropDown.Close();
             }
         }   // textbox_KeyDown() end
 

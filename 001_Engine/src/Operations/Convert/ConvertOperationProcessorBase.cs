@@ -155,7 +155,7 @@ namespace Engine.Operations
         {
             bool result = ConvertCore(item);
             if (result && statistics != null)
-                statistics.AddToDoneItems(item);
+                statistics.AddToDoneItems(item, currentTargetItem);
             return result;
         }
 

@@ -194,6 +194,7 @@ namespace Engine.Operations.Convert
 				return false;
 
 			items.Add(sourceItem);
+			currentTargetItem = new FileItem(Owner.TargetFilePath);
 			return true;
 		}
 
