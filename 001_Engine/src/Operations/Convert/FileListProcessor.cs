@@ -180,12 +180,15 @@ namespace Engine.Operations.Convert
 		#region ConvertOperationProcessorBase
 
 		/// <summary>
-		/// Nothing is done without a target file.
+		/// Nothing is done without a target file; every item is written into that one file.
 		/// </summary>
 		public override bool Prepare()
 		{
 			items.Clear();
-			return Owner != null && !string.IsNullOrEmpty(Owner.TargetFilePath);
+			if (Owner == null || string.IsNullOrEmpty(Owner.TargetFilePath))
+				return false;
+			currentTargetItem = new FileItem(Owner.TargetFilePath);
+			return true;
 		}
 
 		protected override bool ConvertCore(IZenItem sourceItem)
@@ -194,7 +197,6 @@ namespace Engine.Operations.Convert
 				return false;
 
 			items.Add(sourceItem);
-			currentTargetItem = new FileItem(Owner.TargetFilePath);
 			return true;
 		}
 
@@ -205,7 +207,7 @@ namespace Engine.Operations.Convert
 		public override void Finalize()
 		{
 			bool append;
-			IZenItem target = CheckExistingTarget(null, new FileItem(Owner.TargetFilePath), out append);
+			IZenItem target = CheckExistingTarget(null, currentTargetItem, out append);
 			if (target == null)
 				return;
 			if (append)
