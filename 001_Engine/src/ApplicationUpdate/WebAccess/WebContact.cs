@@ -13,10 +13,10 @@ namespace Engine.ApplicationUpdate.WebAccess {
     /// </summary>
     internal class WebContact : IWebContact {
         // website settings
-        private const string CZenUri = @"http://updates.example";
-        private const string CZenWebServiceUri = @"http://updates.example/ws.php";
-        private const string CZenDownloadUri = @"http://updates.example/download.php";
-        private const string CZenDownloadUriWithID = @"http://updates.example/download.php?id={0}&autoupdate=1";
+        private const string CZenUri = @"https://updates.example";
+        private const string CZenWebServiceUri = @"https://updates.example/ws.php";
+        private const string CZenDownloadUri = @"https://updates.example/download.php";
+        private const string CZenDownloadUriWithID = @"https://updates.example/download.php?id={0}&autoupdate=1";
 
         // webcommunication parameters
         private const string CContentType = @"application/x-www-form-urlencoded";
