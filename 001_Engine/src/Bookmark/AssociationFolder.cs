@@ -42,6 +42,7 @@ namespace Engine.Bookmark
 			AssociationFolder folder = item as AssociationFolder;
 			AssociationItem wItem = item as AssociationItem;
 			if (folder == null && wItem == null) return;
+			if (wItem != null && this.FindByItemPath(wItem.ApplicationPath) != null) return;
 			if (item.Parent != null) item.Parent.Remove(item);
 
 			if (folder != null)
@@ -52,8 +53,8 @@ namespace Engine.Bookmark
 			}
 			else if (wItem != null)
 			{
-				// A second item with the same application path is dropped, though it has already
-				// been detached from its old parent.
+				// A second item with the same application path is dropped and stays with its
+				// old parent.
 				if (this.FindByItemPath(wItem.ApplicationPath) == null)
 				{
 					this.InsertByOrder(wItem);
