@@ -134,6 +134,7 @@ namespace Engine.Bookmark
 				if(foundHistoryFolder)
 				{
 					root.Remove(historyFolder);
+					index++;
 					continue;
 				}
 
