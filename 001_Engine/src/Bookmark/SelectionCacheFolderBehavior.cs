@@ -201,7 +201,7 @@ namespace Engine.Bookmark
                 // advance after a removal because the next entry shifts into this slot.
                 if (sci == null || sci.CreateDate < lastDt)
                 {
-                    service.Remove(sci);
+                    service.Remove(service[i]);
                     toBeNotified = true;
                     continue;
                 }
