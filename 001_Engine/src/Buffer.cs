@@ -487,6 +487,12 @@ namespace Engine
                     if (freePlaces.Contains(row))
                         freePlaces.Remove(row);
                 }
+                else if (newFreePlace.TryMergeFreePlaces(row))
+                {
+                    // newFreePlace was modified, so we have to go through the list again
+                    i = 0;
+                    freePlaces.Remove(row);
+                }
             }
 
             if (!freePlaces.Contains(newFreePlace))
@@ -577,7 +583,8 @@ namespace Engine
             if (taskRelation == null)
                 return false;
 
-            return taskRelation.ContainsKey(task) ? taskRelation[task].Count > 0 : false;
+            lock (taskDictSync)
+                return taskRelation.ContainsKey(task) ? taskRelation[task].Count > 0 : false;
         }
 
         /// <summary>
