@@ -35,8 +35,11 @@ namespace Engine
             if (operation == null)
                 return null;
 
-            if (buffers.ContainsKey(operation))
-                return buffers[operation];
+            lock (buffers)
+            {
+                if (buffers.ContainsKey(operation))
+                    return buffers[operation];
+            }
 
             return null;
         }
@@ -52,10 +55,13 @@ namespace Engine
             if (size < 1)
                 return null;
 
-            // This first check runs outside the lock for speed; it is repeated inside the lock
+            // This first check takes the lock briefly; it is repeated inside the lock
             // before anything is created.
-            if (buffers.ContainsKey(operation))
-                return buffers[operation];
+            lock (buffers)
+            {
+                if (buffers.ContainsKey(operation))
+                    return buffers[operation];
+            }
             
             // thread safe buffer creation, for the rare case of 2 operations trying to request for the same operation object from different thread
             //  this is extremely rare if not impossible
