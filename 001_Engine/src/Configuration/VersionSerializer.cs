@@ -62,8 +62,8 @@ namespace Engine.Configuration
 			// "Version(1;2)" is rejected rather than padded out.
 			if (parts.Length != 4) return false;
 			// Convert throws on text that is not a number, and the Version constructor throws on
-			// negative parts. Both cases end up here as a plain false, which means a stored "-1"
-			// component cannot be read back.
+			// negative parts. Both cases end up here as a plain false, except the "-1" that Serialize
+			// writes for an undefined build or revision, which is read back as undefined.
 			try
 			{
 				// convert parts
@@ -72,7 +72,8 @@ namespace Engine.Configuration
 				System.Int32 build = System.Convert.ToInt32(parts[2]);
 				System.Int32 rev = System.Convert.ToInt32(parts[3]);
 				// real value
-				System.Version ver = new System.Version(major, minor, build, rev);
+				System.Version ver = (build < 0 && rev < 0) ? new System.Version(major, minor)
+					: (rev < 0 ? new System.Version(major, minor, build) : new System.Version(major, minor, build, rev));
 				value = ver;
 				return true;
 			}
