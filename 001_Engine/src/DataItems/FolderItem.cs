@@ -420,8 +420,9 @@ namespace Engine.DataItems
             public bool MoveNext()
             {
                 // Subfolders are always yielded before any file, because the file enumerator is
-                // only advanced once dirEnum is exhausted. MoveNext needs Reset to have run first,
-                // since both enumerators stay null until then.
+                // only advanced once dirEnum is exhausted. If Reset has not run yet, MoveNext
+                // runs it first, since both enumerators stay null until then.
+                if (dirEnum == null) Reset();
                 if (dirEnum.MoveNext())
                 {
                     current = new FolderItem(dirEnum.Current);
