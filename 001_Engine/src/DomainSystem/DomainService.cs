@@ -228,7 +228,7 @@ namespace Engine.DomainSystem
                 {
                     n++;
                     tmpPath = newPath.Replace("%d", n.ToString());
-                    tmpItem = this.ConvertWithHint(tmpPath, itemType);
+                    tmpItem = this.ConvertWithHint(System.IO.Path.Combine(item.Folder, tmpPath), itemType);
                 } while (IsExist(tmpItem));
                 newPath = tmpPath;
             }
@@ -264,8 +264,10 @@ namespace Engine.DomainSystem
         public DataItems.IZenItem GetParent(string fullPath, Type requiredType = null)
         {
             DataItems.IZenItem currentItem = this.Convert(fullPath);
-            // Throws if fullPath cannot be converted, because currentItem is then null.
+            // Returns null if fullPath cannot be converted.
             // requiredType is not used.
+            if (currentItem == null)
+                return null;
             return this.Convert(currentItem.Folder);
         }
 
