@@ -137,18 +137,21 @@ namespace Engine
 
 			FolderSizeCacheDataItem itemMaybe = null;
 
-			// Reads and the expiry removal below run outside the lock used by writers.
-			if (!this.items.TryGetValue(folderpath, out itemMaybe))
-				return false;
-
-			// Remove item if its lifetime had expired
-			if (itemMaybe.LastModified + this.maxTime < DateTime.Now)
+			lock (this.lockObject)
 			{
-				this.items.Remove(folderpath);
-				return false;
-			}
+				// Reads and the expiry removal below run under the lock used by writers.
+				if (!this.items.TryGetValue(folderpath, out itemMaybe))
+					return false;
 
-			size = itemMaybe.Size;
+				// Remove item if its lifetime had expired
+				if (itemMaybe.LastModified + this.maxTime < DateTime.Now)
+				{
+					this.items.Remove(folderpath);
+					return false;
+				}
+
+				size = itemMaybe.Size;
+			}
 			return true;
 		}
 
@@ -162,8 +165,9 @@ namespace Engine
 
 			FolderSizeCacheDataItem maybe = null;
 
-			if (this.items.TryGetValue(fullpath, out maybe))
-				return maybe;
+			lock (this.lockObject)
+				if (this.items.TryGetValue(fullpath, out maybe))
+					return maybe;
 
 			return null;
 		}
