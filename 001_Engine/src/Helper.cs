@@ -41,6 +41,13 @@ namespace Engine
 		{
 			if(item == null || string.IsNullOrEmpty(pattern)) return false;
 
+			if(pattern.Contains(','))
+			{
+				foreach(string part in pattern.Split(','))
+					if(IsPatternFit(item, part.Trim())) return true;
+				return false;
+			}
+
 			// "**" collapses to "*" and "*.*.*" to "*.*", so both count as match-all patterns.
 			pattern = pattern.Replace("**", "*");
 			pattern = pattern.Replace("*.*.*", "*.*");
@@ -101,24 +108,24 @@ namespace Engine
 			#endregion
 
 			// With "*.ext" only the extension is compared, and with "name.*" only the name.
-			if(pName == "*") return extension == pExtension;
-			else if(pExtension == "*") return name == pName;
+			if(pName == "*" && !pExtension.Contains('*')) return extension == pExtension;
+			else if(pExtension == "*" && !pName.Contains('*')) return name == pName;
 
 
 			// Everything after the first "*" is dropped, and the name is cut at that index and
 			// given a "*", so "ab*z" matches "abcd" (both become "ab*"). Text after the "*" is
 			// never checked.
 			p = pName.IndexOf('*');
-			if(p >= 0 && p + 1 < pName.Length)
+			if(p >= 0)
 			{
-				pName = pName.Remove(p + 1);
-				if(name.Length > p) name = name.Remove(p) + '*';
+				if(p + 1 < pName.Length) pName = pName.Remove(p + 1);
+				if(name.Length >= p) name = name.Substring(0, p) + '*';
 			}
 			p = pExtension.IndexOf('*');
-			if(p >= 0 && p + 1 < pExtension.Length)
+			if(p >= 0)
 			{
-				pExtension = pExtension.Remove(p + 1);
-				if(extension.Length > p) extension = extension.Remove(p) + '*';
+				if(p + 1 < pExtension.Length) pExtension = pExtension.Remove(p + 1);
+				if(extension.Length >= p) extension = extension.Substring(0, p) + '*';
 			}
 
 			// A pattern without a dot compares the name only and ignores the extension.
