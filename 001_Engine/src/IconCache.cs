@@ -35,7 +35,8 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
 
-            return cache16.ContainsKey(key);
+            lock (lockObject)
+                return cache16.ContainsKey(key);
         }
         public object GetIcon16(FileItem item)
         {
@@ -43,10 +44,13 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
 
-            // This read happens outside the lock, so two callers can both miss and both load an
-            // icon. Only the first one added is cached.
-            if (cache16.ContainsKey(key))
-                return cache16[key];
+            // This read and the add below take the lock separately, so two callers can both miss
+            // and both load an icon. Only the first one added is cached.
+            lock (lockObject)
+            {
+                if (cache16.ContainsKey(key))
+                    return cache16[key];
+            }
 
             // If the per-file lookup yields nothing, this falls back to the icon for the
             // extension. Failures in the fallback are ignored and return null, and a null result
@@ -88,7 +92,8 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
 
-            return cache32.ContainsKey(key);
+            lock (lockObject)
+                return cache32.ContainsKey(key);
         }
         public object GetIcon32(FileItem item)
         {
@@ -96,8 +101,11 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
 
-            if (cache32.ContainsKey(key))
-                return cache32[key];
+            lock (lockObject)
+            {
+                if (cache32.ContainsKey(key))
+                    return cache32[key];
+            }
 
             object bitmap = WinAPI.GetNormalIcon(item.FullPath, false, false, false);
             if (bitmap == null)
@@ -136,7 +144,8 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
 
-            return cache48.ContainsKey(key);
+            lock (lockObject)
+                return cache48.ContainsKey(key);
         }
         public object GetIcon48(FileItem item)
         {
@@ -144,8 +153,11 @@ namespace Engine
             if (IsUnique(item))
                 key = item.FullPath;
             
-            if (cache48.ContainsKey(key))
-                return cache48[key];
+            lock (lockObject)
+            {
+                if (cache48.ContainsKey(key))
+                    return cache48[key];
+            }
 
             // The 48px size uses the huge-icon lookup, but its fallback gets only the large system
             // icon size.
