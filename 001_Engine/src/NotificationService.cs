@@ -16,6 +16,8 @@ namespace Engine
 			new Dictionary<string, Action<NotificationEventArgs>>();
 		private readonly Dictionary<string, List<Action<NotificationEventArgs>>> reasonMethods =
 			new Dictionary<string, List<Action<NotificationEventArgs>>>();
+		private readonly Dictionary<string, string> idReasons =
+			new Dictionary<string, string>();
 
 		private readonly object suspensionLock = new object();
 
@@ -49,6 +51,7 @@ namespace Engine
 				return object.ReferenceEquals(this.notificationMethods[id], notificationMethod);
 
 			this.notificationMethods.Add(id, notificationMethod);
+			this.idReasons.Add(id, reasonCode);
 
 			// Register call for notification reason
 			List<Action<NotificationEventArgs>> toNotify = null;
@@ -73,18 +76,20 @@ namespace Engine
 			if (this.notificationMethods.ContainsKey(id))
 			{
 				Action<NotificationEventArgs> method = this.notificationMethods[id];
+				string reason = this.idReasons[id];
 				this.notificationMethods.Remove(id);
+				this.idReasons.Remove(id);
 
 				// Find method and remove it from lists
 				List<string> disposable = new List<string>();
 
-				// Removal is by delegate equality, so the same method registered under another id
-				// may be removed from a list instead.
+				// Removal is by delegate equality, only from the list of the reason the id was
+				// registered under.
 				foreach (string reasonKey in this.reasonMethods.Keys)
 				{
 					List<Action<NotificationEventArgs>> methods = this.reasonMethods[reasonKey];
 
-					if (methods.Contains(method))
+					if (reasonKey == reason && methods.Contains(method))
 					{
 						methods.Remove(method);
 
