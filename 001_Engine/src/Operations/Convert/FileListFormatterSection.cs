@@ -63,7 +63,10 @@ namespace Engine.Operations.Convert
 					// Normalizes input: " txt " is stored as ".txt", and ".txt" stays unchanged.
 					extension = value.Trim();
 					if( String.IsNullOrEmpty( extension ) )
+					{
+						SetDirty();
 						return;
+					}
 					if( !extension.StartsWith( "." ) )
 						extension = "." + extension;
 					SetDirty();
