@@ -224,7 +224,7 @@ namespace Engine.Operations.Convert {
             indexTo = System.Convert.ToInt32(indexToString);
 
           // apply param
-          result = result.Substring(indexFrom, result.Length - indexTo);
+          result = result.Substring(indexFrom, indexTo - indexFrom);
         }
         catch (Exception) { }
       }
@@ -327,6 +327,7 @@ namespace Engine.Operations.Convert {
       if (Char.IsDigit(param[0])) {
 
         int indexFrom = 0;
+        if (result == null) return;
         int indexTo = result.Length;
         int hyphone = param.IndexOf('-');
 
@@ -343,7 +344,7 @@ namespace Engine.Operations.Convert {
             indexTo = System.Convert.ToInt32(indexToString);
 
           // apply param
-          result = result.Substring(indexFrom, result.Length - indexTo);
+          result = result.Substring(indexFrom, indexTo - indexFrom);
         }
         catch (Exception) { }
       }
