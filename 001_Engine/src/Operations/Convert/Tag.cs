@@ -167,11 +167,11 @@ namespace Engine.Operations.Convert
             if (string.IsNullOrEmpty(t)) return false;
             string id = t;
             string param = string.Empty;
-            // The delimiter index is taken from the untrimmed tag, so it is offset against t.
-            int delimiterIndex = tag.IndexOf(Tag.CTagNameParamDelimeter);
+            // The delimiter index is taken from the trimmed inner text t.
+            int delimiterIndex = t.IndexOf(Tag.CTagNameParamDelimeter);
             if (delimiterIndex > 0)
             {
-                id = t.Substring(0, delimiterIndex - 1);
+                id = t.Substring(0, delimiterIndex);
                 if (delimiterIndex + 1 < t.Length)
                     param = t.Substring(delimiterIndex + 1);
             }
