@@ -750,7 +750,7 @@ namespace Engine.Operations {
             /// owner's lock is held.
             /// </summary>
             public void CheckItem(IZenItem item) {
-                if (item == null)
+                if (item == null || this.isInvalidated)
                     return;
 
                 lock (this.owner.syncObject) {
