@@ -93,7 +93,7 @@ namespace Engine.Operations
 		/// Side effect cancels the operation.
 		/// </summary>
 		/// <remarks>SideEffect</remarks>
-		public void Cancel() { isCancelled = true; }
+		public void Cancel() { if (cancellable) isCancelled = true; }
 
 		/// <summary>
 		/// Checks the isCancelled value and sets the result.
@@ -341,22 +341,27 @@ namespace Engine.Operations
 		{
 			// State is assigned directly, so starting raises Started but no StateChanged. Start
 			// runs synchronously; if StartCore throws, cleanup, the Finished state and the
-			// Finished event are all skipped.
+			// Finished event still happen before the exception propagates.
 			startTime = DateTime.Now;
 			state = OperationState.Working;
 
 			FireStarted();
 
-			StartCore();
+			try
+			{
+				StartCore();
+			}
+			finally
+			{
+				CleanupCore();
 
-			CleanupCore();
-
-			// Finished is also set without raising StateChanged. Result is not set here; it stays
-			// Unknown unless derived code or CheckCancelled set it.
-			state = OperationState.Finished;
-			finishTime = DateTime.Now;
+				// Finished is also set without raising StateChanged. Result is not set here; it stays
+				// Unknown unless derived code or CheckCancelled set it.
+				state = OperationState.Finished;
+				finishTime = DateTime.Now;
 			
-			FireFinished();
+				FireFinished();
+			}
 		}
 
 		/// <summary>
