@@ -71,6 +71,7 @@ namespace Engine.Operations
 
       // Built before the target check, so it is created even for runs that fail at once.
       TaskProcessContext context = new TaskProcessContext(this, "Engine.Operations.TaskProcessorPasses.NormalPass");
+      this.InitializeContext(context);
 
       // Target item has to have been set
       if (this.TargetItem == null)
