@@ -20,6 +20,7 @@ namespace Engine.Operations
         {
             // Exceptions never escape; they leave the state Failed and are kept as the problem
             // description.
+            if (state == WorkItemState.Canceled) return;
             try { state = WorkItemState.Started; method(MethodArguments); state = WorkItemState.Finished; }
             catch (Exception ex) { state = WorkItemState.Failed; problem = new Tasks.Problems.ExceptionProblemDescription(ex); }
         }
