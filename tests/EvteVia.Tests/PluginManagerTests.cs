@@ -109,9 +109,14 @@ namespace EvteVia.Tests
         }
 
         [Fact]
-        public void RegisterAndUnregisterTheBareDll()
+        public void RegisterAndUnregisterThePluginDll()
         {
             var run = Run("/register", sourceDll);
+            Assert.Equal(1, run.Code);
+            Assert.Contains("ERROR: Plugin cannot be loaded.", run.Output);
+
+            Run("/extract", sourceDll);
+            run = Run("/register", sourceDll);
             Assert.True(run.Code == 0, run.Output);
             Assert.Contains(SampleID, Config);
             Assert.Matches(@"1\. .+ +Registered", Run("/list").Output);

@@ -146,6 +146,9 @@ namespace Engine.Plugins
                 if (!pluginRPI.Enabled)
                     continue;
 
+                if (pluginLog.HadError)
+                    continue;
+
                 // Plugin Info
                 PluginInfoBase pluginInfo = CreateInstanceFromType<PluginInfoBase>(pluginRPI.RuntimeCache.PluginInfoType);
 
@@ -398,7 +401,14 @@ namespace Engine.Plugins
             // so that the same file is not loaded a second time.
             if (assembly == null)
             {
-                assembly = Assembly.LoadFile(entryAssemblyPath);
+                try
+                {
+                    assembly = Assembly.LoadFile(entryAssemblyPath);
+                }
+                catch (Exception)
+                {
+                    assembly = null;
+                }
 
                 if (assembly == null)
                 {
@@ -545,7 +555,7 @@ namespace Engine.Plugins
             for (int i = 0; i < extd.Length; i++)
             {
                 // In these simple phases, try to find the plugin assembly in the probing path
-                string path = Path.Combine(folder, args.Name, extd[i]);
+                string path = Path.Combine(folder, new AssemblyName(args.Name).Name + extd[i]);
 
                 if (!File.Exists(path))
                     continue;
@@ -570,7 +580,7 @@ namespace Engine.Plugins
                 for (int i = 0; i < extd.Length; i++)
                 {
                     // In these simple phases, try to find the plugin assembly in the probing path
-                    string path = Path.Combine(folder, probingPath, args.Name, extd[i]);
+                    string path = Path.Combine(folder, probingPath, new AssemblyName(args.Name).Name + extd[i]);
 
                     if (!File.Exists(path))
                         continue;
@@ -937,7 +947,16 @@ namespace Engine.Plugins
             if (configService == null)
                 InitializeService();
 
-            Assembly assembly = Assembly.LoadFile(assemblyPath);
+            Assembly assembly = null;
+            try
+            {
+                assembly = Assembly.LoadFile(assemblyPath);
+            }
+            catch (Exception)
+            {
+                assembly = null;
+            }
+
             if (assembly == null)
             {
                 result.Add(new LogItem(LogItemType.Error, "Cannot load assembly: {0}", assemblyPath));
@@ -988,7 +1007,7 @@ namespace Engine.Plugins
             // to be serialized correctly.
             LoadPlugin(plug);
 
-            if (plug != null)
+            if (!plug.Get<PluginLog>().HadError)
             {
                 pluginsSettings.AddPluginInfo(plug);
                 result.Add(new LogItem(LogItemType.Information, "Plugin successfully added to the plugins config."));
