@@ -116,6 +116,7 @@ namespace Engine.Tasks {
       List<string> retParams = new List<string>();
 
       string currentCommand = command.Trim();
+      if (currentCommand.Length == 0) return new string[0];
       int firstWhitespaceIndex = 0;
 
       // if exe starts with "
