@@ -74,7 +74,7 @@ namespace Engine.Tasks.Problems
 					baseItems.Add(baseItem);
 					// A base item maps to a null parent, which marks a top of the tree. AddToTree
 					// stops when it reaches an item that is already present.
-					tree.Add(baseItem, null);
+					tree[baseItem] = null;
 				}
 			}
 		}
@@ -125,7 +125,7 @@ namespace Engine.Tasks.Problems
 			{
 				// The link is added before the parent is tested, so the walk stops at the first
 				// ancestor that is already known. If GetItemParent returns null before such an
-				// ancestor is reached, the item last visited never gets a tree entry.
+				// ancestor is reached, the item last visited is added with a null parent below.
 				tree.Add(item, parent);
 				// if was added - done!
 				if (tree.ContainsKey(parent))
@@ -135,6 +135,7 @@ namespace Engine.Tasks.Problems
 				// move up
 				parent = GetItemParent(item);
 			}
+			tree.Add(item, null);
 		}
 
 		/// <summary>
@@ -238,7 +239,7 @@ namespace Engine.Tasks.Problems
 		public IEnumerable<ProblemDescription> Problems
 		{
 			// This returns a copy, so callers can enumerate it while problems change.
-			get { return new List<ProblemDescription>(problems.Values); }
+			get { lock (lockObject) { return new List<ProblemDescription>(problems.Values); } }
 		}
 
 		/// <summary>
@@ -260,8 +261,8 @@ namespace Engine.Tasks.Problems
 			{
 				item = GetCachedItem(item);
 				// An item that is cached but has no problem, such as a base item, is missing from
-				// problems and makes this indexer throw.
-				return item == null ? null : problems[item];
+				// problems and yields null.
+				return item == null || !problems.ContainsKey(item) ? null : problems[item];
 			}
 		}
 
@@ -337,26 +338,32 @@ namespace Engine.Tasks.Problems
 		public IEnumerable<ProblemDescription> GetChildItemProblems(Engine.DataItems.IZenItem item)
 		{
 			System.String itemPath = item.FullPath;
-			// order is matter
-			foreach (KeyValuePair<Engine.DataItems.IZenItem, ProblemDescription> pair in problems)
+			List<ProblemDescription> result = new List<ProblemDescription>();
+			lock (lockObject)
 			{
-				Engine.DataItems.IZenItem passingItem = pair.Key;
-				// skip the item itself
-				if (passingItem.FullPath == itemPath)
-					continue;
-				// move up to check if provided item is one of the parents
-				while (passingItem != null)
+				// order is matter
+				foreach (KeyValuePair<Engine.DataItems.IZenItem, ProblemDescription> pair in problems)
 				{
+					Engine.DataItems.IZenItem passingItem = pair.Key;
+					// skip the item itself
 					if (passingItem.FullPath == itemPath)
+						continue;
+					// move up to check if provided item is one of the parents
+					while (passingItem != null)
 					{
-						yield return pair.Value;
-						break;
+						if (passingItem.FullPath == itemPath)
+						{
+							result.Add(pair.Value);
+							break;
+						}
+						// This follows the parent links up to a null parent; AddToTree and AddBaseItem
+						// give every problem item and each linked ancestor a tree entry.
+						passingItem = tree[passingItem];
 					}
-					// This follows the parent links up to a base item's null parent. An item with
-					// no tree entry makes the lookup throw.
-					passingItem = tree[passingItem];
 				}
 			}
+			foreach (ProblemDescription found in result)
+				yield return found;
 		}
 
 		/// <summary>
