@@ -61,11 +61,12 @@ namespace Engine.Tasks
         {
             if (task == null)
                 return;
-            if (subTasks == null)
-                return;
 
             lock (syncObj)
             {
+                if (subTasks == null)
+                    return;
+
                 if (subTasks.Contains(task))
                 {
                     subTasks.Remove(task);
@@ -108,11 +109,11 @@ namespace Engine.Tasks
         /// </summary>
         private TaskResult GetSubTasksResult(Func<TaskBase, bool> filter)
         {
-            if (subTasks == null)
-                return TaskResult.Successful;
-
             lock (syncObj)
             {
+                if (subTasks == null)
+                    return TaskResult.Successful;
+
                 for (int i = 0; i < subTasks.Count; i++)
                 {
                     var t = subTasks[i];
@@ -283,14 +284,17 @@ namespace Engine.Tasks
             if (!AcquireLock(count))
                 return false;
 
-            if (status != newStatus)
+            lock (statusSync)
             {
-                status = newStatus;
-                SetStatusDirty();
+                if (status != newStatus)
+                {
+                    status = newStatus;
+                    SetStatusDirty();
 
-                // The parent's status depends on this one, so it must be recomputed too.
-                if (parent != null)
-                    parent.SetStatusDirty();
+                    // The parent's status depends on this one, so it must be recomputed too.
+                    if (parent != null)
+                        parent.SetStatusDirty();
+                }
             }
 
             ReleaseLock();
@@ -315,12 +319,10 @@ namespace Engine.Tasks
 
         public void SetStatusDirty()
         {
-            // The lock is only taken when the flag actually flips, so repeated calls are cheap.
-            if (!isStatusDirty)
-            {
-                lock (statusSync)
-                    isStatusDirty = true;
-            }
+            // No lock: the flag is volatile and CheckStatus clears it before recomputing, so a set
+            // made meanwhile is kept. Taking statusSync here while AddSubTask or RemoveSubTask hold
+            // syncObj would deadlock with CheckStatusCore, which takes syncObj under statusSync.
+            isStatusDirty = true;
         }
 
         protected TaskStatus StatusInternal { get { return status; } }
@@ -382,6 +384,9 @@ namespace Engine.Tasks
         {
             if (isStatusDirty)
             {
+                // The flag is cleared first. A SetStatusDirty made during CheckStatusCore is
+                // therefore kept.
+                isStatusDirty = false;
                 TaskStatus newStatus = CheckStatusCore();
                 if (newStatus != status)
                 {
@@ -391,9 +396,6 @@ namespace Engine.Tasks
                     if (parent != null)
                         parent.SetStatusDirty();
                 }
-                // The flag is cleared last. A SetStatusDirty made during CheckStatusCore is
-                // therefore lost.
-                isStatusDirty = false;
             }
         }
 
