@@ -400,6 +400,7 @@ namespace Resources
 
         private string ownCultureInfoID = string.Empty;
 		private bool isLoaded = false;
+		private string loadedLanguageID = string.Empty;
 		private Dictionary<string, Dictionary<string, string>> strings = new Dictionary<string, Dictionary<string,string>>();
 		#endregion // Members
 
@@ -487,6 +488,7 @@ namespace Resources
                     return;
             }
 
+            loadedLanguageID = langID;
             LoadStringsFromXMLs(langID);
             isLoaded = true;
         }
@@ -505,7 +507,7 @@ namespace Resources
 
         /// <summary>
         /// Unlike the language list, parse errors here are passed on to the caller. A file whose
-        /// root language differs from the own culture is skipped completely.
+        /// root language differs from the language being loaded is skipped completely.
         /// </summary>
         private void LoadStringsFromXML(string filepath)
 		{
@@ -530,9 +532,9 @@ namespace Resources
             if (!string.IsNullOrEmpty(defaultLang) && string.IsNullOrEmpty(ownCultureInfoID))
                 ownCultureInfoID = defaultLang;
             if (string.IsNullOrEmpty(defaultLang))
-                defaultLang = ownCultureInfoID;
+                defaultLang = loadedLanguageID;
 
-            if (defaultLang != ownCultureInfoID)
+            if (defaultLang != loadedLanguageID)
                 return;
 
 			foreach (XmlNode groupNode in mainNode.ChildNodes)
@@ -550,7 +552,7 @@ namespace Resources
 				if (tmpAttr != null)
 					idStr = langID = tmpAttr.Value;
 
-				if (!string.IsNullOrEmpty(langID) && langID != ownCultureInfoID)
+				if (!string.IsNullOrEmpty(langID) && langID != loadedLanguageID)
 					continue;
 
 				string groupIDStr = null;
