@@ -115,11 +115,11 @@ namespace Resources
             {
                 // External animation
 
-                string listPath = Path.Combine(animationPath[id], id, CAnimationFileExt);
+                string listPath = Path.Combine(animationPath[id], id + CAnimationFileExt);
                 if (!File.Exists(listPath))
                     return null;
 
-                string[] itemList = GetItemList(listPath);
+                string[] itemList = File.ReadAllLines(listPath);
                 if (itemList == null)
                     return null;
 
@@ -129,7 +129,7 @@ namespace Resources
                     if (!File.Exists(listPath))
                         return null;
                     Image img = null;
-                    Image imgSource = Image.FromFile(animationPath[id]);
+                    Image imgSource = Image.FromFile(listPath);
                     if (imgSource != null)
                     {
                         img = new Bitmap(imgSource);
