@@ -67,9 +67,14 @@ namespace PluginManager
         return;
 
       string pluginIdString = options.CmdLineArgs[0];
-      // The Guid constructor throws on text that is not a valid GUID; the check pass only counts
-      // arguments, so a malformed ID surfaces here as an exception.
-      Guid pluginID = new Guid(pluginIdString);
+      // Text that is not a valid GUID is reported as an error; the check pass only counts
+      // arguments, so a malformed ID surfaces here.
+      Guid pluginID;
+      if (!Guid.TryParse(pluginIdString, out pluginID))
+      {
+        result.AddMessage(LogItemType.Error, "Given plugin ID is not valid: {0}", pluginIdString);
+        return;
+      }
 
       if (!PluginXML.PluginConfig.ContainsPluginInfo(pluginID))
       {
