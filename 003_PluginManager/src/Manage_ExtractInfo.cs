@@ -49,12 +49,12 @@ namespace PluginManager
       // Load the assembly from the given path and got its info.
       AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
       // hintPath is set before the handler can fire, because the resolver reads it.
-      hintPath = Path.GetDirectoryName(options.CmdLineArgs[0]);
+      hintPath = Path.GetDirectoryName(Path.GetFullPath(options.CmdLineArgs[0]));
 
       Assembly pluginAssembly = null;
       try
       { 
-        pluginAssembly = Assembly.LoadFile(options.CmdLineArgs[0]); 
+        pluginAssembly = Assembly.LoadFile(Path.GetFullPath(options.CmdLineArgs[0])); 
       }
       catch (Exception error) 
       {
