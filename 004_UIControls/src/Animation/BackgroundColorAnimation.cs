@@ -93,8 +93,8 @@ namespace UIControls.Animation
                     }
                     break;
 
-                // Here ChangeAnimationDirection also swaps the colours, so the 0-to-1 factor now
-                // counts toward the swapped ends; reversal at 1 then sweeps back down.
+                // Here ChangeAnimationDirection also swaps the colours; they are swapped back so the
+                // 0-to-1 factor keeps its ends, and reversal at 1 then sweeps back down.
                 case AnimationType.Endless_BackAndForth:
                     {
                         // Ha felfelé megy, és el kéne érjen a végcélba:
@@ -106,6 +106,7 @@ namespace UIControls.Animation
 
                                 // ahh... csak oda kell hogy vissza menjen...
                                 this.ChangeAnimationDirection();
+                                this.RestoreColorEnds();
                             }
                         }
                         // ha megy le:
@@ -117,6 +118,7 @@ namespace UIControls.Animation
 
                                 // meôg vissza
                                 this.ChangeAnimationDirection();
+                                this.RestoreColorEnds();
                             }
                         }
                     }
@@ -161,6 +163,13 @@ namespace UIControls.Animation
                     break;
             }
             #endregion
+        }
+
+        private void RestoreColorEnds()
+        {
+            Color swap = this.initValue;
+            this.initValue = this.targetValue;
+            this.targetValue = swap;
         }
     }
 }
