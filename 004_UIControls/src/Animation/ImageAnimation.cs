@@ -135,6 +135,8 @@ namespace UIControls.Animation
         protected override void TickCore()
         {
             SetNextIndex();
+            if (imageIndex < 0) imageIndex = 0;
+            else if (imageIndex >= imageList.Length) imageIndex = imageList.Length - 1;
             
             //normaly you would invalidate a control here
             aniTarget.InvalidateForAnimation(this);
