@@ -24,6 +24,7 @@ namespace BelbeFen
     int margins;
     int splitPos;
     bool mousePress;
+    Rectangle dragBox = Rectangle.Empty;
 
     Form ownerFormCache = null;
 
@@ -219,6 +220,8 @@ namespace BelbeFen
     }
     protected override void OnMouseDown(MouseEventArgs e)
     {
+      Size dragSize = SystemInformation.DragSize;
+      dragBox = new Rectangle(new Point(e.X - dragSize.Width / 2, e.Y - dragSize.Height / 2), dragSize);
       Focus();
     }
     protected override void OnMouseUp(MouseEventArgs e)
@@ -232,8 +235,9 @@ namespace BelbeFen
     {
       base.OnMouseMove(e);
 
-      if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
+      if ((e.Button & MouseButtons.Left) == MouseButtons.Left && dragBox != Rectangle.Empty && !dragBox.Contains(e.X, e.Y))
       {
+        dragBox = Rectangle.Empty;
         // The drag carries both the Color and its hex text, so targets that only accept text can
         // still take it.
         DataObject d = new DataObject();
