@@ -47,17 +47,20 @@ namespace UIControls.Configuration
 			cbSaveAtExit_PanelHistory.Checked = saveHistory;
 			nudHistoryItemCountLimit.Value = limit;
 
-			// Unlike history options, a missing SelectionCacheOptions section is not guarded here
+			// Like history options, a missing SelectionCacheOptions section is skipped here
 			// and in ApplyCore.
 			Bookmark.SelectionCacheOptions sco = GetSelectionCacheOptions();
-			cbSaveAtExit_SelectionCache.Checked = sco.SaveCache;
+			if (sco != null)
+			{
+				cbSaveAtExit_SelectionCache.Checked = sco.SaveCache;
 
-			// A stored age that is not among the preset spans is added as a custom entry first, so
-			// selecting it below lands on an existing item.
-			if (!comboTimeSpans.ContainsItem(sco.MaxCacheItemAge))
-				comboTimeSpans.AddCustomItem(sco.MaxCacheItemAge);
+				// A stored age that is not among the preset spans is added as a custom entry first, so
+				// selecting it below lands on an existing item.
+				if (!comboTimeSpans.ContainsItem(sco.MaxCacheItemAge))
+					comboTimeSpans.AddCustomItem(sco.MaxCacheItemAge);
 
-			comboTimeSpans.SelectedItem = sco.MaxCacheItemAge;
+				comboTimeSpans.SelectedItem = sco.MaxCacheItemAge;
+			}
 
 			// активируем кнопки, которые могут работать с заичиненными объектами
 			Bookmark.IBookmarkService ibs = Engine.Services.Get<Bookmark.IBookmarkService>();
@@ -143,8 +146,11 @@ namespace UIControls.Configuration
 				hist.SaveHistory = cbSaveAtExit_PanelHistory.Checked;
 			}
 			Bookmark.SelectionCacheOptions sco = GetSelectionCacheOptions();
-			sco.SaveCache = cbSaveAtExit_SelectionCache.Checked;
-			sco.MaxCacheItemAge = comboTimeSpans.SelectedItem;
+			if (sco != null)
+			{
+				sco.SaveCache = cbSaveAtExit_SelectionCache.Checked;
+				sco.MaxCacheItemAge = comboTimeSpans.SelectedItem;
+			}
 
 			// кнопка "очистить историю" не меняет конфигурационные параметры
 			return true;
