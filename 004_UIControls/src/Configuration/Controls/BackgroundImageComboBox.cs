@@ -97,9 +97,14 @@ namespace UIControls.Configuration.Controls
         private void FillData()
         {
             // Waits for a previous fill's loaders, since clearing Items under them would mix old
-            // and new entries. Called on the UI thread, this blocks it while it waits.
+            // and new entries. Called on the UI thread, it keeps processing messages while it
+            // waits so the loaders' calls to the UI thread can complete.
             while (isLoadingOnBGThread)
+            {
+                if (!InvokeRequired)
+                    Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
+            }
             
             ISpecialFolderService sf = Engine.Services.Get<ISpecialFolderService>();
             if (sf == null)
