@@ -572,6 +572,7 @@ namespace UIControls.Configuration
             // Problems during deletion are answered with Ignore, so the user is not prompted.
             dop.Options.Get<DeleteOperationOptions>().DefaultProblemAnswer = AnswerActions.Ignore;
             operationService.StartOperation(dop);
+            this.toDeleteUserBGImage.Clear();
 
         }
 
