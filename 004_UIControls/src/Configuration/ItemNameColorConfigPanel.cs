@@ -422,6 +422,7 @@ namespace UIControls.Configuration
           if (cpp.ID == id)
           {
             searchId = true;
+            delta++;
             break;
           }
         }
