@@ -38,9 +38,9 @@ namespace UIControls.Controls
 				using(Pen p = new Pen(borderColor)){
 					p.Width = borderWidth;
 					if ((borderSides & BorderSides.Left) == BorderSides.Left) g.DrawLine(p, 0,            0,        0,     Height-1);
-					// Drawn at x = Width, which is one pixel past the last column, so a 1-pixel
-					// right border falls outside the client area. Wider pens show partly.
-					if ((borderSides & BorderSides.Right) == BorderSides.Right) g.DrawLine(p, Width,        0,        Width, Height-1);
+					// Drawn at x = Width-1, which is the last column, so a 1-pixel
+					// right border falls inside the client area. Wider pens show partly.
+					if ((borderSides & BorderSides.Right) == BorderSides.Right) g.DrawLine(p, Width-1,      0,        Width-1, Height-1);
 					if ((borderSides & BorderSides.Top) == BorderSides.Top) g.DrawLine(p, 0,            0,        Width, 0);
 					if ((borderSides & BorderSides.Bottom) == BorderSides.Bottom) g.DrawLine(p, 0,            Height-1, Width, Height-1);
 				}
