@@ -61,7 +61,7 @@ namespace UIControls.Controls
             // Out-of-range indices return silently and raise no event.
             if (oldIndex < 0 || newIndex < 0)
                 return;
-            if (oldIndex >= Count || newIndex > Count)
+            if (oldIndex >= Count || newIndex >= Count)
                 return;
             
             T item = innerList[oldIndex];
