@@ -216,8 +216,12 @@ namespace UIControls.Controls {
 					ComboBoxValueItem cbvItem = this[i] as ComboBoxValueItem;
 					if (cbvItem == null)
 						continue;
-					// Calling CompareTo on a null item value throws here, unlike
-					// TryFindItemByValue, which guards against it.
+					// A null item value cannot call CompareTo, so it only matches a null item.
+					if (cbvItem.Value == null) {
+						if (item == null)
+							return this[i];
+						continue;
+					}
 					if (cbvItem.Value.CompareTo(item) == 0)
 						return this[i];
 				}
@@ -307,6 +311,11 @@ namespace UIControls.Controls {
 		/// it is created.
 		/// </summary>
 		protected void NotifyItemsChanged() {
+			if (selectedItem != null && !items.Contains(selectedItem)) {
+				selectedItem = null;
+				Invalidate();
+				FireSelectionChanged();
+			}
 			if (dropDown != null) dropDown.Panel.NotifyItemsChanged();
 		}
 
