@@ -63,6 +63,7 @@ namespace UIControls.Controls
 
         protected override void OnResize(EventArgs eventargs)
         {
+            base.OnResize(eventargs);
             ReArrangeControls();
         }
 
