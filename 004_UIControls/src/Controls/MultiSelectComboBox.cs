@@ -430,6 +430,7 @@ namespace UIControls.Controls
 					// The owner floating form is kept active while the drop-down is open, and
 					// DropDown_Closed releases it.
 					SetKeepActiveOnOwnerForm(true);
+					dropDown.Panel.Selection = Selection;
 					// The drop-down is placed below the control with its right edge aligned to the
 					// control's right edge.
 					dropDown.Show(this, Width - dropDown.Panel.Width, Height);
