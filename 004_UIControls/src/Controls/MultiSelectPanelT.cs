@@ -82,7 +82,14 @@ namespace UIControls.Controls
          }
          else
          {
-            // Only sets boxes to checked; boxes already checked but not in the array stay checked.
+            // Clears all boxes, then checks the boxes whose values are in the array.
+            for (int a = 0; a < pItems.Controls.Count; a++)
+            {
+               CheckBox cb = pItems.Controls[a] as CheckBox;
+               if (null != cb)
+                  cb.Checked = false;
+            }
+
             for (int a = 0; a < value.Length; a++)
             {
                TItem item = value[a];
