@@ -557,7 +557,7 @@ namespace UIControls.Controls
       int elHeight = Math.Max(minimumHeight, (int)capDim.Height + captionMargin.Vertical + (int)txtDim.Height + textMargin.Vertical);
       // The text column starts at imageWidthLimit whether or not an image is set.
       textRect = new Rectangle(imageWidthLimit, 0, txtWidth, elHeight);
-      subItemsRect = HasSubItems ? new Rectangle(Width - sisWidth, 0, sisWidth, Height) : Rectangle.Empty;
+      subItemsRect = HasSubItems ? new Rectangle(Width - sisWidth, 0, sisWidth, elHeight) : Rectangle.Empty;
       applyForSimilarRect = DisplayApplyForSimilar ?
         new Rectangle(Width - sisWidth - aswaWidth - Padding.Right, 0, aswaWidth, elHeight) : Rectangle.Empty;
 
