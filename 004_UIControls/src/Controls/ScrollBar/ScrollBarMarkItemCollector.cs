@@ -47,6 +47,7 @@ namespace UIControls.Controls.ScrollBar {
             // range, so an insert keeps the order.
             for (int index = parts.Count - 1; index >= 0; index--) {
                 var part = parts[index];
+                if (IsInside(part, range)) return;
                 bool isOnLeftSide = IsOnLeftSide(part, range);
                 if (isOnLeftSide) part.From = range.From;
                 bool isOnRightSide = IsOnRightSide(part, range);
@@ -147,7 +148,8 @@ namespace UIControls.Controls.ScrollBar {
                 if (IsOnRightSide(part, item)) {
                     part.To = item.From;
                     if (part.To - part.From < 3) parts.RemoveAt(index);
-                    return;
+                    else index++;
+                    continue;
                 }
                 index++;
             }
