@@ -194,7 +194,7 @@ namespace UIControls.Controls.ScrollBar {
 
       bool b = false;
       if(appearance.DisplaySideButtons==AutoBool.Auto)
-        b = r.Height/r.Width >= 3;
+        b = r.Width > 0 && r.Height/r.Width >= 3;
       if(appearance.DisplaySideButtons==AutoBool.Yes) 
         b = true;
 
