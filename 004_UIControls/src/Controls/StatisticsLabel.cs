@@ -162,7 +162,7 @@ namespace UIControls.Controls
             lock (sync)
             {
                 // clear previous refreshes (refresh is total update)
-                if (udata.IsRefresh()) updaterQueue.Clear();
+                if (udata.IsRefresh() && udata.ChangeType != StatisticsChangeType.SelectionListFullChange) updaterQueue.Clear();
                 updaterQueue.Enqueue(udata);
             }
 
@@ -392,13 +392,21 @@ namespace UIControls.Controls
                         // If the queue drains while the totals are inconsistent, a full refresh is
                         // queued to rebuild them. The loop continues instead of ending the run.
                         // The handler re-enters sync on the same thread, and its own start is
-                        // skipped because flag_IsWorking is still true.
+                        // skipped because flag_IsWorking is still true. Off the UI thread the
+                        // refresh is posted to the UI thread instead, and this run ends.
                         if (!statisticsData.IsValid())
                         {
-                            FilePanel_StatisticsChanged(this, new ListItemChangeEventArgs(null, StatisticsChangeType.Unknown, 0));
-                            nonempty = updaterQueue.Count > 0;
-                            if (nonempty)
-                                continue;
+                            if (InvokeRequired)
+                            {
+                                BeginInvoke((MethodInvoker)(() => FilePanel_StatisticsChanged(this, new ListItemChangeEventArgs(null, StatisticsChangeType.Unknown, 0))));
+                            }
+                            else
+                            {
+                                FilePanel_StatisticsChanged(this, new ListItemChangeEventArgs(null, StatisticsChangeType.Unknown, 0));
+                                nonempty = updaterQueue.Count > 0;
+                                if (nonempty)
+                                    continue;
+                            }
                         }
 
                         flag_IsWorking = false;
