@@ -57,8 +57,8 @@ namespace UIControls.Controls {
                 // The drop-down is kept in step only once it exists. Otherwise it takes
                 // SelectedTags when it is first created.
                 if (dropDown != null) dropDown.Panel.Selection = value;
-                // This raises SelectionChanged only when the property is assigned. Choices
-                // accepted in the drop-down update the list without raising it.
+                // This raises SelectionChanged when the property is assigned. Choices
+                // accepted in the drop-down raise it as well.
                 if (ge != null) ge(this, EventArgs.Empty);
             }
         }
@@ -90,6 +90,7 @@ namespace UIControls.Controls {
         private void TagSelectorPanel_SelectionAccepted(object sender, EventArgs e) {
             selectedTags.Clear();
             selectedTags.AddRange(dropDown.Panel.Selection);
+            if (ge != null) ge(this, EventArgs.Empty);
             this.Invalidate();
         }
         #region Overriding
