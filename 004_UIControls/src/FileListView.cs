@@ -1535,9 +1535,9 @@ namespace UIControls
             bool returnValue = base.ProcessCmdKey(ref msg, keyData);
 
             if (returnValue) return returnValue;
-            // Return and Insert are not forwarded here; they arrive through the normal key-down
-            // path instead, which keeps them from being handled twice.
-            Keys[] preventKeys = new Keys[] { Keys.Return, Keys.Insert };
+            // Return, Insert and Space are not forwarded here; they arrive through the normal
+            // key-down path instead, which keeps them from being handled twice.
+            Keys[] preventKeys = new Keys[] { Keys.Return, Keys.Insert, Keys.Space };
 
             foreach (Keys pk in preventKeys)
                 if (keyData == pk) return returnValue;
@@ -1638,7 +1638,7 @@ namespace UIControls
             FilePanelColumn underColumn = GetColumn(point);
             // Also returns when the pointer is past the last column (null). No reordering happens
             // over the dragged column itself.
-            if (underColumn == draggingColumn) return;
+            if (underColumn == draggingColumn || draggingColumn == null) return;
 
             int draggingIdx = columnSet.IndexOf(draggingColumn);
             int underIdx = columnSet.IndexOf(underColumn);
@@ -3020,7 +3020,7 @@ namespace UIControls
                         SetItems(listOperation.ResultData);
                         isBareView = listOperation is BareViewLoadOperation;
 
-                        IZenItem newActive = items[0];
+                        IZenItem newActive = items.Count > 0 ? items[0] : null;
                         if (!string.IsNullOrEmpty(oldFolder))
                         {
                             // Reloading the same folder keeps the active item by path; if it is
@@ -3028,8 +3028,8 @@ namespace UIControls
                             // position is kept.
                             if (listOperation.TargetItem.FullPath == oldFolder)
                             {
-                                newActive = GetItemByFullPath(oldActive.FullPath);
-                                if (newActive == null) newActive = oldIndex < items.Count ? items[oldIndex] : items[items.Count - 1];
+                                newActive = oldActive != null ? GetItemByFullPath(oldActive.FullPath) : null;
+                                if (newActive == null && oldIndex >= 0 && items.Count > 0) newActive = oldIndex < items.Count ? items[oldIndex] : items[items.Count - 1];
                             }
                             else if (oldFolder != "\\\\")
                             {
@@ -3044,7 +3044,7 @@ namespace UIControls
                                 }
                             }
                             else vScrollMax = -1;
-                            if (newActive == null) newActive = items[0];
+                            if (newActive == null && items.Count > 0) newActive = items[0];
                         }
 
                         // Paint is resumed before the scroll bar is reset so the reset is not
