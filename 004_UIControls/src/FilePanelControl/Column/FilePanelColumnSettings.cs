@@ -65,10 +65,12 @@ namespace UIControls.FilePanelControl.Column
             for (int i = 0; i < cols.Count; i++)
             {
                 var item = cols[i];
-                // Columns already present are not moved, so a pure reorder leaves the stored order
-                // as it was.
-                if (!columns.Contains(item))
+                // Columns already present but out of place are moved to their index in cols.
+                int idx = columns.IndexOf(item);
+                if (idx < 0 || idx > i)
                 {
+                    if (idx > i)
+                        columns.RemoveAt(idx);
                     columns.Insert(i, item);
                     changed = true;
                 }
