@@ -339,7 +339,7 @@ namespace UIControls.FilePanelControl
             {
                 specTabPanel.Visible = !specTabPanel.Visible;
                 // The checked state is also set by the VisibleChanged handler.
-                si.Checked = !specTabPanel.Visible;
+                si.Checked = specTabPanel.Visible;
             }
         }
 
@@ -363,14 +363,14 @@ namespace UIControls.FilePanelControl
         {
             if (panel == null) return;
 
-            NotifyRemovingDriveDropDown(panel);
-            NotifyRemovingDrivesToolStrip(panel);
-            NotifyRemovingBookmarksDropDown(panel);
-            NotifyRemovingHistoryDropDown(panel);
-            NotifyRemovingSelectionButton(panel);
+            NotifyRemovingDriveDropDown(panel.FilePanel);
+            NotifyRemovingDrivesToolStrip(panel.FilePanel);
+            NotifyRemovingBookmarksDropDown(panel.FilePanel);
+            NotifyRemovingHistoryDropDown(panel.FilePanel);
+            NotifyRemovingSelectionButton(panel.FilePanel);
 
             IPanelService panelS = Services.Get<IPanelService>();
-            panelS.ClearAttachments(panel);
+            panelS.ClearAttachments(panel.FilePanel);
         }
 
         private void NotifyRemovingDriveDropDown(Control panel)
@@ -414,7 +414,7 @@ namespace UIControls.FilePanelControl
                 attachment.NotifyRemoving();
         }
 
-        private void NotifyRemovingSelectionButton(FileListView panel)
+        private void NotifyRemovingSelectionButton(Control panel)
         {
             IPanelService panelS = Services.Get<IPanelService>();
 
