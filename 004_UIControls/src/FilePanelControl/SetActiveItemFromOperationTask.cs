@@ -62,9 +62,9 @@ namespace UIControls.FilePanelControl
             if (activeItemRetreiver != null && originalOperation != null)
             {
                 var item = activeItemRetreiver(originalOperation);
-                // If the retriever returns null, reading FullPath throws before the base task
-                // starts.
-                ItemPathToSet = item.FullPath;
+                // If the retriever returns null, ItemPathToSet is left as it stands.
+                if (item != null)
+                    ItemPathToSet = item.FullPath;
             }
             // The base task always runs, using ItemPathToSet as it stands when no item could be
             // retrieved.
