@@ -867,8 +867,8 @@ namespace UIControls
                     newBounds.Height -= screenLocation.Y;
                 }
 
-                // Clamping applies only to the size, so with the left or top edge grabbed the
-                // window can shift once it reaches its minimum size.
+                // Clamping applies to the size; with the left or top edge grabbed the opposite
+                // edge stays anchored, so the window does not shift at its minimum size.
                 if (!this.MinimumSize.IsEmpty)
                 {
                     if (newBounds.Width < this.MinimumSize.Width)   newBounds.Width   = this.MinimumSize.Width;
@@ -887,6 +887,10 @@ namespace UIControls
                     if (newBounds.Width > screen.Bounds.Width)   newBounds.Width   = screen.Bounds.Width;
                     if (newBounds.Height > screen.Bounds.Height) newBounds.Height = screen.Bounds.Height;
                 }
+                if ((grabbedSide & ResizeSide.Left) == ResizeSide.Left)
+                    newBounds.X = this.Right - newBounds.Width;
+                if ((grabbedSide & ResizeSide.Top) == ResizeSide.Top)
+                    newBounds.Y = this.Bottom - newBounds.Height;
                 Bounds = newBounds;
             }
             else
@@ -1074,19 +1078,19 @@ namespace UIControls
         {
             Screen screen = Screen.FromControl(this);
             
-            if (screenLocation.X < 0) 
-                screenLocation.X = 0;
+            if (screenLocation.X < screen.WorkingArea.Left) 
+                screenLocation.X = screen.WorkingArea.Left;
             
-            if (screenLocation.Y < 0) 
-                screenLocation.Y = 0;
+            if (screenLocation.Y < screen.WorkingArea.Top) 
+                screenLocation.Y = screen.WorkingArea.Top;
             
-            // Compares against the working area's width and height rather than its right and
-            // bottom edges, so the clamp assumes a screen whose working area starts at the origin.
-            if (screenLocation.X + this.Width > screen.WorkingArea.Width) 
-                screenLocation.X = screen.WorkingArea.Width - this.Width;
+            // Compares against the working area's right and bottom edges, so the clamp works on
+            // any screen, including one whose working area does not start at the origin.
+            if (screenLocation.X + this.Width > screen.WorkingArea.Right) 
+                screenLocation.X = screen.WorkingArea.Right - this.Width;
             
-            if (screenLocation.Y + this.Height > screen.WorkingArea.Height) 
-                screenLocation.Y = screen.WorkingArea.Height - this.Height;
+            if (screenLocation.Y + this.Height > screen.WorkingArea.Bottom) 
+                screenLocation.Y = screen.WorkingArea.Bottom - this.Height;
 
             return screenLocation;
         }
