@@ -64,9 +64,9 @@ namespace UIControls
             if (section == null)
                 return;
 
-            // The pattern list is taken by reference, so this section and the theme section share
-            // one list afterwards.
-            this.patterns = section.patterns;
+            // The pattern list is copied, so this section and the theme section each hold
+            // their own list afterwards.
+            this.patterns = new List<PatternColorPair>(section.patterns);
             this.sizeColorSmall = section.sizeColorSmall;
             this.sizeColorLarge = section.sizeColorLarge;            
 
