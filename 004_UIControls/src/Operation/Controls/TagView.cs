@@ -156,10 +156,16 @@ namespace UIControls.Operation.Controls
 				case ControlListChangeType.Cleared:
 					selectedTagIndices.Clear();
 					break;
-				// Only the removed index is dropped; selected indices above it are not shifted
-				// down.
+				// Selected indices above the removed one are shifted down one, highest first, so
+				// they still point at the same tags; the removed index is dropped after that, so
+				// no selection change reports an index past the end.
 				case ControlListChangeType.Removed:
 					int si = selectedTagIndices.IndexOf(args.ItemIndex);
+					for (int i = selectedTagIndices.Count - 1; i >= 0; i--)
+					{
+						int idx = selectedTagIndices[i];
+						if (idx > args.ItemIndex) selectedTagIndices[i] = idx - 1;
+					}
 					if (si >= 0) selectedTagIndices.RemoveAt(si);
 					break;
 				// Selected indices at or after the insertion point move up one so they still point
@@ -713,6 +719,7 @@ namespace UIControls.Operation.Controls
 			}
 			else if ((e.KeyCode == Keys.Down) && (e.Modifiers == Keys.None))
 			{
+				if (tags.Count < 1) return;
 				// Compute the currently selected item
 				int downIndex = 0;
 				// With nothing selected, Down selects the first tag; at the last tag it stays
@@ -729,6 +736,7 @@ namespace UIControls.Operation.Controls
 			}
 			else if ((e.KeyCode == Keys.Up) && (e.Modifiers == Keys.None))
 			{
+				if (tags.Count < 1) return;
 				// Compute the currently selected item
 				int upIndex = 0;
 				if (selectedTagIndices.Count > 0)
@@ -885,7 +893,7 @@ namespace UIControls.Operation.Controls
 						int tw = this.MeasureTagLength(tag) + itemMargin.Horizontal;
 						// Must wrap the same way as PaintItemsLeftToRight so hit areas match what
 						// is drawn.
-						if (((currX + tw) > this.Width - scrollBarWidth) && (i > 0))
+						if (((currX + tw + Padding.Left) > this.Width - scrollBarWidth) && (i > 0))
 						{
 							currY += itemHeight + itemMargin.Vertical;
 							currX = 0;
