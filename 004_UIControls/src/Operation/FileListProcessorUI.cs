@@ -43,6 +43,14 @@ namespace UIControls.Operation
         public FileListProcessorUI(FileListProcessor processor)
             : this()
         {
+            // Show the processor's current choices; the change handlers skip writing until
+            // processor is set below.
+            if (processor.Formatter != null)
+                cbFormatter.SelectedItem = processor.Formatter;
+            if (processor.Options.ResultTags != null)
+                comboTagSelector.SelectedTags = processor.Options.ResultTags;
+            cbGrouping.SelectedItem = processor.Options.GroupHandling;
+
             this.processor = processor;
 
             // Any selection made during this() happened before processor was set and was skipped,
