@@ -37,9 +37,8 @@ namespace UIControls.Operation.Options
             double size = op.UpdateItem.DownloadItem.Size;
 
             // Percent of bytes received, rounded to the nearest whole number, e.g. 512 of 2048
-            // bytes gives 25. A size of zero divides a double and so gives NaN or infinity, which
-            // Convert.ToInt32 rejects with an exception.
-            int percentage = Convert.ToInt32(downloaded / size * 100);
+            // bytes gives 25. A size that is zero or not yet known gives zero percent.
+            int percentage = size > 0 ? Convert.ToInt32(downloaded / size * 100) : 0;
 
             // A pause by the user adds a paused note after the percentage; other states show the
             // percentage alone.
