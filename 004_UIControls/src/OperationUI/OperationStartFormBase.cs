@@ -108,6 +108,7 @@ namespace UIControls.OperationUI
             while (textSize.Height < 26)
             {
                 fontSize += 0.2f;
+                font.Dispose();
                 font = new Font(this.Font.FontFamily, fontSize);
                 textSize = TextRenderer.MeasureText(g, this.Text, font);
             }
@@ -148,6 +149,7 @@ namespace UIControls.OperationUI
 
             // caption text
             TextRenderer.DrawText(g, this.Text, font, captionRect, this.TitleTextColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            font.Dispose();
 
             #endregion
         }   // OnPaint() end
