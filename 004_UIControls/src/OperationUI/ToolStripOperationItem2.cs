@@ -95,6 +95,8 @@ namespace UIControls.OperationUI
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			if (operation == null)
+				return;
 			Graphics g = e.Graphics;
 			int x = 3;
 			int y = 3;
@@ -164,7 +166,7 @@ namespace UIControls.OperationUI
 
 			#region Draw Image
 			// The image and title are drawn over the progress bar, so they must come after it.
-			Image img = operationAppearance.GetSmallImage(operation);
+			Image img = operationAppearance != null ? operationAppearance.GetSmallImage(operation) : null;
 			if (img != null)
 			{
 				y = Math.Max((this.Height - img.Height) / 2, 0);
@@ -175,7 +177,7 @@ namespace UIControls.OperationUI
 			#endregion
 
 			#region Draw Text
-			string text = operationAppearance.GetTitle(operation);
+			string text = operationAppearance != null ? operationAppearance.GetTitle(operation) : string.Empty;
 			Size textSize = TextRenderer.MeasureText(text, this.Font);
 
 			y = Math.Max((this.Height - textSize.Height) / 2, 0);
