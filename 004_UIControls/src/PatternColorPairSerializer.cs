@@ -117,8 +117,13 @@ namespace UIControls
 
                 if (node.Name == CPattern)
                 {
-                    // Pattern and Color must each hold exactly one text node; any other content
-                    // fails the whole pair.
+                    // Pattern and Color must each hold exactly one text node (an empty Pattern
+                    // may hold none); any other content fails the whole pair.
+                    if (node.ChildNodes.Count == 0)
+                    {
+                        pair.Patterns = string.Empty;
+                        continue;
+                    }
                     if (node.ChildNodes.Count != 1)
                         return false;
 
