@@ -372,7 +372,9 @@ namespace UIControls.SpecialPanel
          ownInfo = null;
          currentInfo = null;
          currentItem = null;
+         currentImage = null;
          items.Clear();
+         Invalidate();
       }
 
       protected internal override void ThemeChanged()
