@@ -161,8 +161,8 @@ namespace UIControls.ToolStrips.CommandBar {
 
 		private void CommandComboBox_LostFocus(object sender, EventArgs e) {
 			if (openingTooltip) return;
-			// Whatever is left in the box is kept as typed text for the next focus.
-			writtenText = tscbCommand.ComboBox.Text;
+			// What the user left in the box (not the gray path) is kept as typed text for the next focus.
+			if (tscbCommand.ForeColor != Color.Gray) writtenText = tscbCommand.ComboBox.Text;
 			
 			//prepare for next fresh focus
 			ttItem = null;
