@@ -19,8 +19,8 @@ namespace UIControls.ToolStrips
         public DriveInfoToolStripFactory()
         {
             var panelService = Services.Get<IPanelService>();
-            // These subscriptions are made in the constructor but removed in Destroy; with several
-            // strips the first Destroy removes them while the others are still alive.
+            // These subscriptions are made in the constructor and shared by all strips; Destroy
+            // removes them only when the last strip goes, and CreateToolStrip restores them.
             panelService.PanelListChanged += new PanelListChangedHandler(PanelService_PanelListChanged);
             var opService = Services.Get<IOperationService>();
             opService.StateChanged += Operation_EventHandler;
@@ -43,6 +43,9 @@ namespace UIControls.ToolStrips
             // as for a different type.
             if (setting.TypeID != CTypeID || setting.Panel == null || setting.FolderView == null)
                 return null;
+
+            stripCount++;
+            if (!subscribed) Subscribe();
 
             var panelService = Services.Get<IPanelService>();
             var bookmarkService = Services.Get<IBookmarkService>();
@@ -210,11 +213,16 @@ namespace UIControls.ToolStrips
         /// <param name="settings">Settings of toolstrip to remove from its parent.</param>
         public void Destroy(ToolStripSettings settings)
         {
-            var panelService = Services.Get<IPanelService>();
-            panelService.PanelListChanged -= new PanelListChangedHandler(PanelService_PanelListChanged);
-            var opService = Services.Get<IOperationService>();
-            opService.StateChanged -= Operation_EventHandler;
-            opService.Finished -= Operation_EventHandler;
+            if (stripCount > 0) stripCount--;
+            if (stripCount == 0 && subscribed)
+            {
+                var panelService = Services.Get<IPanelService>();
+                panelService.PanelListChanged -= new PanelListChangedHandler(PanelService_PanelListChanged);
+                var opService = Services.Get<IOperationService>();
+                opService.StateChanged -= Operation_EventHandler;
+                opService.Finished -= Operation_EventHandler;
+                subscribed = false;
+            }
 
             // A direct cast, so Destroy throws for settings that are not PanelToolStripSettings,
             // unlike CreateToolStrip, which returns null for them.
@@ -228,6 +236,19 @@ namespace UIControls.ToolStrips
         #endregion
 
         #region Helper methods
+
+        private int stripCount;
+        private bool subscribed = true;
+
+        private void Subscribe()
+        {
+            var ps = Services.Get<IPanelService>();
+            ps.PanelListChanged += new PanelListChangedHandler(PanelService_PanelListChanged);
+            var os = Services.Get<IOperationService>();
+            os.StateChanged += Operation_EventHandler;
+            os.Finished += Operation_EventHandler;
+            subscribed = true;
+        }
 
         /// <summary>
         /// Resets the drive button shortcuts when a panel was removed.
