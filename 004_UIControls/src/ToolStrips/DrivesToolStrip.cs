@@ -127,6 +127,13 @@ namespace UIControls.ToolStrips
         /// </summary>
         private void RefreshButtons()
         {
+            if(this.InvokeRequired)
+            {
+                MethodInvoker invoker = delegate { RefreshButtons(); };
+                this.Invoke(invoker);
+                return;
+            }
+
             Items.Clear();
 
             var ds = Services.Get<IDomainService>();
