@@ -317,7 +317,7 @@ namespace UIControls.ToolStrips
 			{
 				IFolderViewWithActiveItem folderViewWithActiveItem = folderView as IFolderViewWithActiveItem;
 
-				if (folderViewWithActiveItem.ActiveItem == null)
+				if (folderViewWithActiveItem == null || folderViewWithActiveItem.ActiveItem == null)
 					return;
 
 				bookmarkPath = folderViewWithActiveItem.ActiveItem.FullPath;
