@@ -201,7 +201,7 @@ namespace UIControls.ToolStrips
 
             toolStripconfig.Settings.Remove(settings);
 
-        	if (settings.ContextMenuItem != null)
+        	if (settings.ContextMenuItem != null && this.contextMenuStrip != null)
                 this.contextMenuStrip.Items.Remove(settings.ContextMenuItem);
 
             IToolStripFactory factory = null;
