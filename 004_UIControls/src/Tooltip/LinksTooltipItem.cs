@@ -207,13 +207,22 @@ namespace UIControls.Tooltip
 				else
 					textSize = TextRenderer.MeasureText(g, link.Text, linkFont, sz, flags);
 
+				Size shortcutSize = Size.Empty;
+				if (!string.IsNullOrEmpty(link.ShortcutDisplay))
+				{
+					if (g == null)
+						shortcutSize = TextRenderer.MeasureText(link.ShortcutDisplay, normalFont, sz, TextFormatFlags.PreserveGraphicsClipping);
+					else
+						shortcutSize = TextRenderer.MeasureText(g, link.ShortcutDisplay, normalFont, sz, TextFormatFlags.PreserveGraphicsClipping);
+				}
+
 				// Wrapping rule: when the running row width exceeds the limit, the finished row's
 				// height is added and this link starts a new row.
-				portionWidth += textSize.Width + link.Margin.Horizontal;
+				portionWidth += textSize.Width + shortcutSize.Width + link.Margin.Horizontal;
 				if (portionWidth > width)
 				{
 					resultHeight += portionHeight;
-					portionWidth = textSize.Width + link.Margin.Horizontal;
+					portionWidth = textSize.Width + shortcutSize.Width + link.Margin.Horizontal;
 					portionHeight = textSize.Height + link.Margin.Vertical;
 				}
 				else
@@ -290,7 +299,7 @@ namespace UIControls.Tooltip
 				shortcutSize = Size.Empty;
 				if (!string.IsNullOrEmpty(link.ShortcutDisplay))
 					shortcutSize = TextRenderer.MeasureText(g, link.ShortcutDisplay, normalFont, new Size(width, 1000), flags);
-				// Unlike MeasureItem, the row width here also includes the shortcut text width.
+				// As in MeasureItem, the row width here also includes the shortcut text width.
 				portionWidth += textSize.Width + shortcutSize.Width + link.Margin.Horizontal;
 				if (portionWidth > width)
 				{
