@@ -271,7 +271,7 @@ namespace UIControls.Tooltip
                         {
                             const string letters = "abcdefghijklmnopqrstuvwxyz";
                             // Lettering follows the item index, so the first item gets "a.".
-                            string b = letters[i] + ".";
+                            string b = letters[i % letters.Length] + ".";
                             if (g == null)
                                 ms = TextRenderer.MeasureText(b, bulletFont, new Size(width, 1000), format);
                             else
@@ -394,7 +394,7 @@ namespace UIControls.Tooltip
                     case BulletTypeEnum.Letter:
                         {
                             const string letters = "abcdefghijklmnopqrstuvwxyz";
-                            string b = letters[i] + ".";
+                            string b = letters[i % letters.Length] + ".";
                             ms = TextRenderer.MeasureText(g, b, bulletFont, new Size(width, 1000), format);
                             TextRenderer.DrawText(g, b, bulletFont, new Point(x, y + lh), bulletColor, format);
                             x += ms.Width;
@@ -418,7 +418,7 @@ namespace UIControls.Tooltip
                 ms = TextRenderer.MeasureText(g, item, font, new Size(width, 1000), format);
                 // The item text is drawn at the row's top. Only the bullet is moved down by the
                 // top margin.
-                TextRenderer.DrawText(g, item, font, new Point(x, y), foreColor, format);
+                TextRenderer.DrawText(g, item, font, new Rectangle(x, y, width, 1000), foreColor, format);
                 // This uses the same row height as MeasureItem, so painted rows match the measured
                 // height.
                 y += Math.Max(lh, ms.Height);
