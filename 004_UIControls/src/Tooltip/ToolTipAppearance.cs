@@ -346,6 +346,7 @@ namespace UIControls.Tooltip
 			backColor2 = source.backColor2;
 			borderColor = source.borderColor;
 			normalTextColor = source.normalTextColor;
+			separatorColor = source.separatorColor;
 			linkTextColor = source.linkTextColor;
 			linkMOTextColor = source.linkMOTextColor;
 
