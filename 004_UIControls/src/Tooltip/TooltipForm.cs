@@ -567,7 +567,7 @@ namespace UIControls.Tooltip
 			if(location.Y + size.Height > workingArea.Height)
 			{
 				// since flashing down is better appearance accepting small overlap
-				if(location.Y - settings.Control.Height - size.Height >= 0)
+				if(location.Y - (settings.RelativeBounds != Rectangle.Empty ? settings.RelativeBounds.Height : settings.Control.Height) - size.Height >= 0)
 				{
 					arrowVerticalPlacement = VerticalPlacement.Bottom;
 					if(settings.RelativeBounds != Rectangle.Empty)
