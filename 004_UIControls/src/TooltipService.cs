@@ -132,6 +132,7 @@ namespace UIControls
                     // control onto the tooltip does not hide it until the pointer has left the
                     // control's area too.
                     settings.Control.MouseLeave += new EventHandler( OwnerControl_MouseLeave );
+                    settings.Control.MouseMove += new MouseEventHandler( OwnerControl_MouseMove );
                     tooltip.MouseLeave += new EventHandler( tooltip_MouseLeave );
                 }
                 lock ( this.lockObject )
@@ -180,11 +181,15 @@ namespace UIControls
                     this.tooltips.Remove( settings );
                     // remove all handlers
                     Control control = settings.Control;
-                    control.LostFocus -= new EventHandler( OwnerControl_LostFocus );
-                    control.MouseLeave -= new EventHandler( OwnerControl_MouseLeave );
-                    // Detaching a handler that was never attached is harmless, so all three are
-                    // removed whatever HidingType the tooltip used.
-                    control.MouseMove -= new MouseEventHandler( OwnerControl_MouseMove );
+                    // Only the handlers attached for this tooltip's HidingType are removed, so
+                    // other tooltips on the same control keep theirs.
+                    if ( (settings.HidingType & HidingType.RelatedControlLooseFocus) == HidingType.RelatedControlLooseFocus )
+                        control.LostFocus -= new EventHandler( OwnerControl_LostFocus );
+                    if ( (settings.HidingType & HidingType.MouseOff) == HidingType.MouseOff )
+                    {
+                        control.MouseLeave -= new EventHandler( OwnerControl_MouseLeave );
+                        control.MouseMove -= new MouseEventHandler( OwnerControl_MouseMove );
+                    }
                     Form form = control.TopLevelControl as Form;
                     if ( form != null )
                         form.FormClosed -= new FormClosedEventHandler( OwnerForm_FormClosed );
