@@ -327,6 +327,8 @@ namespace EvteVia
             // Set while the constructor applies stored bounds, so the LocationChanged raised by
             // that assignment does not write them back.
             if (flag_PreventConfigChange) return;
+            // A minimized window reports off-screen bounds, which must not be stored.
+            if (this.WindowState == FormWindowState.Minimized) return;
             MainFormAppearance settings = MainFormAppearance.Get();
             // Only the in-memory settings object is updated here; ResizeEnd and LocationChanged
             // both land here, so a move and a resize each store the full bounds.
