@@ -325,10 +325,10 @@ namespace EvteVia.UI {
 
 		private void configPanel_Changed( object sender, EventArgs e ) {
 			ConfigPanelBase panel = sender as ConfigPanelBase;
-			// The buttons follow the panel that raised the event, not every panel. CheckChanged
+			// The buttons follow every open page, not only the one that raised the event. CheckChanged
 			// covers all the open pages.
-			btnApply.Enabled = btnReset.Enabled = panel.IsChanged;
 			CheckChanged();
+			btnApply.Enabled = btnReset.Enabled = context.HasChangedPage;
 
 			TreeNode node = FindNode( treeConfiguration.Nodes, configPanels[panel.ID] );
 			if( node != null ) {
