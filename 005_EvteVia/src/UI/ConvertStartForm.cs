@@ -587,11 +587,11 @@ namespace EvteVia.UI
 
             // With stale results and no enumeration running, the collected items are reset to the
             // initial selection and enumerated again, without the size display, before the convert
-            // operation starts. If one is already running, it is the one that was started for the
-            // current filter.
+            // operation starts. An enumeration that is already running is kept only if it was
+            // started for the current filter.
             if (sizeAndFileListDirty)
             {
-                if (!sizeOperation.IsWorking)
+                if (!sizeOperation.IsWorking || sizeOperationOptions.IsFilterDifferent(exportOptions))
                 {
                     operation.Items.ClearExceptInitialItems();
                     StartSizeOperation(false);
