@@ -177,6 +177,10 @@ namespace EvteVia.UI
 
             // Save rename settings
             Operation.Options.Get<CopyOperationOptions>().ExistingOptions.DefaultAnswer = this.GetExistingSetting();
+            Operation.Options.Get<CopyOperationOptions>().ExistingOptions.RenamePattern = tbNewName.Text;
+
+            // Picks up filter text still being edited, since Enter fires this button without Leave.
+            RefreshFilterOptions();
 
             // If the filters changed after the last finished enumeration and none is running, the
             // item list is rebuilt with the current filters before the copy starts. The calculator
@@ -282,7 +286,7 @@ namespace EvteVia.UI
             {
                 // The item list now matches the filter this enumeration started with. Later edits
                 // set the flag again through SetCollectedSizeDirty.
-                this.sizeAndFileListDirty = false;
+                this.sizeAndFileListDirty = sizeOperationOptions.IsFilterDifferent(copyOptions);
 
                 if (!sizeCalculator1.IsStopped)
                     this.sizeCalculator1.Stop();
@@ -1020,6 +1024,7 @@ namespace EvteVia.UI
             this.cbDontCopyDirectories.TabIndex = 29;
             this.cbDontCopyDirectories.Text = "Don't copy directory structure, only the items";
             this.cbDontCopyDirectories.UseVisualStyleBackColor = true;
+            this.cbDontCopyDirectories.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // lLevelsLabel
             // 
@@ -1059,6 +1064,7 @@ namespace EvteVia.UI
             this.cbLimitCopyDepth.TabIndex = 26;
             this.cbLimitCopyDepth.Text = "Limit copy dept to";
             this.cbLimitCopyDepth.UseVisualStyleBackColor = true;
+            this.cbLimitCopyDepth.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // cbDirectoryOptions
             // 
