@@ -310,7 +310,8 @@ namespace EvteVia.UI
 			for (int i = itemsDeleted.Count - 1; i >= 0; --i)
 			{
 				BookmarkItemBase item = itemsDeleted[i];
-				item.Parent.Remove(item);
+				if (item.Parent != null)
+					item.Parent.Remove(item);
 			}
 			itemsDeleted.Clear();
 
@@ -515,6 +516,9 @@ namespace EvteVia.UI
 
 			BookmarkFolderBase parentFolder = folder.Parent;
 			if (parentFolder == null)
+				return;
+
+			if (selectedNode.Parent == null || selectedNode.Parent.Parent == null)
 				return;
 
 			// Unlike the other edits, this changes the model right away, inserting just after the
@@ -912,7 +916,7 @@ namespace EvteVia.UI
 				return;
 
 			BookmarkItemBase targetItem = targetNode.Tag as BookmarkItemBase;
-			if (targetItem == null || targetItem.Parent == null)
+			if (targetItem == null || (targetItem.Parent == null && !(targetItem is BookmarkFolderBase)))
 				return;
 
 			// create a coppy
