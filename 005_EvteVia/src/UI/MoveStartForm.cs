@@ -147,6 +147,7 @@ namespace EvteVia.UI
             // The default answer is read from the radio buttons again at OK, whatever
             // RefreshExistingOptions set at load.
             moveOptions.ExistingOptions.DefaultAnswer = GetExistingSetting();
+            moveOptions.ExistingOptions.RenamePattern = tbNewName.Text;
 
             // If the filter changed since the last completed enumeration, the item list is
             // rebuilt. Everything except the initially selected items is dropped and enumeration
@@ -1097,6 +1098,7 @@ namespace EvteVia.UI
             this.cbDontCopyDirectories.TabIndex = 29;
             this.cbDontCopyDirectories.Text = "Don\'t copy directory structure, only the items";
             this.cbDontCopyDirectories.UseVisualStyleBackColor = true;
+            this.cbDontCopyDirectories.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // lLevelsLabel
             // 
@@ -1136,6 +1138,7 @@ namespace EvteVia.UI
             this.cbLimitCopyDepth.TabIndex = 26;
             this.cbLimitCopyDepth.Text = "Limit copy depth to:";
             this.cbLimitCopyDepth.UseVisualStyleBackColor = true;
+            this.cbLimitCopyDepth.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // cbDirectoryOptions
             // 
@@ -1417,6 +1420,7 @@ namespace EvteVia.UI
             this.tbNameFilter.TabIndex = 5;
             this.tbNameFilter.Text = "*.*";
             this.tbNameFilter.Leave += new System.EventHandler(this.tbNameFilter_Leave);
+            this.tbNameFilter.TextChanged += new System.EventHandler(this.tbNameFilter_Leave);
             // 
             // cbNameFilter
             // 
