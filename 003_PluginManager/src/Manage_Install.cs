@@ -100,8 +100,14 @@ namespace PluginManager
         return;
 
       string pluginIdString = options.CmdLineArgs[0];
-      // Throws on a malformed GUID, since the check pass verifies the argument count only.
-      Guid pluginID = new Guid(pluginIdString);
+      // Text that is not a valid GUID is reported as an error, since the check pass verifies the
+      // argument count only.
+      Guid pluginID;
+      if (!Guid.TryParse(pluginIdString, out pluginID))
+      {
+        result.AddMessage(LogItemType.Error, "Given plugin ID is not valid: {0}", pluginIdString);
+        return;
+      }
 
       // Looks up the runtime info first so an unknown ID is reported as an error instead of being
       // passed to the service.

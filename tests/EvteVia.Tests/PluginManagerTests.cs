@@ -121,6 +121,10 @@ namespace EvteVia.Tests
             Assert.Contains(SampleID, Config);
             Assert.Matches(@"1\. .+ +Registered", Run("/list").Output);
 
+            run = Run("/unregister", "SamplePluginID");
+            Assert.Equal(1, run.Code);
+            Assert.Contains("ERROR: Given plugin ID is not valid: SamplePluginID", run.Output);
+
             run = Run("/unregister", SampleID);
             Assert.True(run.Code == 0, run.Output);
             Assert.DoesNotContain(SampleID, Config);
