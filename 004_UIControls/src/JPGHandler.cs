@@ -138,13 +138,14 @@ namespace UIControls
                 {
                     image.Save(fs, jpegCodec, encoderParams);
                 }
+                result = true;
             }
             catch (Exception ex)
             {
                 problem = new ExceptionProblemDescription(ex);
                 problem.RelatedItem = item;
             }
-            // result is never set to true, so this returns false even when saving succeeded; check
+            // result is true only when saving succeeded; check
             // problem for failure.
             return result;
         }
