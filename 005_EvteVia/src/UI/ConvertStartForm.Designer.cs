@@ -232,6 +232,7 @@ namespace EvteVia.UI
             this.cbDontCopyDirectories.TabIndex = 55;
             this.cbDontCopyDirectories.Text = "Don\'t copy directory structure, only the items";
             this.cbDontCopyDirectories.UseVisualStyleBackColor = true;
+            this.cbDontCopyDirectories.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // lLevelsLabel
             // 
@@ -271,6 +272,7 @@ namespace EvteVia.UI
             this.cbLimitCopyDepth.TabIndex = 52;
             this.cbLimitCopyDepth.Text = "Limit copy depth to:";
             this.cbLimitCopyDepth.UseVisualStyleBackColor = true;
+            this.cbLimitCopyDepth.CheckedChanged += new System.EventHandler(this.nudSizeLimit_ValueChanged);
             // 
             // cbDirectoryOptions
             // 

@@ -221,7 +221,7 @@ namespace EvteVia.UI
             // finishes late must not mark the new filter's results as valid.
             if (sizeOperation == operation)
             {
-                sizeAndFileListDirty = false;
+                sizeAndFileListDirty = sizeOperationOptions.IsFilterDifferent(exportOptions);
                 if (!sizeCalculator1.IsStopped)
                     sizeCalculator1.Stop();
             }
@@ -580,6 +580,9 @@ namespace EvteVia.UI
 
             // set existing item saving
             Operation.Options.Get<ConvertOperationOptions>().ExistingOptions.DefaultAnswer = GetExistingSetting();
+
+            // Picks up filter text still being edited, since Enter fires this button without Leave.
+            RefreshFilterOptions();
 
             // stop size calculator form
             sizeCalculator1.Stop();

@@ -182,10 +182,10 @@ namespace EvteVia.UI
             // Picks up filter text still being edited, since Enter fires this button without Leave.
             RefreshFilterOptions();
 
-            // If the filters changed after the last finished enumeration and none is running, the
-            // item list is rebuilt with the current filters before the copy starts. The calculator
-            // is not restarted because the form is about to close.
-            if (sizeAndFileListDirty && !sizeOperation.IsWorking)
+            // If the filters changed after the last finished enumeration and none is running for
+            // them, the item list is rebuilt with the current filters before the copy starts. The
+            // calculator is not restarted because the form is about to close.
+            if (sizeAndFileListDirty && (!sizeOperation.IsWorking || sizeOperationOptions.IsFilterDifferent(copyOptions)))
             {
                 operation.Items.ClearExceptInitialItems();
                 StartSizeOperation(false);

@@ -254,8 +254,8 @@ namespace EvteVia.UI
             // ignored.
             if (sizeOperation == operation)
             {
-                // Mark the size as up to date.
-                sizeAndFileListDirty = false;
+                // Up to date unless the filter was changed while this enumeration ran.
+                sizeAndFileListDirty = sizeOperationOptions.IsFilterDifferent(moveOptions);
 
                 // Refresh the size label if not yet refreshed.
                 if (!sizeCalculator1.IsStopped) sizeCalculator1.Stop();
