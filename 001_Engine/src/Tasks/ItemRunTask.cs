@@ -151,6 +151,7 @@ namespace Engine.Tasks
 			List<string> parts = new List<string>();
 
 			string buffer = command.Trim();
+			if (buffer.Length == 0) return new string[0];
 			int blank = 0;
 
 			if (buffer[0] == '"')
