@@ -64,8 +64,9 @@ namespace Engine.Bookmark
 				limit = options.HistoryItemCountLimit;
 			}
 
-			// The item is detached from its old parent even when it is then dropped as a duplicate
-			// target.
+			// An item whose target this folder already holds is dropped and stays with its old
+			// parent.
+			if (hItem != null && this.FindItemByTarget(hItem.Target) != null) return;
 			if (item.Parent != null) item.Parent.Remove(item);
 
 			if (hItem != null)
