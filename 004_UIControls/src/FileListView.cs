@@ -3039,7 +3039,7 @@ namespace UIControls
                                 else
                                 {
                                     IZenItem itemParent = domainService.GetParent(oldFolder);
-                                    if (itemParent.FullPath == listOperation.TargetItem.FullPath)
+                                    if (itemParent != null && itemParent.FullPath == listOperation.TargetItem.FullPath)
                                         newActive = GetItemByFullPath(oldFolder);
                                 }
                             }
