@@ -1,4 +1,4 @@
-// Tests of issue 5: the bookmark tree kept by BookmarkService in Bookmarks.xml, the editors' Apply, the
+// Tests of the bookmark tree kept by BookmarkService in Bookmarks.xml, the editors' Apply, the
 // viewer associations, and the file list written by the FileListProcessor of a ConvertOperation. Each test
 // starts the engine part of Lifecycle.Start anew, with every settings file in a temporary folder.
 // The engine builds paths with backslashes, so under Mono the tests need MONO_IOMAP=all.

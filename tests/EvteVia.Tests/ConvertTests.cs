@@ -1,4 +1,4 @@
-// Tests of the convert job (issue 14): a ConvertOperation set up as its start form sets it up (target
+// Tests of the convert job: a ConvertOperation set up as its start form sets it up (target
 // path, processor, the processor panel's choices, the existing-items choice) and started through the
 // operation service, after the start-up of Lifecycle.Start with the UI part (the image processor and
 // the image handlers are registered there), on a temporary folder.

@@ -1,4 +1,4 @@
-// Tests of the file jobs (issue 4): copy, move, rename, create and delete run as the program runs
+// Tests of the file jobs: copy, move, rename, create and delete run as the program runs
 // them, as operations started through the operation service that EngineHQ registers, over the
 // task handlers, on a temporary folder tree. The engine builds paths with backslashes, so under
 // Mono the tests need MONO_IOMAP=all (as .ci/run sets it).
