@@ -110,7 +110,7 @@ namespace UIControls
             // The main button bar and the default tool strips are registered here rather than in
             // Initialize, so this stage runs after RegisterToolStripRelatedStuff has set up the
             // factories they name.
-            RegisterToolStripRelatedStuff2();
+            RegisterMainButtonsAndDefaultToolStrips();
             uiOperationAllowed = true;
         }
 
@@ -497,7 +497,7 @@ namespace UIControls
         /// Adds the fixed main-bar buttons and registers the default tool strips. It runs only from
         /// InitializeAfterConfigLoad, after settings are loaded.
         /// </summary>
-        private static void RegisterToolStripRelatedStuff2()
+        private static void RegisterMainButtonsAndDefaultToolStrips()
         {
             ToolStrips.MainButtonBar.IMainButtonService mbbSrv;
             ToolStrips.IToolStripService toolStripSrv;

@@ -16,7 +16,7 @@ namespace UIControls.Controls {
     /// </summary>
     public class TagSelectorComboBox : Control, ITranslatable {
 
-        private EventHandler ge;
+        private EventHandler selectionChanged;
         private List<Engine.Operations.Convert.Tag> selectedTags;
         private TagSelectorDropDown dropDown;
         private int margins, splitPos;
@@ -25,14 +25,14 @@ namespace UIControls.Controls {
         private bool mousePress;
 
         public event EventHandler SelectionChanged {
-            // Lock-free subscribe: the combined delegate is stored only if ge still holds the
+            // Lock-free subscribe: the combined delegate is stored only if selectionChanged still holds the
             // value it was read from, otherwise the loop retries with the newer list.
-            add { EventHandler eh = ge; EventHandler eh2; do { eh2 = eh; EventHandler eh3 = (EventHandler)System.Delegate.Combine(eh2, value); eh = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ge, eh3, eh2); }
-                while (eh != eh2);
+            add { EventHandler current = selectionChanged; EventHandler snapshot; do { snapshot = current; EventHandler updated = (EventHandler)System.Delegate.Combine(snapshot, value); current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref selectionChanged, updated, snapshot); }
+                while (current != snapshot);
             }
             remove {
-                EventHandler eh = ge; EventHandler eh2; do { eh2 = eh; EventHandler eh3 = (EventHandler)System.Delegate.Remove(eh2, value); eh = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ge, eh3, eh2); }
-                while (eh != eh2);
+                EventHandler current = selectionChanged; EventHandler snapshot; do { snapshot = current; EventHandler updated = (EventHandler)System.Delegate.Remove(snapshot, value); current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref selectionChanged, updated, snapshot); }
+                while (current != snapshot);
             }
         }
 
@@ -59,7 +59,7 @@ namespace UIControls.Controls {
                 if (dropDown != null) dropDown.Panel.Selection = value;
                 // This raises SelectionChanged when the property is assigned. Choices
                 // accepted in the drop-down raise it as well.
-                if (ge != null) ge(this, EventArgs.Empty);
+                if (selectionChanged != null) selectionChanged(this, EventArgs.Empty);
             }
         }
 
@@ -90,7 +90,7 @@ namespace UIControls.Controls {
         private void TagSelectorPanel_SelectionAccepted(object sender, EventArgs e) {
             selectedTags.Clear();
             selectedTags.AddRange(dropDown.Panel.Selection);
-            if (ge != null) ge(this, EventArgs.Empty);
+            if (selectionChanged != null) selectionChanged(this, EventArgs.Empty);
             this.Invalidate();
         }
         #region Overriding

@@ -24,7 +24,7 @@ namespace UIControls.Operation
         /// <summary>
         /// Backing delegate for Changed. It is null while no handler is subscribed.
         /// </summary>
-        private ConvertProcessUIInfoChanged bk;
+        private ConvertProcessUIInfoChanged changed;
 
 
         /// <summary>
@@ -128,34 +128,34 @@ namespace UIControls.Operation
         {
             add
             {
-                ConvertProcessUIInfoChanged bk_temp;
-                ConvertProcessUIInfoChanged bk_orig;
+                ConvertProcessUIInfoChanged snapshot;
+                ConvertProcessUIInfoChanged original;
                 do
                 {
                     // Snapshot the current list, build a new combined delegate, and publish it
                     // only if no other thread replaced the list meanwhile; otherwise retry with
                     // the fresh value. This keeps concurrent subscriptions from losing each other
                     // without taking a lock.
-                    bk_temp = bk;
-                    ConvertProcessUIInfoChanged tt = (ConvertProcessUIInfoChanged)Delegate.Combine(bk_temp, value);
-                    bk_orig = Interlocked.CompareExchange(ref bk, tt, bk_temp);
+                    snapshot = changed;
+                    ConvertProcessUIInfoChanged updated = (ConvertProcessUIInfoChanged)Delegate.Combine(snapshot, value);
+                    original = Interlocked.CompareExchange(ref changed, updated, snapshot);
                 }
-                while (bk_orig != bk_temp);
+                while (original != snapshot);
             }
 
             remove
             {
-                ConvertProcessUIInfoChanged bk_temp;
-                ConvertProcessUIInfoChanged bk_orig;
+                ConvertProcessUIInfoChanged snapshot;
+                ConvertProcessUIInfoChanged original;
                 do
                 {
                     // Same compare-and-swap retry as in add. Delegate.Remove returns null when the
                     // last handler goes, so the field returns to null.
-                    bk_temp = bk;
-                    ConvertProcessUIInfoChanged tt = (ConvertProcessUIInfoChanged)Delegate.Remove(bk_temp, value);
-                    bk_orig = Interlocked.CompareExchange(ref bk, tt, bk_temp);
+                    snapshot = changed;
+                    ConvertProcessUIInfoChanged updated = (ConvertProcessUIInfoChanged)Delegate.Remove(snapshot, value);
+                    original = Interlocked.CompareExchange(ref changed, updated, snapshot);
                 }
-                while (bk_orig != bk_temp);
+                while (original != snapshot);
             }
         }
 
@@ -164,8 +164,8 @@ namespace UIControls.Operation
         /// </summary>
         protected void FireChanged(ConvertProcessUIInfoChangedEventArgs args)
         {
-            if (bk != null)
-                this.bk(this, args);
+            if (changed != null)
+                this.changed(this, args);
         }
 
         #endregion

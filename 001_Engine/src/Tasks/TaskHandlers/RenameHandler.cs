@@ -43,21 +43,21 @@ namespace Engine.Tasks.TaskHandlers
 					return ProblemHandlingResult.Return;
 
 				case "EvteVia.OfficialAnswerAction.RenameTarget":
-					var ecrae = problem.AnswerAction as AnswerActionWithData<string>;
-					if (ecrae != null)
+					var nameAnswer = problem.AnswerAction as AnswerActionWithData<string>;
+					if (nameAnswer != null)
 					{
 						// A subtask renames the existing target first, and this task runs after
 						// it. The subtask carries the problem so its success can mark it solved.
-						task.AddSubTask(new RenameTask {Item = task.TargetItem, NewName = ecrae.Data, OriginatedProblem = problem}, TaskParentRelation.BeforeParent);
+						task.AddSubTask(new RenameTask {Item = task.TargetItem, NewName = nameAnswer.Data, OriginatedProblem = problem}, TaskParentRelation.BeforeParent);
 						return ProblemHandlingResult.Return;
 					}
 					break;
 
 				case "EvteVia.OfficialAnswerAction.UseNewName":
-					ecrae = problem.AnswerAction as AnswerActionWithData<string>;
-					if (ecrae != null)
+					nameAnswer = problem.AnswerAction as AnswerActionWithData<string>;
+					if (nameAnswer != null)
 					{
-						task.NewName = ecrae.Data;
+						task.NewName = nameAnswer.Data;
 						return ProblemHandlingResult.Continue;
 					}
 					break;
