@@ -86,12 +86,12 @@ namespace PluginManager
       try
       {
         // 2.1. Search files in target plugin folder.
-        string targetDirectroy = Path.GetDirectoryName(targetPluginPackagePath);
+        string targetDirectory = Path.GetDirectoryName(targetPluginPackagePath);
 
         // An empty directory name means the path is relative to the current folder, so no folder
         // is created.
-        if(!String.IsNullOrEmpty(targetDirectroy) && !Directory.Exists(targetDirectroy))
-          Directory.CreateDirectory(targetDirectroy);
+        if(!String.IsNullOrEmpty(targetDirectory) && !Directory.Exists(targetDirectory))
+          Directory.CreateDirectory(targetDirectory);
 
         ZipStorer targetPackageStorer = ZipStorer.Create(targetPluginPackagePath, String.Empty);
 

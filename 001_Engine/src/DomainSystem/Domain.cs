@@ -106,7 +106,7 @@ namespace Engine.DomainSystem
             yield break;
         }
 
-        private EventHandler<DataItems.RootItemChangeEventArgs> rootItemsCahnged;
+        private EventHandler<DataItems.RootItemChangeEventArgs> rootItemsChanged;
         /// <summary>
         /// Lock-free add and remove: the combined delegate is swapped in only if the field is
         /// unchanged, and otherwise the loop retries, so concurrent subscribers are not lost.
@@ -115,27 +115,27 @@ namespace Engine.DomainSystem
         {
             add
             {
-                EventHandler<DataItems.RootItemChangeEventArgs> cahnged = rootItemsCahnged;
+                EventHandler<DataItems.RootItemChangeEventArgs> current = rootItemsChanged;
                 EventHandler<DataItems.RootItemChangeEventArgs> prevEvent;
                 do
                 {
-                    prevEvent = cahnged;
+                    prevEvent = current;
                     EventHandler<DataItems.RootItemChangeEventArgs> newEvent =
                         (EventHandler<DataItems.RootItemChangeEventArgs>)Delegate.Combine(prevEvent, value);
-                    cahnged = System.Threading.Interlocked.CompareExchange(ref rootItemsCahnged, newEvent, prevEvent);
-                } while (cahnged != prevEvent);
+                    current = System.Threading.Interlocked.CompareExchange(ref rootItemsChanged, newEvent, prevEvent);
+                } while (current != prevEvent);
             }
             remove
             {
-                EventHandler<DataItems.RootItemChangeEventArgs> cahnged = rootItemsCahnged;
+                EventHandler<DataItems.RootItemChangeEventArgs> current = rootItemsChanged;
                 EventHandler<DataItems.RootItemChangeEventArgs> prevEvent;
                 do
                 {
-                    prevEvent = cahnged;
+                    prevEvent = current;
                     EventHandler<DataItems.RootItemChangeEventArgs> newEvent =
                         (EventHandler<DataItems.RootItemChangeEventArgs>)Delegate.Remove(prevEvent, value);
-                    cahnged = System.Threading.Interlocked.CompareExchange(ref rootItemsCahnged, newEvent, prevEvent);
-                } while (cahnged != prevEvent);
+                    current = System.Threading.Interlocked.CompareExchange(ref rootItemsChanged, newEvent, prevEvent);
+                } while (current != prevEvent);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Engine.DomainSystem
         {
             // Copies the field into a local before invoking, so a concurrent unsubscribe cannot
             // null it between the check and the call.
-            EventHandler<DataItems.RootItemChangeEventArgs> @event = this.rootItemsCahnged;
+            EventHandler<DataItems.RootItemChangeEventArgs> @event = this.rootItemsChanged;
             if (@event != null)
                 @event(this, new DataItems.RootItemChangeEventArgs(rootItemType, rootItemChangeType));
         }

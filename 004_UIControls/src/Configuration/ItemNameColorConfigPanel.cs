@@ -105,16 +105,16 @@ namespace UIControls.Configuration
         if (lvGroups.SelectedIndices.Count < 1) return;
         ListViewItem item = lvGroups.SelectedItems[0];
         item.ImageIndex = 0;
-        PatternColorPair colorPaitn = item.Tag as PatternColorPair;
-        if (colorPaitn == null) return;
+        PatternColorPair colorPattern = item.Tag as PatternColorPair;
+        if (colorPattern == null) return;
 
         // While the editors are being loaded from the selected group, their change handlers must
         // not mark the panel as changed.
         isChangingItem = true;
 
-        tbGroup.Text = colorPaitn.ID;
-        colorPicker1.Color = colorPaitn.Color;
-        tbFilterExpression.Text = colorPaitn.Patterns;
+        tbGroup.Text = colorPattern.ID;
+        colorPicker1.Color = colorPattern.Color;
+        tbFilterExpression.Text = colorPattern.Patterns;
 
         // The editors are enabled only while a group is selected; ClearSelectedItemData disables
         // them again.
@@ -142,19 +142,19 @@ namespace UIControls.Configuration
     {
       if (lvGroups.SelectedIndices.Count < 1) return;
       ListViewItem item = lvGroups.SelectedItems[0];
-      PatternColorPair colorPaitn = item.Tag as PatternColorPair;
-      if (colorPaitn == null) return;
+      PatternColorPair colorPattern = item.Tag as PatternColorPair;
+      if (colorPattern == null) return;
 
       if (ValidateGroupID(true, true))
       {
         // An unchanged name leaves the panel unchanged.
-        if (colorPaitn.ID == tbGroup.Text) return;
+        if (colorPattern.ID == tbGroup.Text) return;
         // A renamed group gets a new pair with the new ID, copying color, delimiter and patterns,
         // rather than having its ID changed in place.
         PatternColorPair cpp = new PatternColorPair(tbGroup.Text);
-        cpp.Color = colorPaitn.Color;
-        cpp.Delimeter = colorPaitn.Delimeter;
-        cpp.Patterns = colorPaitn.Patterns;
+        cpp.Color = colorPattern.Color;
+        cpp.Delimeter = colorPattern.Delimeter;
+        cpp.Patterns = colorPattern.Patterns;
         item.Text = cpp.ID;
         item.Tag = cpp;
         this.IsChanged = true;
@@ -168,12 +168,12 @@ namespace UIControls.Configuration
     {
       if (lvGroups.SelectedIndices.Count < 1) return;
       ListViewItem item = lvGroups.SelectedItems[0];
-      PatternColorPair colorPaitn = item.Tag as PatternColorPair;
-      if (colorPaitn == null) return;
+      PatternColorPair colorPattern = item.Tag as PatternColorPair;
+      if (colorPattern == null) return;
 
       // Patterns are written straight into the pair held in the item's Tag, so the list always
       // holds the edited values.
-      colorPaitn.Patterns = tbFilterExpression.Text;
+      colorPattern.Patterns = tbFilterExpression.Text;
       if (!isChangingItem) this.IsChanged = true;
     }
 
@@ -184,14 +184,14 @@ namespace UIControls.Configuration
     {
       if (lvGroups.SelectedIndices.Count < 1) return;
       ListViewItem item = lvGroups.SelectedItems[0];
-      PatternColorPair colorPaitn = item.Tag as PatternColorPair;
-      if (colorPaitn == null) return;
+      PatternColorPair colorPattern = item.Tag as PatternColorPair;
+      if (colorPattern == null) return;
 
       // Setting the picker to the same color makes no change and does not mark the panel changed.
-      if (colorPaitn.Color != colorPicker1.Color)
+      if (colorPattern.Color != colorPicker1.Color)
       {
-        colorPaitn.Color = colorPicker1.Color;
-        item.ForeColor = colorPaitn.Color;
+        colorPattern.Color = colorPicker1.Color;
+        item.ForeColor = colorPattern.Color;
 
         if (!isChangingItem) this.IsChanged = true;
       }

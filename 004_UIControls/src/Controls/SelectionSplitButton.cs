@@ -170,9 +170,9 @@ namespace UIControls.Controls
       if (rootFolder == null)
         return;
 
-      var sececdtionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
+      var selectionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
 
-      if (sececdtionCacheFolder == null)
+      if (selectionCacheFolder == null)
       {
         RefreshState();
       }
@@ -182,7 +182,7 @@ namespace UIControls.Controls
         // leaving nothing selected.
         fileListView.SelectionClear();
 
-        var children = sececdtionCacheFolder.GetChildren();
+        var children = selectionCacheFolder.GetChildren();
         var newSelection = new List<IZenItem>();
 
         var sourceItems = fileListView.Items;
@@ -219,11 +219,11 @@ namespace UIControls.Controls
       if (rootFolder == null)
         return;
 
-      var sececdtionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
+      var selectionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
 
-      if (sececdtionCacheFolder != null)
+      if (selectionCacheFolder != null)
       {
-        rootFolder.Remove(sececdtionCacheFolder);
+        rootFolder.Remove(selectionCacheFolder);
         RefreshState();
       }
     }
@@ -265,9 +265,9 @@ namespace UIControls.Controls
       }
       else
       {
-        var seletionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
+        var selectionCacheFolder = rootFolder.FindByTargetFolder(fileListView.CurrentFolder);
         // Restore and Clear depend only on a cache entry existing, even if it holds no items.
-        tsmiClear.Enabled = tsmiRestore.Enabled = seletionCacheFolder != null;
+        tsmiClear.Enabled = tsmiRestore.Enabled = selectionCacheFolder != null;
 
         tsmiStore.Enabled = fileListView.SelectedItems.Count > 0;
 

@@ -207,13 +207,13 @@ namespace Engine.Operations.Convert {
 
         int indexFrom = 0;
         int indexTo = result.Length;
-        int hyphone = param.IndexOf('-');
+        int hyphenIndex = param.IndexOf('-');
 
         // Parameters without a hyphen after the first digit are ignored.
-        if (hyphone < 1) return;
+        if (hyphenIndex < 1) return;
 
-        string indexFromString = param.Substring(0, hyphone);
-        string indexToString = param.Substring(hyphone + 1);
+        string indexFromString = param.Substring(0, hyphenIndex);
+        string indexToString = param.Substring(hyphenIndex + 1);
 
         try {
 
@@ -329,12 +329,12 @@ namespace Engine.Operations.Convert {
         int indexFrom = 0;
         if (result == null) return;
         int indexTo = result.Length;
-        int hyphone = param.IndexOf('-');
+        int hyphenIndex = param.IndexOf('-');
 
-        if (hyphone < 1) return;
+        if (hyphenIndex < 1) return;
 
-        string indexFromString = param.Substring(0, hyphone);
-        string indexToString = param.Substring(hyphone + 1);
+        string indexFromString = param.Substring(0, hyphenIndex);
+        string indexToString = param.Substring(hyphenIndex + 1);
 
         try {
 
