@@ -57,7 +57,7 @@ namespace Engine.Bookmark
 			HistoryFolderBehavior behavior = service.GetBehaviorFor<HistoryFolder>() as HistoryFolderBehavior;
 			if (behavior == null) return;
 			// Default limit, used when the behavior has no options.
-			int limit = 20;
+			int limit = HistoryOptions.CDefaultCountLimit;
 			HistoryOptions options = behavior.Options;
 			if (options != null)
 			{

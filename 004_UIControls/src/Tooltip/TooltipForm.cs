@@ -594,14 +594,14 @@ namespace UIControls.Tooltip
 				else
 				{
 					pointX.X = workingArea.Right - size.Width;
-					arrowHorizontalPosition = Math.Max(5, location.X - (pointX.X + arrowSize));
+					arrowHorizontalPosition = Math.Max(CArrowHorizontalPositionMin, location.X - (pointX.X + arrowSize));
 				}
 			}
 			else if(pointX.X < 0)
 			{
 				// Near the left screen edge the arrow shifts left instead of moving the form, but
 				// not below 5.
-				arrowHorizontalPosition = Math.Max(5, arrowHorizontalPosition + pointX.X);
+				arrowHorizontalPosition = Math.Max(CArrowHorizontalPositionMin, arrowHorizontalPosition + pointX.X);
 				pointX.X = location.X - arrowSize - arrowHorizontalPosition;
 			}
 

@@ -124,7 +124,7 @@ namespace UIControls.Bookmarks.Editors
         private void btnAddFilter_Click( object sender, EventArgs e )
         {
             string s = Resources.Strings.ManageBookmarksForm_Editors.NewFilterDefaultName;
-            EditorItem newItem = new EditorItem( s, 65535 );
+            EditorItem newItem = new EditorItem( s, UInt16.MaxValue );
 
             if( !ItemT.PatternOrder.ContainsKey( newItem.Filter ) )
                 ItemT.PatternOrder.Add( newItem.Filter, newItem.Order );
