@@ -156,7 +156,7 @@ namespace Resources
             // already loaded ID until it is removed from the cache.
             if (this.imageCache.ContainsKey(id))
             {
-                return (System.Drawing.Image)this.imageCache[id];
+                return this.imageCache[id];
             }
 
             if (this.imagePath.ContainsKey(id))

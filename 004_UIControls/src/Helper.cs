@@ -447,9 +447,9 @@ namespace UIControls
             int newHeight = baseImage.Height;
 
             // create recoloring image
-            float r = (float)newColor.R / (float)255.0F;
-            float g = (float)newColor.G / (float)255.0F;
-            float b = (float)newColor.B / (float)255.0F;
+            float r = (float)newColor.R / 255.0F;
+            float g = (float)newColor.G / 255.0F;
+            float b = (float)newColor.B / 255.0F;
             Bitmap result = new Bitmap(newWidth, newHeight);
             float[][] recolorMatrix =
 				{

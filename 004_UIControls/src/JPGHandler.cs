@@ -118,7 +118,7 @@ namespace UIControls
                 #region Paraméterezendő rész...
 
                 // most nincs a rendszerben, így valami alapból volt az enom.:
-                long iOutputQualityLevel = (long)50;
+                long iOutputQualityLevel = 50;
 
                 // elkérjük azt az encodert amellyel kódolni fogunk...
                 ImageCodecInfo jpegCodec = this.Encoder;

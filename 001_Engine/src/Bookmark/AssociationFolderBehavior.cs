@@ -166,7 +166,7 @@ namespace Engine.Bookmark {
             item.Title = "Notepad";
             // Priority 65000 on the "*.*" pattern is meant to rank this catch-all entry after more
             // specific patterns, assuming PatternOrder sorts by ascending value.
-            item.PatternOrder.Add("*.*", (UInt16)65000);
+            item.PatternOrder.Add("*.*", 65000);
 
             return item;
         }

@@ -38,7 +38,7 @@ namespace Engine.Configuration {
                 return false;
 
             try {
-                value = (string)data;
+                value = data;
             } catch (Exception) {
                 return false;
             }

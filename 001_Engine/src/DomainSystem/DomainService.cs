@@ -130,7 +130,7 @@ namespace Engine.DomainSystem
         {
             INotificationService n = Services.Get<INotificationService>();
             if(n != null)
-                n.Notify(NotificationReasonCodes.RootItemsChanged, (object)args);
+                n.Notify(NotificationReasonCodes.RootItemsChanged, args);
         }
 
         public DataItems.IZenItem Convert(string fullPath)

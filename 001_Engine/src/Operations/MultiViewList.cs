@@ -680,7 +680,7 @@ namespace Engine.Operations {
 
             IEnumerator IEnumerable.GetEnumerator() {
                 List<TList> list = this.GetItems();
-                return (IEnumerator)list.GetEnumerator();
+                return list.GetEnumerator();
             }
 
             public bool Contains(TList item) {

@@ -24,7 +24,7 @@ namespace ColorPicker
         /// </summary>
         public static RectangleF Rect(Rectangle r)
         {
-            return new RectangleF((float)r.X, (float)r.Y, (float)r.Width, (float)r.Height);
+            return new RectangleF(r.X, r.Y, r.Width, r.Height);
         }// Rect()
  
         public static Point Point(PointF pf)

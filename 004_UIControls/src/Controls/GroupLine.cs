@@ -40,15 +40,15 @@ namespace UIControls.Controls
 
       //рисуем текст
       var x = Padding.Left;
-      var y = (int)(Height - textSize.Height) / 2;
+      var y = (Height - textSize.Height) / 2;
       TextRenderer.DrawText(graphics, Text, Font, new Point(x, y), ForeColor);
 
       //рисуем линию
-      x += (int)textSize.Width;
+      x += textSize.Width;
       y = Height / 2;
       // The line starts after the text at mid-height and runs to the right padding. Its thickness
       // is a sixth of the text height: 18 px text gives 3 px.
-      var rect = new Rectangle(x, y, Width - Padding.Right - x, (int)(textSize.Height / 6));
+      var rect = new Rectangle(x, y, Width - Padding.Right - x, textSize.Height / 6);
       // Nothing is drawn when the text fills the width. LinearGradientBrush rejects an empty
       // rectangle.
       if (rect.Width <= 0 || rect.Height <= 0)

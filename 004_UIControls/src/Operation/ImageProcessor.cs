@@ -89,7 +89,7 @@ namespace UIControls.Operation
 			if(currentTargetItem == null) return false;
 
 			SaveHandlerOptionsBase opts =
-				((OperationBase)Owner).Options.Get<SaveHandlerOptionsBase>();
+				Owner.Options.Get<SaveHandlerOptionsBase>();
 			if(handler.CanSaveImage(currentTargetItem, img))
 				handler.SaveImage(currentTargetItem, img, opts, out problem);
 			else

@@ -292,7 +292,7 @@ namespace UIControls.OperationUI
 				DataMoveOperationBase op = (DataMoveOperationBase)operation;
 				// Data-move progress is read as the written percentage through
 				// MultiTargetOperationBase.
-				return ((MultiTargetOperationBase)op).OperationProgress.PercentWritten;
+				return op.OperationProgress.PercentWritten;
 			}
 			else if (operation is MultiItemOperationBase)
 			{

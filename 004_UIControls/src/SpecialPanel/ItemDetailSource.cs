@@ -168,7 +168,7 @@ namespace UIControls.SpecialPanel
         public override void AddInfo(IZenItem item, ItemDetailsInfo info)
         {
             DriveItem driveItem = item as DriveItem;
-            if (driveItem == (DriveItem)null || info == null) return;
+            if (driveItem == null || info == null) return;
 
             // The drive appearance is fetched once and cached for every later call on this
             // instance.
@@ -405,7 +405,7 @@ namespace UIControls.SpecialPanel
         public override bool CanGiveInfo(IZenItem item)
         {
             DriveItem driveItem = item as DriveItem;
-            if (driveItem == (DriveItem)null) return false;
+            if (driveItem == null) return false;
 
             if (driveItem.DriveType == DriveType.CD ||
                 driveItem.DriveType == DriveType.DVD ||
@@ -419,7 +419,7 @@ namespace UIControls.SpecialPanel
         public override void AddInfo(IZenItem item, ItemDetailsInfo info)
         {
             DriveItem driveItem = item as DriveItem;
-            if (driveItem == (DriveItem)null) return;
+            if (driveItem == null) return;
 
             if (driveItem.DriveType == DriveType.CD ||
                 driveItem.DriveType == DriveType.DVD ||

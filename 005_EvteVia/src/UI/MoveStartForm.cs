@@ -97,10 +97,10 @@ namespace EvteVia.UI
             this.operation = operation;
             // Both option sets are taken from the operation itself; the form edits these objects
             // in place.
-            this.uiOptions = ((OperationBase)operation).Options.Get<OperationPresentationOptions>();
-            this.moveOptions = ((OperationBase)operation).Options.Get<MoveOperationOptions>();
+            this.uiOptions = operation.Options.Get<OperationPresentationOptions>();
+            this.moveOptions = operation.Options.Get<MoveOperationOptions>();
 
-            tbTargetPath.Text = ((DataMoveOperationBase)operation).TargetFolder;
+            tbTargetPath.Text = operation.TargetFolder;
         }
 
         #endregion
