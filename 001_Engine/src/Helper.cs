@@ -250,8 +250,7 @@ namespace Engine
 			{
 				// For "/", "a/b/c" the result is "a/b/"; empty parts are dropped, so repeated
 				// separators collapse.
-				string tmp = string.Join(separator, parts, 0, parts.Length - 1) + separator;
-				return tmp;
+				return string.Join(separator, parts, 0, parts.Length - 1) + separator;
 			}
 		}
 

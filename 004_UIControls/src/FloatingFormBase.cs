@@ -767,8 +767,6 @@ namespace UIControls
             {
                 var buttonData = controlButtons[i];
                 if (!buttonData.IsVisible) continue;
-                var x      = buttonData.Bounds.X;
-                var y      = buttonData.Bounds.Y;
                 var bounds = buttonData.Bounds;
                 Image buttonImage = null;
                 if (buttonData.Checked)

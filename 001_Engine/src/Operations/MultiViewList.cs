@@ -928,8 +928,7 @@ namespace Engine.Operations {
 
             public bool IsReady {
                 get {
-                    bool isReady = IsReadyCore();
-                    return isReady;
+                    return IsReadyCore();
                 }
             }
             protected virtual bool IsReadyCore() {

@@ -23,8 +23,6 @@ namespace Engine.Operations
 			if(otherOptions == null)
 				return true;
 
-			ItemFilterOptions otherFilterOptions = otherOptions.FilterOptions;
-
 			// No filter condition...
 			if(this.FilterOptions.IsAnyFilterTurnedOn == otherOptions.FilterOptions.IsAnyFilterTurnedOn &&
 				!this.FilterOptions.IsAnyFilterTurnedOn)

@@ -79,7 +79,6 @@ namespace UIControls.Bookmarks
 				IPanelService ps = Services.Get<IPanelService>();
 				for (int i = index + 1; i < ps.Count; i++)
 				{
-					Control control = ps[i];
 					folder = GetHistoryFolderByIndex(i);
 					if (folder != null)
 						folder.Index = index;

@@ -399,7 +399,7 @@ namespace UIControls.Controls
       FloatingFormAppearance fap = Appearance;
       
       // Draw Image
-      int w = Width, h = Height;
+      int w;
       int ix = 0, iy = 0;
       if (image != null)
       {

@@ -332,8 +332,6 @@ namespace UIControls.SpecialPanel
             return "?";
         }
 
-        static System.Drawing.Image.GetThumbnailImageAbort gu;
-
         /// <summary>
         /// 縮小コピーを作る
         /// </summary>

@@ -37,14 +37,13 @@ namespace Engine.Tasks.TaskHandlers
 				return task.CheckProblemsWrite(context);
 			else if (context.ProcessingPass == "Engine.Operations.TaskProcessorPasses.NormalPass")
 			{
-				var hr = ProblemHandlingResult.Continue;
+				ProblemHandlingResult hr;
 				// In the normal pass, a Return from the read check stops processing before the
 				// write side is checked.
 				hr = task.CheckProblemsRead(context);
 				if (hr == ProblemHandlingResult.Return)
 					return hr;
-				hr = task.CheckProblemsWrite(context);
-				return hr;
+				return task.CheckProblemsWrite(context);
 			}
 
 			// An unknown pass name ends problem handling.

@@ -341,7 +341,6 @@ namespace UIControls.Operation.Controls
 
 		private void PaintItemsTopDown(Graphics g)
 		{
-			int width = Width - Padding.Horizontal;
 			int x = Padding.Left;
 			int y = Padding.Top - scrollBar.Value;
 
@@ -354,7 +353,6 @@ namespace UIControls.Operation.Controls
 				int ny = y + ih;
 				if (ny >= 0)
 				{
-					Tag tag = tags[i];
 					PaintItem(g, new Point(x + itemMargin.Left, y + itemMargin.Top), i);
 					if (selectedTagIndices.Contains(i))
 						PaintSelection(g, new Rectangle(x, y, scrollBarOffset, ih), i);
@@ -490,7 +488,6 @@ namespace UIControls.Operation.Controls
 			base.OnMouseMove(e);
 
 			int tagIdx = GetTagIndexAt(e.Location);
-			Tag tag = tagIdx < 0 ? null : tags[tagIdx];
 
 			this.Cursor = tagIdx < 0 ? Cursors.Default : Cursors.SizeAll;
 

@@ -560,8 +560,7 @@ namespace UIControls.Operation.UI
 			if (actualIndex < 0 || actualIndex >= list.Count)
 				return null;
 
-			ProblemDescription pd = list[actualIndex];
-			return pd;
+			return list[actualIndex];
 		}
 
 		private void ReActionButton_Answered(object sender, AnswerEventArgs args)

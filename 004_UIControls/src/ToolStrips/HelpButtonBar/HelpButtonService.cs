@@ -57,8 +57,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
       var list = new List<HelpButtonInfoBase>(buttons.Values);
       // List.Sort is not stable, so buttons with equal Order may come back in any order.
       list.Sort((a, b) => a.Order.CompareTo(b.Order));
-      var result = new ReadOnlyList<HelpButtonInfoBase>(list);
-      return result;
+      return new ReadOnlyList<HelpButtonInfoBase>(list);
     }
 
     public Engine.IReadOnlyList<HelpButtonInfoBase> GetHelpButtons(Keys modifiers)
@@ -87,8 +86,7 @@ namespace UIControls.ToolStrips.HelpButtonBar
       }
 
       list.Sort((a, b) => a.Order.CompareTo(b.Order));
-      var result = new ReadOnlyList<HelpButtonInfoBase>(list);
-      return result;
+      return new ReadOnlyList<HelpButtonInfoBase>(list);
     }
 
     #endregion

@@ -111,7 +111,6 @@ namespace UIControls.ToolStrips.Renderers
 
     protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
     {
-      Graphics g = e.Graphics;
       ToolStripItem item = e.Item;
 
       if (string.IsNullOrEmpty(item.Text))
