@@ -719,6 +719,8 @@ namespace Engine.Operations {
                     return this.innerList;
 
                 lock (this.owner.syncObject) {
+                    if (this.isInvalidated == false)
+                        return this.innerList;
                     if (this.innerList == null)
                         this.innerList = new List<TList>();
                     else
