@@ -1,6 +1,7 @@
 // Tests of the bookmark tree kept by BookmarkService in Bookmarks.xml, the editors' Apply, the
-// viewer associations, and the file list written by the FileListProcessor of a ConvertOperation. Each test
-// starts the engine part of Lifecycle.Start anew, with every settings file in a temporary folder.
+// special folders' clean-ups, the viewer associations, and the file list written by the FileListProcessor
+// of a ConvertOperation. Each test starts the engine part of Lifecycle.Start anew, with every settings
+// file in a temporary folder.
 // The engine builds paths with backslashes, so under Mono the tests need MONO_IOMAP=all.
 using System;
 using System.Collections.Generic;
@@ -8,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Engine;
 using Engine.Bookmark;
@@ -169,6 +171,42 @@ namespace EvteVia.Tests
 			Assert.Equal("Notepad", bookmarks.FindEditorForItem(picture).Title);
 
 			Assert.Equal("/usr/bin/gimp " + picture.FullPath, gimp.GetCommandLine(picture));
+		}
+
+		[Fact]
+		public void ASecondHistoryFolderInTheSavedRootIsDroppedOnLoad()
+		{
+			StartEngine().RootFolder.Add(new HistoryFolder(HistoryFolderBehavior.CRootHistoryFolderID, "Second"));
+			Services.Get<IBookmarkService>().Save();
+
+			IBookmarkService loaded = null;
+			Assert.True(Task.Run(() => loaded = StartEngine()).Wait(TimeSpan.FromSeconds(30)), "Loading the bookmarks hangs.");
+			Assert.Single(loaded.RootFolder.GetChildren().OfType<HistoryFolder>());
+		}
+
+		[Fact]
+		public void SelectionCacheCleanupRemovesAChildThatIsNoCacheFolder()
+		{
+			IBookmarkService bookmarks = StartEngine();
+			SelectionCacheFolder cache = bookmarks.Get<SelectionCacheFolder>();
+			cache.Add(new BookmarkItem(BookmarkType.OpenFolder, "/home/user/projects", "Work"));
+			SelectionCacheFolderBehavior behavior = (SelectionCacheFolderBehavior)bookmarks.GetBehaviorFor<SelectionCacheFolder>();
+
+			Assert.True(Task.Run(() => behavior.CleanupCache(true)).Wait(TimeSpan.FromSeconds(30)), "The cleanup hangs.");
+			Assert.Empty(cache.GetChildren());
+		}
+
+		[Fact]
+		public void AssociationMovedToAFolderHoldingItsApplicationStaysInItsOldFolder()
+		{
+			IBookmarkService bookmarks = StartEngine();
+			bookmarks.ViewAssociations.Add(new AssociationItem("/usr/bin/gimp") { Title = "Gimp" });
+			AssociationItem editor = new AssociationItem("/usr/bin/gimp") { Title = "Gimp editor" };
+			bookmarks.EditAssociations.Add(editor);
+
+			bookmarks.ViewAssociations.Add(editor);
+			Assert.Same(bookmarks.EditAssociations, editor.Parent);
+			Assert.Contains(editor, bookmarks.EditAssociations.GetChildren());
 		}
 
 		[Fact]

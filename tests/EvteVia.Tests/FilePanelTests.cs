@@ -1,8 +1,9 @@
 // Tests of the file panels (UIControls): the order of the items of a file list through the order
-// service and its comparers, a column set kept in the settings, selection by pattern and Space, a
-// command of the command bar run in the active panel's folder, and items dropped on a panel (the
-// drag actions of the program). They run after the start-up of Lifecycle.Start (EngineHQ, UIHQ,
-// settings), with the settings folder in a temporary folder.
+// service and its comparers, a column set and item colours kept in the settings, selection by pattern
+// and Space, a command of the command bar run in the active panel's folder, items dropped on a panel
+// (the drag actions of the program) and the name filter of the copy form. They run after the
+// start-up of Lifecycle.Start (EngineHQ, UIHQ, settings), with the settings folder in a temporary
+// folder.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,6 +14,7 @@ using System.Windows.Forms;
 using Engine;
 using Engine.Configuration;
 using Engine.DataItems;
+using Engine.Operations;
 using EvteVia.UI;
 using UIControls;
 using UIControls.Controls;
@@ -106,6 +108,9 @@ namespace EvteVia.Tests
 			Assert.Equal(new[] { "NAME", "EXTENSION", "SIZE", "DATE", "ATTRIBUTES" }, set.Select(c => c.ColumnType.ID).ToArray());
 			Assert.NotNull(configService.FindSection<FilePanelColumnSettings>(MainColumnSetID));
 
+			// ATTRIBUTES moved before DATE, as a drag of its header does it.
+			set.Insert(3, set[4]);
+			set.RemoveAt(5);
 			set[1].Width = 123;
 			set[3].Visible = false;
 			set.SyncronizeSettings(true);
@@ -124,6 +129,23 @@ namespace EvteVia.Tests
 		}
 
 		[Fact]
+		public void ItemColorWithoutPatternsSavedInTheSettingsIsLoadedAgain()
+		{
+			IConfigService configService = Services.Get<IConfigService>();
+			PatternColorPair pair = new PatternColorPair("FilePanelTests.NoPatterns") { Color = Color.Red };
+			Assert.True(configService.FindSection<ItemColorSection>(ItemColorSection.OwnTypeID).AddPattern(pair));
+			configService.MainSettings.Save();
+			configService.MainSettings.Load();
+
+			ItemColorSection loaded = configService.FindSection<ItemColorSection>(ItemColorSection.OwnTypeID);
+			PatternColorPair loadedPair = loaded.PatternColorPairs.SingleOrDefault(p => p.ID == pair.ID);
+			loaded.RemovePattern(pair.ID);
+			Assert.NotNull(loadedPair);
+			Assert.Equal(string.Empty, loadedPair.Patterns);
+			Assert.Equal(Color.Red.ToArgb(), loadedPair.Color.ToArgb());
+		}
+
+		[Fact]
 		public void PatternAndSpaceSelectItemsOfTheList()
 		{
 			using (TestListView view = new TestListView())
@@ -131,17 +153,20 @@ namespace EvteVia.Tests
 				const string folder = @"C:\Data\";
 				FileItem log = new FileItem(folder, "c.log");
 				view.Fill(new IZenItem[] { new FolderItem(folder, "docs"), new FileItem(folder, "a.txt"),
-					new FileItem(folder, "b.txt"), log });
+					new FileItem(folder, "b.txt"), new FileItem(folder, "abc.txt"), new FileItem(folder, "d.bmp"), log });
 
-				view.SelectPattern(true, "*.txt");
-				Assert.Equal(new[] { "a", "b" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+				// Several patterns, separated by commas; a star name with a bare star extension.
+				view.SelectPattern(true, "*.txt, *.bmp");
+				Assert.Equal(new[] { "a", "abc", "b", "d" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+				view.SelectPattern(false, "ab*.*");
+				Assert.Equal(new[] { "a", "b", "d" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
 
 				// Space toggles the active item once.
 				view.ActiveItem = log;
 				view.SendKey(view, new KeyEventArgs(Keys.Space));
-				Assert.Equal(new[] { "a", "b", "c" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+				Assert.Equal(new[] { "a", "b", "c", "d" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
 				view.SendKey(view, new KeyEventArgs(Keys.Space));
-				Assert.Equal(new[] { "a", "b" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
+				Assert.Equal(new[] { "a", "b", "d" }, view.SelectedItems.Select(i => i.Name).OrderBy(n => n).ToArray());
 			}
 		}
 
@@ -208,6 +233,42 @@ namespace EvteVia.Tests
 				Application.DoEvents();
 				Assert.Empty(Application.OpenForms.OfType<OperationStartFormBase>());
 				panelService.RemovePanel(sourcePanel);
+				panelService.RemovePanel(targetPanel);
+			}
+			Directory.Delete(root, true);
+		}
+
+		[Fact]
+		public void NameFilterTypedIntoTheCopyFormAndConfirmedWithEnterCopiesOnlyTheMatchingFiles()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "evtevia-filter-" + Guid.NewGuid().ToString("N"));
+			string source = Path.Combine(root, "src") + Path.DirectorySeparatorChar;
+			string target = Path.Combine(root, "dst") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(source);
+			Directory.CreateDirectory(target);
+			foreach (string name in new[] { "a.txt", "b.log" })
+				File.WriteAllText(source + name, name);
+
+			IPanelService panelService = Services.Get<IPanelService>();
+			using (Form form = new Form())
+			{
+				FilePanel targetPanel = OpenPanel(form, panelService, target);
+				form.Show();
+				PumpUntil(() => targetPanel.FileListView.CurrentFolder == target);
+
+				Drop(targetPanel, 1, source + "b.log", source + "a.txt");
+				PumpUntil(() => Application.OpenForms.OfType<CopyStartForm>().Any());
+				CopyStartForm copyForm = Application.OpenForms.OfType<CopyStartForm>().Single();
+				// The items were listed once, as the form shows their size.
+				PumpUntil(() => copyForm.Operation.Items.IsItemCollectionReady);
+				((CheckBox)copyForm.Controls.Find("cbNameFilter", true)[0]).Checked = true;
+				// Typed, and Enter pressed in the box: the accept button without a Leave.
+				copyForm.Controls.Find("tbNameFilter", true)[0].Text = "*.txt";
+				copyForm.AcceptButton.PerformClick();
+				PumpUntil(() => copyForm.Operation.State == OperationState.Finished);
+				Assert.True(File.Exists(target + "a.txt"));
+				Assert.False(File.Exists(target + "b.log"));
+				PumpUntil(() => targetPanel.FileListView.Items.Any(i => i.Name == "a"));
 				panelService.RemovePanel(targetPanel);
 			}
 			Directory.Delete(root, true);
