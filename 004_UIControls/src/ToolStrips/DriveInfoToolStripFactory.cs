@@ -18,13 +18,9 @@ namespace UIControls.ToolStrips
     {
         public DriveInfoToolStripFactory()
         {
-            var panelService = Services.Get<IPanelService>();
             // These subscriptions are made in the constructor and shared by all strips; Destroy
             // removes them only when the last strip goes, and CreateToolStrip restores them.
-            panelService.PanelListChanged += new PanelListChangedHandler(PanelService_PanelListChanged);
-            var opService = Services.Get<IOperationService>();
-            opService.StateChanged += Operation_EventHandler;
-            opService.Finished += Operation_EventHandler;
+            Subscribe();
         }
 
         #region IToolStripFactory members
@@ -238,7 +234,7 @@ namespace UIControls.ToolStrips
         #region Helper methods
 
         private int stripCount;
-        private bool subscribed = true;
+        private bool subscribed;
 
         private void Subscribe()
         {
