@@ -244,8 +244,8 @@ namespace Engine
 			string[] parts = fullpath.Split(new string[] { separator }, StringSplitOptions.RemoveEmptyEntries);
 
 			// A single part gives that part with a trailing separator. An input made only of
-			// separators leaves no parts and throws IndexOutOfRangeException.
-			if(parts.Length < 2) return parts[0] + separator;
+			// separators leaves no parts and gives the separator itself.
+			if(parts.Length < 2) return (parts.Length == 0 ? string.Empty : parts[0]) + separator;
 			else
 			{
 				// For "/", "a/b/c" the result is "a/b/"; empty parts are dropped, so repeated

@@ -49,10 +49,10 @@ namespace UIControls
                 // the general catch.
                 using (Stream input = File.Open(item.FullPath, FileMode.Open, FileAccess.Read))
                 {
-                    image = Image.FromStream(input);
                     // The clone detaches the image from the stream, which is closed when the using
-                    // block ends.
-                    if (image != null) image = (Image)image.Clone();
+                    // block ends; the image read from the stream is released with it.
+                    using (Image original = Image.FromStream(input))
+                        image = (Image)original.Clone();
                 }
             }
             catch (System.UnauthorizedAccessException)

@@ -73,7 +73,8 @@ namespace EvteVia.Tests
 			AssociationItem association = item as AssociationItem;
 			if (association != null)
 				text.Append(" ").Append(association.ApplicationPath).Append(" | ").Append(association.CommandLineFormat)
-					.Append(" | ").Append(string.Join(",", association.PatternOrder.Select(p => p.Key + "=" + p.Value)));
+					.Append(" | ").Append(string.Join(",", association.PatternOrder.Select(p => p.Key + "=" + p.Value)))
+					.Append(" | order=").Append(association.Order);
 			if (item is AssociationFolder)
 				text.Append(" id=").Append(((AssociationFolder)item).ID);
 			if (item is HistoryFolder)
@@ -97,7 +98,7 @@ namespace EvteVia.Tests
 			folder.Add(new BookmarkItem(BookmarkType.StartItem, "/home/user/notes.txt", "Notes"));
 			rootFolder.Add(folder);
 
-			AssociationItem gimp = new AssociationItem("/usr/bin/gimp") { Title = "Gimp" };
+			AssociationItem gimp = new AssociationItem("/usr/bin/gimp") { Title = "Gimp", Order = 5 };
 			gimp.PatternOrder.Add("*.png", 10);
 			bookmarks.ViewAssociations.Add(gimp);
 

@@ -11,6 +11,7 @@ using Engine;
 using Engine.DataItems;
 using Engine.DomainSystem;
 using Engine.Operations;
+using Engine.Operations.SingleItem;
 using Engine.Tasks;
 using Engine.Tasks.Problems;
 using Xunit;
@@ -135,6 +136,25 @@ namespace EvteVia.Tests
 
 			AssertSameTree(expected, Path.Combine(Target, "tree"));
 			AssertSameTree(expected, tree);
+		}
+
+		[Fact]
+		public void SingleThreadCopyOfAFileLargerThanItsBufferGivesTheSameBytes()
+		{
+			// The background image copy of the file list settings: a copy task in an ad hoc
+			// operation, which reads and writes in turns through a 1 MB buffer.
+			byte[] data = new byte[3 * 1024 * 1024];
+			new Random(5).NextBytes(data);
+			File.WriteAllBytes(Path.Combine(Source, "big.jpg"), data);
+
+			AdHocOperation operation = new AdHocOperation();
+			CopyTask copyTask = new CopyTask(new FileItem(Source, "big.jpg"), new FileItem(Target, "big.jpg"));
+			copyTask.Buffer = Services.Get<IBufferService>().GetBuffer(operation, 1000000);
+			operation.AddTask(copyTask);
+			operation.Options.Add(new AdHocOperationOptions { DefaultProblemAnswer = AnswerActions.Ignore });
+			Assert.True(Start(operation).WaitOne(TimeSpan.FromSeconds(60)), "The copy did not finish.");
+
+			Assert.Equal(data, File.ReadAllBytes(Path.Combine(Target, "big.jpg")));
 		}
 
 		[Fact]

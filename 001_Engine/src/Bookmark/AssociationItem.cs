@@ -166,6 +166,7 @@ namespace Engine.Bookmark
             AssociationItem clonedFrom = (AssociationItem)copyFrom;
             this.applicationPath = clonedFrom.applicationPath;
             this.commandLineFormat = clonedFrom.commandLineFormat;
+            this.Order = clonedFrom.Order;
 
             this.patternOrder.Clear();
             foreach (string key in clonedFrom.patternOrder.Keys)

@@ -54,6 +54,10 @@ namespace Engine.Bookmark
 			var attr = doc.CreateAttribute(CXMLTitleAttribute);
 			attr.Value = item.Title;
 			node.Attributes.Append(attr);
+			// order inside a folder
+			attr = doc.CreateAttribute(CXMLOrderAttribute);
+			attr.Value = item.Order.ToString();
+			node.Attributes.Append(attr);
 
 			// app path
 			XmlElement appPath = doc.CreateElement(CXMLAppPathNodeName);
@@ -109,6 +113,11 @@ namespace Engine.Bookmark
 			if (String.IsNullOrEmpty(title))
 				return false;
 			item.Title = title;
+			// An item saved without an order keeps the default 0.
+			attr = data.Attributes[CXMLOrderAttribute];
+			UInt16 itemOrder;
+			if (attr != null && UInt16.TryParse(attr.Value, out itemOrder))
+				item.Order = itemOrder;
 				
 			// parse item content
 			foreach (XmlNode child in data.ChildNodes) {

@@ -31,11 +31,11 @@ namespace Engine.Bookmark
 
 				if (folderRes.Count > 0 || itemRes.Count > 0)
 				{
-					// Matching folders are added before items. Add moves each one out of the
-					// associations root, because the old parent is detached.
+					// The handlers of matching folders are added before items, as copies, because
+					// Add detaches an item from its old parent, which would alter the stored tree.
 					AssociationFolder ret = new AssociationFolder();
-					foreach (var single in folderRes) ret.Add(single);
-					foreach (var single in itemRes) ret.Add(single);
+					foreach (var single in folderRes) foreach (var handler in single.GetHandlers(item, true)) ret.Add(handler.Clone());
+					foreach (var single in itemRes) ret.Add(single.Clone());
 					return ret;
 				}
 			}

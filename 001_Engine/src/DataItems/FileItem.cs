@@ -68,8 +68,9 @@ namespace Engine.DataItems
 		{
 			get
 			{
-				// Uses the cached attributes and size as they stand; this getter does not call
-				// RefreshData itself.
+				// Loads the attributes and size first, as the other properties do.
+				bool onlyWhenNeedData = true;
+				RefreshData(onlyWhenNeedData);
 				if (sizeondisk < 0)
 				{
 					sizeondisk = 0;
@@ -558,7 +559,8 @@ namespace Engine.DataItems
 			catch (IOException ex)
 			{
 				int hresult = Marshal.GetHRForException(ex);
-				// Only this HRESULT is mapped to a problem for each open type.
+				// A sharing violation is mapped to a problem for each open type; any other I/O
+				// error is reported with its exception.
 				if (hresult == -2147024864)
 				{
 					switch (openType)
@@ -574,6 +576,8 @@ namespace Engine.DataItems
 							break;
 					}
 				}
+				else
+					problem = new ExceptionProblemDescription(ex, relatedTask) { RelatedItem = this };
 			}
 			catch (NotSupportedException)
 			{

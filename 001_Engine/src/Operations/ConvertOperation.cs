@@ -237,6 +237,7 @@ namespace Engine.Operations
         {
             // Each loop pass honours pause and cancel before it takes the next item. A cancel
             // returns without setting result.
+            bool allConverted = true;
             while (!Items.DefaultEnumeration.IsReady)
             {
                 //We may need to wait and do nothing until an Unpause command is got.
@@ -268,11 +269,12 @@ namespace Engine.Operations
                     catch (Exception)
                     {
                     }
+                    allConverted &= convertResult;
                 }
             }
 
-            // This is set to Successful even when individual conversions failed or threw.
-            result = OperationResult.Successful;
+            // A conversion that failed or threw makes the whole operation fail.
+            result = allConverted ? OperationResult.Successful : OperationResult.Failed;
         }
         private void StartCoreParallel()
         {

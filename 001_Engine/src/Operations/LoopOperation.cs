@@ -50,9 +50,9 @@ namespace Engine.Operations
             // time, so idle time counts from when the queue ran empty.
             DateTime lastActivityAt = DateTime.MaxValue;
             TimeSpan maxIdleTime = this.Options.Get<LoopOperationOptions>().MaxIdleTime;
-            // A non-positive idle time, or one too large for a millisecond wait, becomes -1, an
-            // infinite wait that only a Set on the handle ends.
-            TimeSpan waitTime = maxIdleTime > TimeSpan.Zero && maxIdleTime.TotalMilliseconds < int.MaxValue ? maxIdleTime : TimeSpan.FromMilliseconds(-1);
+            // A non-positive idle time, or one too large for a millisecond wait, becomes a 250 ms
+            // wait, so a cancel is still seen while no work arrives.
+            TimeSpan waitTime = maxIdleTime > TimeSpan.Zero && maxIdleTime.TotalMilliseconds < int.MaxValue ? maxIdleTime : TimeSpan.FromMilliseconds(250);
 
             // Keeps running after LetItDie until items already queued are processed.
             while (keepAlive || workitems.Count > 0)
@@ -137,11 +137,11 @@ namespace Engine.Operations
             lock (lockKeepAliveSet)
             {
                 if (!keepAlive) return false; // in case the thread died in the meantime
-            }
 
-            lock (lockWorkItemListChange)
-            {
-                workitems.AddLast(item);
+                lock (lockWorkItemListChange)
+                {
+                    workitems.AddLast(item);
+                }
             }
             // Wakes the loop if it is waiting for work.
             waitHandle.Set();

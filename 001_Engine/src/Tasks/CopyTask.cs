@@ -883,20 +883,26 @@ namespace Engine.Tasks
             StreamOpenType openType = DomainService.IsExist(targetItem, false) ? StreamOpenType.OpenForWrite : StreamOpenType.CreateForWrite;
             Stream targetStream = GetStreamForItem(context, targetItem as IStreamSource, openType);
             if (targetStream == null)
+            {
+                sourceStream.Close();
                 return;
+            }
             isWriting = isReading = true;
             SetCopying();
             ILongRunningTaskCallback lrtHandler = context.Elements.Get<ILongRunningTaskCallback>();
             itemWriting.SizeFull = itemReading.SizeFull = itemSize = sourceStream.Length;
+            // Both sides are set up once; the rounds below go on from where the last one ended.
+            ReadSetup(sourceStream, new MultiTargetOperationProgressConsumable(), context);
+            WriteSetup(new MultiTargetOperationProgressConsumable(), context);
             // The loop ends when WriteItemSuccess sets the result. Cancelling or an unanswered
-            // problem returns early, leaving both streams open.
+            // problem leaves it early, and both streams are closed.
             while (Result == TaskResult.None)
             {
                 lrtHandler.PauseTrap();
                 if (lrtHandler.CheckCancelled())
-                    return;
+                    break;
                 if ((Problem != null) && (Problem.AnswerAction == AnswerActions.None))
-                    return;
+                    break;
                 if (!ReadAlternate(sourceStream, context))
                     continue;
                 WriteAlternate(targetStream, context);
@@ -915,10 +921,7 @@ namespace Engine.Tasks
             MultiTargetOperationProgressConsumable opProgress = new MultiTargetOperationProgressConsumable();
             ILongRunningTaskCallback lrtHandler = context.Elements.Get<ILongRunningTaskCallback>();
 
-            // Each round calls ReadSetup again. Without a resume that resets the read position to
-            // zero, so whether the data is correct relies on how Seek, which runs only on resume,
-            // and the stream position interact.
-            ReadSetup(readStream, opProgress, context);
+            // ProcessBoth ran ReadSetup once, so each round reads on from the stream position.
             InitializeBuffer(context);
 
             long size = 0;
@@ -949,7 +952,6 @@ namespace Engine.Tasks
         private bool WriteAlternate(Stream writeStream, TaskProcessContext context)
         {
             MultiTargetOperationProgressConsumable opProgress = new MultiTargetOperationProgressConsumable();
-            WriteSetup(opProgress, context);
 
             ILongRunningTaskCallback lrtHandler = context.Elements.Get<ILongRunningTaskCallback>();
 

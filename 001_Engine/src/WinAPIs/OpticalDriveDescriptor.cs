@@ -199,6 +199,14 @@ namespace Engine.WinAPIs
 					writeCapabilities.Add(DataItems.MediaType.DVDMinusR);
 				if(this.CanWrite_DVD_RMinus)
 					writeCapabilities.Add(DataItems.MediaType.DVDMinusRW);
+				if(this.CanWrite_DVD_RPlus)
+					writeCapabilities.Add(DataItems.MediaType.DVDPlusR);
+				if(this.CanWrite_DVD_RPlusRW)
+					writeCapabilities.Add(DataItems.MediaType.DVDPlusRW);
+				if(this.CanWrite_DVD_RPlusDL)
+					writeCapabilities.Add(DataItems.MediaType.DVDPlusR_DL);
+				if(this.CanWrite_DVD_RAM)
+					writeCapabilities.Add(DataItems.MediaType.DVDRam);
 				if(this.CanWrite_CD_R)
 					writeCapabilities.Add(DataItems.MediaType.CDR);
 				if(this.CanWrite_CD_RW)

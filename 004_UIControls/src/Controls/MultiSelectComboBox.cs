@@ -222,6 +222,12 @@ namespace UIControls.Controls
 
 		protected void NotifyItemsChanged()
 		{
+			// A selected value whose item is gone leaves the selection.
+			if (selection.RemoveAll(value => items.FindComboItemByItem(value) == null) > 0)
+			{
+				Invalidate();
+				if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+			}
 			// The drop-down is created lazily, so before the first open there is nothing to
 			// refresh. After that it receives a fresh copy of the items on every change.
 			if (dropDown != null) dropDown.Panel.Items = items.ToArray();
@@ -298,8 +304,8 @@ namespace UIControls.Controls
 			for (int i = 0; i < selectedItems.Length; i++)
 			{
 				TItem selectedItem = selectedItems[i];
-				// Every selected value needs a matching item: a selection missing from Items makes
-				// this null and the next line throws.
+				// Every selected value has a matching item, because NotifyItemsChanged drops the
+				// others.
 				ComboBoxItem comboBoxItem = items.FindComboItemByItem(selectedItem);
 				names += comboBoxItem.Text;
 				if (i < selectedItems.Length - 1)

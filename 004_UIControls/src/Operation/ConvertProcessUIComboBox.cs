@@ -53,9 +53,8 @@ namespace UIControls.Operation
             ConvertProcessUIInfoBase selected = null;
             for (int i = 0; i < Items.Count; i++)
             {
-                // Each entry is read as ConvertProcessUIInfoBase; if an entry is not of that type,
-                // item is null and the ID check throws.
-                var item = Items[i] as ConvertProcessUIInfoBase;
+                // Each entry is a ComboBoxItem that holds the processor's info as its value.
+                var item = ((ComboBoxItem)Items[i]).Value;
                 if (item.ID == id)
                 {
                     selected = item;

@@ -376,17 +376,26 @@ namespace UIControls.SpecialPanel
 
             int folderCount = 0;
             int fileCount = 0;
-            foreach (string s in System.IO.Directory.EnumerateDirectories(path))
+            // A folder that cannot be read, or a link whose target is missing, adds no contents
+            // row.
+            try
             {
-                folderCount++;
-                // Both loops check IsCanceled after each entry, so a cancelled request stops early
-                // and adds no contents row.
-                if (info.IsCanceled == true) return;
+                foreach (string s in System.IO.Directory.EnumerateDirectories(path))
+                {
+                    folderCount++;
+                    // Both loops check IsCanceled after each entry, so a cancelled request stops
+                    // early and adds no contents row.
+                    if (info.IsCanceled == true) return;
+                }
+                foreach (string s in System.IO.Directory.EnumerateFiles(path))
+                {
+                    fileCount++;
+                    if (info.IsCanceled == true) return;
+                }
             }
-            foreach (string s in System.IO.Directory.EnumerateFiles(path))
+            catch (System.Exception)
             {
-                fileCount++;
-                if (info.IsCanceled == true) return;
+                return;
             }
 
             string contentsString = string.Format(Strings.SpecPanel.Details_FolderContentsFormat,

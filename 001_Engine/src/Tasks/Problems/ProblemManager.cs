@@ -235,10 +235,11 @@ namespace Engine.Tasks.Problems
                 if (!isInvalid)
                     return;
 
-                // Clearing happens outside the lock; the scan inside it reads a consistent tree.
-                indexMap.Clear();
+                // Clearing and the scan happen under the lock, so two readers rebuild one after
+                // the other and the scan reads a consistent tree.
                 lock (owner.lockObject)
                 {
+                    indexMap.Clear();
                     for (int i = 0; i < owner.problemTree.Count; i++)
                     {
                         var current = owner.problemTree[i];

@@ -223,11 +223,11 @@ namespace UIControls.Bookmarks.Editors
 
             AssociationItemEditorData item = ItemT;
             // With no item, everything is cleared and disabled, which also keeps the filter list
-            // empty.
+            // empty. The list is cleared first, so clearing the filter text changes no entry.
             if( item == null )
             {
-                tbApplication.Text = tbCommand.Text = tbFilter.Text = string.Empty;
                 lbItemFilter.Items.Clear();
+                tbApplication.Text = tbCommand.Text = tbFilter.Text = string.Empty;
                 btnAddFilter.Enabled = btnDelFilter.Enabled = nudFilterOrder.Enabled = tbFilter.Enabled = false;
                 nudFilterOrder.Value = 0;
             }
