@@ -40,6 +40,7 @@ namespace UIControls.Operation.Options {
 			operationService.AddDefaultOptionsFor<FolderSizeCalculatorOperation>(GetOperationPresentationOptions("FolderSizeCalculatorOperation"));
 			operationService.AddDefaultOptionsFor<FolderLoadOperation>(GetOperationPresentationOptions("FolderLoadOperation"));
 			operationService.AddDefaultOptionsFor<BareViewLoadOperation>(GetOperationPresentationOptions("BareViewLoadOperation"));
+			operationService.AddDefaultOptionsFor<Engine.Operations.SingleItem.AdHocOperation>(GetOperationPresentationOptions("AdHocOperation"));
 
 			operationService.AddDefaultOptionsFor<CheckUpdateOperation>(GetOperationPresentationOptions("CheckUpdateOperation"));
 			operationService.AddDefaultOptionsFor<DownloadUpdateOperation>(GetOperationPresentationOptions("DownloadUpdateOperation"));
